@@ -1,0 +1,17 @@
+using velnoNixCmn.Miscellaneous;
+
+namespace GardaBex.Pelnetia.Entities.SA2
+{
+    #region Main Class
+    /// <summary>
+    /// None is listed first, so it is 0 and the default value.
+    /// </summary>
+    public enum ApplicationType
+    {
+        None,
+        Ordinary,
+        Heat,
+        Target
+    }
+    #endregion
+}

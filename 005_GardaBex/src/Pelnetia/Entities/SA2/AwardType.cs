@@ -1,0 +1,15 @@
+using GardaBex.Pelnetia.Entities.SA2;
+using velnoNixCmn.Miscellaneous;
+
+namespace GardaBex.Pelnetia.Entities.SA2
+{
+    #region Main Class
+    /// <summary>
+    /// None is listed first, so it is 0 and the default value.
+    /// </summary>
+    public enum AwardType
+    {
+        None, AwardTable, Special
+    }
+    #endregion
+}

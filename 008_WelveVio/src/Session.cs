@@ -1,0 +1,7 @@
+namespace WelveVio
+{
+    public class Session
+    {
+        public static string token { get; set; }
+    };
+}

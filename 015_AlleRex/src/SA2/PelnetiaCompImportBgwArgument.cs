@@ -1,0 +1,15 @@
+namespace AlleRex.SA2
+{
+   /// <summary>
+   /// Carries the parameters across to the worker thread.
+   /// </summary>
+   public class PelnetiaCompImportBgwArgument
+   {
+      public string pelnetiaId { get; set; }
+
+      public string password { get; set; }
+
+      public int stevneId { get; set; }
+
+   }
+}
