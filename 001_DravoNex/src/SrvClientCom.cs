@@ -16,7 +16,7 @@ namespace DravoNex
             ClientPort = 8203;
             // Kept as an opaque stored value and written back unchanged with the rest of the
             // settings.
-            Password = "lbQ8eSXvm0whSp0tS3lnXjFiOFu+5GT4HAHth2tlzf/CirwlSABfvqplWZ/jKq7sAaH6v33eT0vgHCHxpfgkARTAoyE7iuOy5n0Pdmy+6QM0puSI+vnqy98LtekoYdZx";
+            Password = string.Empty;
         }
 
         public string ServerIp

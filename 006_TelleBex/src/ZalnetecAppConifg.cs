@@ -67,7 +67,7 @@ namespace TelleBex
             ExtClientPort = 8003;
             UseLocalServer = true;
             AllowExtConnections = false;
-            Password = "lbQ8eSXvm0whSp0tS3lnXjFiOFu+5GT4HAHth2tlzf/CirwlSABfvqplWZ/jKq7sAaH6v33eT0vgHCHxpfgkARTAoyE7iuOy5n0Pdmy+6QM0puSI+vnqy98LtekoYdZx";
+            Password = string.Empty;
         }
     }
     [Serializable]
@@ -122,8 +122,8 @@ namespace TelleBex
         public Live()
         {
             NifId = string.Empty;
-            Password = "go7UXqfHozHaFkbLfU/nzfzMa9mLw0M6wnzsje9hQzYldfF4UHkTQPseJtY0Vm3uXI8gfxHYvhLfQDARDrPdEBfCAuVZMzHGJ9nCqH09OqyFAzGtVNQ4jIPSZOEXY29q";
-            TermPassword = "go7UXqfHozHaFkbLfU/nzfzMa9mLw0M6wnzsje9hQzYldfF4UHkTQPseJtY0Vm3uXI8gfxHYvhLfQDARDrPdEBfCAuVZMzHGJ9nCqH09OqyFAzGtVNQ4jIPSZOEXY29q";
+            Password = string.Empty;
+            TermPassword = string.Empty;
             Email = string.Empty;
             Name = string.Empty;
             RegisterStatus = false;
@@ -163,8 +163,8 @@ namespace TelleBex
             Port = 587;
             Name = string.Empty;
             FromEmail = string.Empty;
-            AccountUser = "go7UXqfHozHaFkbLfU/nzfzMa9mLw0M6wnzsje9hQzYldfF4UHkTQPseJtY0Vm3uXI8gfxHYvhLfQDARDrPdEBfCAuVZMzHGJ9nCqH09OqyFAzGtVNQ4jIPSZOEXY29q";
-            AccountPassword = "pC9omw51nS3wtk4rYJ9OLdccr8efJ6+lIGutgVsxxN02yNL0BuD5+DVKVeElvUYrWnOV//uhQArCt4LNXm9vv4ZQYYz+gFAc+qkvTsdhreSNJgAAinbtufgifAK6l/aN";
+            AccountUser = string.Empty;
+            AccountPassword = string.Empty;
             SSL = true;
             // Both SSL and SmtpSecurity are stored, and they are set separately.
             SmtpSecurity = EmailSmtpSecurity.Auto;

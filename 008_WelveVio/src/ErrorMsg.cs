@@ -408,7 +408,7 @@ namespace WelveVio
         {
             get
             {
-                return AppPath + @"\" + FileDatabase;
+                return System.IO.Path.Combine(AppPath, FileDatabase);
             }
         }
 

@@ -6,10 +6,10 @@ namespace WelveVio
     public class WcfClientConfiguration
     {
 
-        public static WSDualHttpBinding getBinding( string clientIp, string clientPort, string clientUrl)
+        // Callbacks travel on the client's own connection, so the client address is not used.
+        public static NetTcpBinding getBinding( string clientIp, string clientPort, string clientUrl)
         {
-            WSDualHttpBinding myNetTcpBinding = new WSDualHttpBinding();
-            myNetTcpBinding.ClientBaseAddress = new Uri("http://" + clientIp + ":" + clientPort + "/" + clientUrl);
+            NetTcpBinding myNetTcpBinding = new NetTcpBinding(SecurityMode.None);
             myNetTcpBinding.CloseTimeout = System.TimeSpan.FromSeconds(Globals.WcfCloseTimeout);
             myNetTcpBinding.OpenTimeout = System.TimeSpan.FromSeconds(Globals.WcfOpenTimeout);
             myNetTcpBinding.ReceiveTimeout = System.TimeSpan.FromSeconds(Globals.WcfReceiveTimeout);
@@ -18,16 +18,15 @@ namespace WelveVio
             myNetTcpBinding.MaxBufferPoolSize = 0x7fffffff;
             myNetTcpBinding.MaxReceivedMessageSize = 0x7fffffff;
 
-            myNetTcpBinding.Security.Mode = WSDualHttpSecurityMode.None;
-            myNetTcpBinding.Security.Message.ClientCredentialType = MessageCredentialType.None;
-            myNetTcpBinding.Security.Message.AlgorithmSuite = System.ServiceModel.Security.SecurityAlgorithmSuite.Default;
+            myNetTcpBinding.MaxBufferSize = 0x7fffffff;
+            myNetTcpBinding.ReaderQuotas = System.Xml.XmlDictionaryReaderQuotas.Max;
 
             return( myNetTcpBinding );
         }
 
         public static EndpointAddress getEndpointAddress( string serverIp, string serverPort )
         {
-            return new EndpointAddress("http://" + serverIp + ":" + serverPort + "/" + Globals.WcfServerUrl + "/" + Globals.WcfServerEndPoint);
+            return new EndpointAddress("net.tcp://" + serverIp + ":" + serverPort + "/" + Globals.WcfServerUrl + "/" + Globals.WcfServerEndPoint);
         }
 
     }

@@ -137,7 +137,7 @@ namespace SfpMlConfig
             ServerPort = 8023;
             ClientPort = 8103;
             // The value is stored already encoded and is used as given.
-            Password = "lbQ8eSXvm0whSp0tS3lnXjFiOFu+5GT4HAHth2tlzf/CirwlSABfvqplWZ/jKq7sAaH6v33eT0vgHCHxpfgkARTAoyE7iuOy5n0Pdmy+6QM0puSI+vnqy98LtekoYdZx";
+            Password = string.Empty;
         }
     }
     [Serializable]

@@ -1,4 +1,4 @@
-using ZalnetecDb;
+using SyneTro;
 
 namespace VelneVel
 {

@@ -142,7 +142,7 @@ namespace BelnoLin.ScorelistFormat
         /// Created here so it is never null on a new Score. Its members depend on the ZalnetecDb
         /// type.
         /// </summary>
-        public ZalnetecDb.ResultatViewElTgtVerification elTgtResInfo { get; set; }
+        public SyneTro.ResultatViewElTgtVerification elTgtResInfo { get; set; }
         #endregion
         public Score()
         {
@@ -164,7 +164,7 @@ namespace BelnoLin.ScorelistFormat
             SO = 0;
             C32 = 0;
             upload = true;
-            elTgtResInfo = new ZalnetecDb.ResultatViewElTgtVerification();
+            elTgtResInfo = new SyneTro.ResultatViewElTgtVerification();
         }
     }
 
