@@ -1,9 +1,15 @@
 #!/bin/bash
-# Builds the whole solution and runs every test under Mono (windows under Xvfb), with the
-# culture the programs expect. Prints the runner's summary; exits non-zero when a test fails.
+# Builds the whole solution and runs every test project (tests/*) under Mono, windows under Xvfb,
+# with the culture the programs expect. Each project runs from its own output folder. Prints the
+# runner's summary per project; exits non-zero when a build or a test fails.
 set -e
 cd "$(dirname "$0")/.."
 dotnet build Sfp.sln -nologo -v q
-cd tests/SuiteTests/bin/Debug/net48
 export MONO_IOMAP=all LANG=nb_NO.UTF-8
-exec xvfb-run -a mono xunit.console.exe SuiteTests.dll -noshadow
+rc=0
+for proj in tests/*/*.csproj; do
+  name=$(basename "$proj" .csproj)
+  dir=$(dirname "$proj")/bin/Debug/net48
+  (cd "$dir" && xvfb-run -a mono xunit.console.exe "$name.dll" -noshadow) || rc=1
+done
+exit $rc

@@ -9,7 +9,6 @@ using VelneVel;
 using WelveVio;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace SuiteTests
 {
