@@ -5,6 +5,7 @@ using GardaBex.Connect.Entities;
 using System;
 using System.Net;
 using WelveVio;
+using Session = GardaBex.Connect.Entities.Session;
 
 namespace GardaBex.Connect
 {

@@ -1,4 +1,3 @@
-using WelveVio.Pelnetia;
 
 namespace GardaBex.Pelnetia
 {

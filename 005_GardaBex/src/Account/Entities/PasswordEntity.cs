@@ -1,4 +1,3 @@
-using velnoNixCmn.Miscellaneous;
 
 namespace GardaBex.Account.Entities
 {
@@ -11,7 +10,11 @@ namespace GardaBex.Account.Entities
     {
         velnoNix,
         TermUser,
-        TermAdmin
+        TermAdmin,
+        // The spellings the program uses.
+        Account = velnoNix,
+        Terminal = TermUser,
+        Admin = TermAdmin
     }
     #endregion
 }

@@ -1,5 +1,3 @@
-using velnoNixCmn.Entities;
-using velnoNixCmn.Miscellaneous;
 using System;
 
 namespace GardaBex.Account.Entities

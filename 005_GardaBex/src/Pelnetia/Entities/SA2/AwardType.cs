@@ -1,5 +1,4 @@
 using GardaBex.Pelnetia.Entities.SA2;
-using velnoNixCmn.Miscellaneous;
 
 namespace GardaBex.Pelnetia.Entities.SA2
 {

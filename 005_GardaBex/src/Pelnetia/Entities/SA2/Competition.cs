@@ -1,4 +1,3 @@
-using WelveVio.Rubic;
 using System;
 using System.Collections.Generic;
 

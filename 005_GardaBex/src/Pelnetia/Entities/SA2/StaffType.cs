@@ -1,4 +1,3 @@
-using velnoNixCmn.Miscellaneous;
 
 namespace GardaBex.Pelnetia.Entities.SA2
 {

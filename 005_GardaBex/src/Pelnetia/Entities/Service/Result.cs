@@ -1,4 +1,3 @@
-using WelveVio.Rubic;
 
 namespace GardaBex.Pelnetia.Entities.Service
 {
