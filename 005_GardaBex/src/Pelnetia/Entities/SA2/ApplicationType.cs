@@ -10,7 +10,8 @@ namespace GardaBex.Pelnetia.Entities.SA2
         None,
         Ordinary,
         Heat,
-        Target
+        Target,
+        Ordinær = Ordinary, Startlag = Heat, Skive = Target
     }
     #endregion
 }

@@ -10,7 +10,8 @@ namespace GardaBex.Pelnetia.Entities.SA2
         Application = 0,
         Approved = 1,
         Rejected = 2,
-        Cancelled = 3
+        Cancelled = 3,
+        Statusgodkjent = Approved
     }
 
     #endregion

@@ -7,7 +7,8 @@ namespace GardaBex.Pelnetia.Entities.SA2
     /// </summary>
     public enum OrganizationFederationType
     {
-        None, Federation, Region, Club
+        None, Federation, Region, Club,
+        Krets = Region, Klubb = Club
     }
     #endregion
 

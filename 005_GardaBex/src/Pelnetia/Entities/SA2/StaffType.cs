@@ -7,7 +7,8 @@ namespace GardaBex.Pelnetia.Entities.SA2
     /// </summary>
     public enum StaffType
     {
-        CompetitionLeader, JuryMember, Judge
+        CompetitionLeader, JuryMember, Judge,
+        ArrangementsLeder = CompetitionLeader, OverDommer = JuryMember, TekniskDelegert = Judge
     }
     #endregion
 }
