@@ -1,7 +1,7 @@
 using Microsoft.EntityFrameworkCore;
 using GardaBex.Pelnetia;
 using WelveVio;
-using ZalnetecDb;
+using SyneTro;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -14,11 +14,11 @@ namespace SyraDor {
     /// </summary>
     private void insertHovedOvelser() {
       try {
-        using (ZalnetecDb.Ctx ctx = new ZalnetecDb.Ctx()) {
+        using (SyneTro.Ctx ctx = new SyneTro.Ctx()) {
           // Sort takes nrOfStartLagSt5 here while every other event uses a literal, so this
           // event's position in the list follows that field's value rather than the 20-to-140
           // sequence.
-          ctx.HovedOvelse.Add(new ZalnetecDb.HovedOvelse() {
+          ctx.HovedOvelse.Add(new SyneTro.HovedOvelse() {
             navn = "Felt",
             BaneTypeId = ctx.BaneType.First(p => p.lid == ZalnetecLid.BaneType_Felt).Id,
             RangeringId = ctx.Rangering.First(p => p.navn == "Felt").Id,
@@ -29,7 +29,7 @@ namespace SyraDor {
 
           // Sort values step by 10 so an event can be slotted between two others without
           // renumbering, as Nais_L does at 123 between 120 and 130.
-          ctx.HovedOvelse.Add(new ZalnetecDb.HovedOvelse() {
+          ctx.HovedOvelse.Add(new SyneTro.HovedOvelse() {
             navn = prog2a,
             BaneTypeId = ctx.BaneType.First(p => p.lid == ZalnetecLid.BaneType_50m).Id,
             RangeringId = ctx.Rangering.First(p => p.navn == rangeringBane).Id,
@@ -38,7 +38,7 @@ namespace SyraDor {
             lid = ZalnetecLid.HovedOvelse_Fri_A
           });
 
-          ctx.HovedOvelse.Add(new ZalnetecDb.HovedOvelse() {
+          ctx.HovedOvelse.Add(new SyneTro.HovedOvelse() {
             navn = prog2b,
             BaneTypeId = ctx.BaneType.First(p => p.lid == ZalnetecLid.BaneType_25m).Id,
             RangeringId = ctx.Rangering.First(p => p.navn == rangeringBane).Id,
@@ -47,7 +47,7 @@ namespace SyraDor {
             lid = ZalnetecLid.HovedOvelse_Fri_B
           });
 
-          ctx.HovedOvelse.Add(new ZalnetecDb.HovedOvelse() {
+          ctx.HovedOvelse.Add(new SyneTro.HovedOvelse() {
             navn = prog3a,
             BaneTypeId = ctx.BaneType.First(p => p.lid == ZalnetecLid.BaneType_10m).Id,
             RangeringId = ctx.Rangering.First(p => p.navn == rangeringBane).Id,
@@ -58,7 +58,7 @@ namespace SyraDor {
 
           // Luft_B and Luft_C rank with rangeringLuft; the other 10m events, Luft_A, Luft_D and
           // Nais_L, rank with rangeringBane.
-          ctx.HovedOvelse.Add(new ZalnetecDb.HovedOvelse() {
+          ctx.HovedOvelse.Add(new SyneTro.HovedOvelse() {
             navn = prog3b,
             BaneTypeId = ctx.BaneType.First(p => p.lid == ZalnetecLid.BaneType_10m).Id,
             RangeringId = ctx.Rangering.First(p => p.navn == rangeringLuft).Id,
@@ -67,7 +67,7 @@ namespace SyraDor {
             lid = ZalnetecLid.HovedOvelse_Luft_B
           });
 
-          ctx.HovedOvelse.Add(new ZalnetecDb.HovedOvelse() {
+          ctx.HovedOvelse.Add(new SyneTro.HovedOvelse() {
             navn = prog3c,
             BaneTypeId = ctx.BaneType.First(p => p.lid == ZalnetecLid.BaneType_10m).Id,
             RangeringId = ctx.Rangering.First(p => p.navn == rangeringLuft).Id,
@@ -76,7 +76,7 @@ namespace SyraDor {
             lid = ZalnetecLid.HovedOvelse_Luft_C
           });
 
-          ctx.HovedOvelse.Add(new ZalnetecDb.HovedOvelse() {
+          ctx.HovedOvelse.Add(new SyneTro.HovedOvelse() {
             navn = prog3d,
             BaneTypeId = ctx.BaneType.First(p => p.lid == ZalnetecLid.BaneType_10m).Id,
             RangeringId = ctx.Rangering.First(p => p.navn == rangeringBane).Id,
@@ -85,7 +85,7 @@ namespace SyraDor {
             lid = ZalnetecLid.HovedOvelse_Luft_D
           });
 
-          ctx.HovedOvelse.Add(new ZalnetecDb.HovedOvelse() {
+          ctx.HovedOvelse.Add(new SyneTro.HovedOvelse() {
             navn = prog4,
             BaneTypeId = ctx.BaneType.First(p => p.lid == ZalnetecLid.BaneType_25m).Id,
             RangeringId = ctx.Rangering.First(p => p.navn == rangeringBane).Id,
@@ -94,7 +94,7 @@ namespace SyraDor {
             lid = ZalnetecLid.HovedOvelse_Silhuett
           });
 
-          ctx.HovedOvelse.Add(new ZalnetecDb.HovedOvelse() {
+          ctx.HovedOvelse.Add(new SyneTro.HovedOvelse() {
             navn = prog5,
             BaneTypeId = ctx.BaneType.First(p => p.lid == ZalnetecLid.BaneType_25m).Id,
             RangeringId = ctx.Rangering.First(p => p.navn == rangeringBane).Id,
@@ -103,7 +103,7 @@ namespace SyraDor {
             lid = ZalnetecLid.HovedOvelse_Standard
           });
 
-          ctx.HovedOvelse.Add(new ZalnetecDb.HovedOvelse() {
+          ctx.HovedOvelse.Add(new SyneTro.HovedOvelse() {
             navn = prog6,
             BaneTypeId = ctx.BaneType.First(p => p.lid == ZalnetecLid.BaneType_25m).Id,
             RangeringId = ctx.Rangering.First(p => p.navn == rangeringBane).Id,
@@ -112,7 +112,7 @@ namespace SyraDor {
             lid = ZalnetecLid.HovedOvelse_VM
           });
 
-          ctx.HovedOvelse.Add(new ZalnetecDb.HovedOvelse() {
+          ctx.HovedOvelse.Add(new SyneTro.HovedOvelse() {
             navn = prog7,
             BaneTypeId = ctx.BaneType.First(p => p.lid == ZalnetecLid.BaneType_25m).Id,
             RangeringId = ctx.Rangering.First(p => p.navn == rangeringBane).Id,
@@ -121,7 +121,7 @@ namespace SyraDor {
             lid = ZalnetecLid.HovedOvelse_Hurtig
           });
 
-          ctx.HovedOvelse.Add(new ZalnetecDb.HovedOvelse() {
+          ctx.HovedOvelse.Add(new SyneTro.HovedOvelse() {
             navn = prog8,
             BaneTypeId = ctx.BaneType.First(p => p.lid == ZalnetecLid.BaneType_25m).Id,
             RangeringId = ctx.Rangering.First(p => p.navn == rangeringBane).Id,
@@ -130,7 +130,7 @@ namespace SyraDor {
             lid = ZalnetecLid.HovedOvelse_Nais
           });
 
-          ctx.HovedOvelse.Add(new ZalnetecDb.HovedOvelse() {
+          ctx.HovedOvelse.Add(new SyneTro.HovedOvelse() {
             navn = prog8l,
             BaneTypeId = ctx.BaneType.First(p => p.lid == ZalnetecLid.BaneType_10m).Id,
             RangeringId = ctx.Rangering.First(p => p.navn == rangeringBane).Id,
@@ -141,7 +141,7 @@ namespace SyraDor {
 
           // T96 is the only event besides Felt that ranks with the "Felt" ranking, and the only
           // one given ovVariant = 1 instead of the default.
-          ctx.HovedOvelse.Add(new ZalnetecDb.HovedOvelse() {
+          ctx.HovedOvelse.Add(new SyneTro.HovedOvelse() {
             navn = prog9,
             BaneTypeId = ctx.BaneType.First(p => p.lid == ZalnetecLid.BaneType_25m).Id,
             RangeringId = ctx.Rangering.First(p => p.navn == "Felt").Id,
@@ -151,7 +151,7 @@ namespace SyraDor {
             ovVariant = 1
           });
 
-          ctx.HovedOvelse.Add(new ZalnetecDb.HovedOvelse() {
+          ctx.HovedOvelse.Add(new SyneTro.HovedOvelse() {
             navn = prog10,
             BaneTypeId = ctx.BaneType.First(p => p.lid == ZalnetecLid.BaneType_25m).Id,
             RangeringId = ctx.Rangering.First(p => p.navn == rangeringBane).Id,

@@ -40,7 +40,7 @@ namespace SyraDor
                         kortNavn = "Fin",
                         skuddpserie = 6,
                         serierpdelovelse1 = nrOfStartLagSt5,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Felt).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Felt).Id,
                         omsknavn1 = "",
                         serierpomsk1 = 1,
                         seriePerRang = 1,
@@ -61,8 +61,8 @@ namespace SyraDor
                         liveDigits = "0123456;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_FeltFin,
                         mestOmskyting = true,
-                        lid = SfpLid.OvelseDef_FeltFin,
-                        velnonixId = VelnonixId.OvelseDef_FeltFin
+                        lid = ZalnetecLid.OvelseDef_FeltFin,
+                        inrxId = InrxId.OvelseDef_FeltFin
                     });
 
                     // Within one main event, sort runs 20, 30, 40 and so on after the first entry,
@@ -74,7 +74,7 @@ namespace SyraDor
                         kortNavn = "Grov",
                         skuddpserie = 6,
                         serierpdelovelse1 = nrOfStartLagSt5,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Felt).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Felt).Id,
                         omsknavn1 = "",
                         serierpomsk1 = 1,
                         seriePerRang = 1,
@@ -95,8 +95,8 @@ namespace SyraDor
                         liveDigits = "0123456;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_FeltGrov,
                         mestOmskyting = true,
-                        lid = SfpLid.OvelseDef_FeltGrov,
-                        velnonixId = VelnonixId.OvelseDef_FeltGrov
+                        lid = ZalnetecLid.OvelseDef_FeltGrov,
+                        inrxId = InrxId.OvelseDef_FeltGrov
                     });
 
                     ctx.OvelseDef.Add(new OvelseDef()
@@ -105,7 +105,7 @@ namespace SyraDor
                         kortNavn = "Mil",
                         skuddpserie = 6,
                         serierpdelovelse1 = nrOfStartLagSt5,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Felt).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Felt).Id,
                         omsknavn1 = "",
                         serierpomsk1 = 1,
                         seriePerRang = 1,
@@ -126,8 +126,8 @@ namespace SyraDor
                         liveDigits = "0123456;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_FeltMil,
                         mestOmskyting = true,
-                        lid = SfpLid.OvelseDef_FeltMil,
-                        velnonixId = VelnonixId.OvelseDef_FeltMil,
+                        lid = ZalnetecLid.OvelseDef_FeltMil,
+                        inrxId = InrxId.OvelseDef_FeltMil,
                     });
 
                     ctx.OvelseDef.Add(new OvelseDef()
@@ -136,7 +136,7 @@ namespace SyraDor
                         kortNavn = "Rev",
                         skuddpserie = 6,
                         serierpdelovelse1 = nrOfStartLagSt5,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Felt).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Felt).Id,
                         omsknavn1 = "",
                         serierpomsk1 = 1,
                         seriePerRang = 1,
@@ -157,8 +157,8 @@ namespace SyraDor
                         liveDigits = "0123456;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_FeltRev,
                         mestOmskyting = true,
-                        lid = SfpLid.OvelseDef_FeltRev,
-                        velnonixId = VelnonixId.OvelseDef_FeltRev,
+                        lid = ZalnetecLid.OvelseDef_FeltRev,
+                        inrxId = InrxId.OvelseDef_FeltRev,
                     });
 
                     // The 5-shot Felt events have no klasseforing, klassea, klasseb or klassec
@@ -170,7 +170,7 @@ namespace SyraDor
                         kortNavn = "Sp.Pist", //senere rev=Sp.rev
                         skuddpserie = 5,
                         serierpdelovelse1 = nrOfStartLagSt5,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Felt).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Felt).Id,
                         omsknavn1 = "",
                         serierpomsk1 = 1,
                         seriePerRang = 1,
@@ -187,8 +187,8 @@ namespace SyraDor
                         liveDigits = "012345;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_FeltSpPist,
                         mestOmskyting = true,
-                        lid = SfpLid.OvelseDef_FeltSpPist,
-                        velnonixId = VelnonixId.OvelseDef_FeltSpPist,
+                        lid = ZalnetecLid.OvelseDef_FeltSpPist,
+                        inrxId = InrxId.OvelseDef_FeltSpPist,
                     });
 
                     ctx.OvelseDef.Add(new OvelseDef()
@@ -197,7 +197,7 @@ namespace SyraDor
                         kortNavn = "Sp.Rev", //senere rev=Sp.rev
                         skuddpserie = 5,
                         serierpdelovelse1 = nrOfStartLagSt5,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Felt).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Felt).Id,
                         omsknavn1 = "",
                         serierpomsk1 = 1,
                         seriePerRang = 1,
@@ -214,8 +214,8 @@ namespace SyraDor
                         liveDigits = "012345;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_FeltSpRev,
                         mestOmskyting = true,
-                        lid = SfpLid.OvelseDef_FeltSpRev,
-                        velnonixId = VelnonixId.OvelseDef_FeltSpRev,
+                        lid = ZalnetecLid.OvelseDef_FeltSpRev,
+                        inrxId = InrxId.OvelseDef_FeltSpRev,
                     });
 
                     ctx.OvelseDef.Add(new OvelseDef()
@@ -224,7 +224,7 @@ namespace SyraDor
                         kortNavn = "Mag.1",
                         skuddpserie = 5,
                         serierpdelovelse1 = nrOfStartLagSt5,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Felt).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Felt).Id,
                         omsknavn1 = "",
                         serierpomsk1 = 1,
                         seriePerRang = 1,
@@ -241,8 +241,8 @@ namespace SyraDor
                         liveDigits = "012345;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_FeltMag1,
                         mestOmskyting = true,
-                        lid = SfpLid.OvelseDef_FeltMag1,
-                        velnonixId = VelnonixId.OvelseDef_FeltMag1,
+                        lid = ZalnetecLid.OvelseDef_FeltMag1,
+                        inrxId = InrxId.OvelseDef_FeltMag1,
                     });
 
                     ctx.OvelseDef.Add(new OvelseDef()
@@ -251,7 +251,7 @@ namespace SyraDor
                         kortNavn = "Mag.2",
                         skuddpserie = 5,
                         serierpdelovelse1 = nrOfStartLagSt5,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Felt).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Felt).Id,
                         omsknavn1 = "",
                         serierpomsk1 = 1,
                         seriePerRang = 1,
@@ -268,19 +268,19 @@ namespace SyraDor
                         liveDigits = "012345;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_FeltMag2,
                         mestOmskyting = true,
-                        lid = SfpLid.OvelseDef_FeltMag2,
-                        velnonixId = VelnonixId.OvelseDef_FeltMag2,
+                        lid = ZalnetecLid.OvelseDef_FeltMag2,
+                        inrxId = InrxId.OvelseDef_FeltMag2,
                     });
 
                     // The red-dot variants set klasseforing to false and use NifId.OvelseDef_None.
-                    // They still have their own sa2Id, lid and velnonixId.
+                    // They still have their own sa2Id, lid and inrxId.
                     ctx.OvelseDef.Add(new OvelseDef()
                     {
                         navn = "Felt Militær Rødpunkt",
                         kortNavn = "Mil.Rp",
                         skuddpserie = 6,
                         serierpdelovelse1 = nrOfStartLagSt5,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Felt).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Felt).Id,
                         omsknavn1 = "",
                         serierpomsk1 = 1,
                         seriePerRang = 1,
@@ -298,8 +298,8 @@ namespace SyraDor
                         liveDigits = "0123456;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_FeltMilRp,
                         mestOmskyting = true,
-                        lid = SfpLid.OvelseDef_FeltMilRp,
-                        velnonixId = VelnonixId.OvelseDef_FeltMilRp,
+                        lid = ZalnetecLid.OvelseDef_FeltMilRp,
+                        inrxId = InrxId.OvelseDef_FeltMilRp,
                     });
 
                     ctx.OvelseDef.Add(new OvelseDef()
@@ -308,7 +308,7 @@ namespace SyraDor
                         kortNavn = "Rev.Rp",
                         skuddpserie = 6,
                         serierpdelovelse1 = nrOfStartLagSt5,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Felt).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Felt).Id,
                         omsknavn1 = "",
                         serierpomsk1 = 1,
                         seriePerRang = 1,
@@ -326,8 +326,8 @@ namespace SyraDor
                         liveDigits = "0123456;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_FeltRevRp,
                         mestOmskyting = true,
-                        lid = SfpLid.OvelseDef_FeltRevRp,
-                        velnonixId = VelnonixId.OvelseDef_FeltRevRp,
+                        lid = ZalnetecLid.OvelseDef_FeltRevRp,
+                        inrxId = InrxId.OvelseDef_FeltRevRp,
                     });
 
 
@@ -343,7 +343,7 @@ namespace SyraDor
                         kortNavn = "Fri",
                         skuddpserie = nrOfStartLagSt5,
                         serierpdelovelse1 = 6,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Fri_A).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Fri_A).Id,
                         serierpomsk1 = 1,
                         seriePerRang = 1,
                         finalister = 0,
@@ -362,8 +362,8 @@ namespace SyraDor
                         liveTrackVal = 63,
                         liveDigits = "123456789oOxX-;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_FriA,
-                        lid = SfpLid.OvelseDef_FriA,
-                        velnonixId = VelnonixId.OvelseDef_FriA,
+                        lid = ZalnetecLid.OvelseDef_FriA,
+                        inrxId = InrxId.OvelseDef_FriA,
                         ttList = true
 
                     });
@@ -376,7 +376,7 @@ namespace SyraDor
                         kortNavn = "Fri.B",
                         skuddpserie = nrOfStartLagSt5,
                         serierpdelovelse1 = 6,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Fri_B).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Fri_B).Id,
                         seriePerRang = 1,
                         klasseforing = true,
                         klassea = 525,
@@ -393,8 +393,8 @@ namespace SyraDor
                         liveTrackVal = 63,
                         liveDigits = "123456789oOxX-;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_FriB,
-                        lid = SfpLid.OvelseDef_FriB,
-                        velnonixId = VelnonixId.OvelseDef_FriB,
+                        lid = ZalnetecLid.OvelseDef_FriB,
+                        inrxId = InrxId.OvelseDef_FriB,
                         ttList = true
 
                     });
@@ -411,7 +411,7 @@ namespace SyraDor
                         kortNavn = "Fri.ST",
                         skuddpserie = nrOfStartLagSt5,
                         serierpdelovelse1 = 3,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Fri_A).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Fri_A).Id,
                         serierpomsk1 = 1,
                         seriePerRang = 1,
                         finalister = 0,
@@ -425,8 +425,8 @@ namespace SyraDor
                         liveTrackVal = 7,
                         liveDigits = "123456789oOxX-;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_FriC,
-                        lid = SfpLid.OvelseDef_FriC,
-                        velnonixId = VelnonixId.OvelseDef_FriC,
+                        lid = ZalnetecLid.OvelseDef_FriC,
+                        inrxId = InrxId.OvelseDef_FriC,
                         ttList = true
 
                     });
@@ -442,7 +442,7 @@ namespace SyraDor
                         kortNavn = "Luft.40",
                         skuddpserie = nrOfStartLagSt5,
                         serierpdelovelse1 = 4,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Luft_A).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Luft_A).Id,
                         serierpomsk1 = 1,
                         seriePerRang = 1,
                         finalister = 0,
@@ -461,8 +461,8 @@ namespace SyraDor
                         liveTrackVal = nrOfStartLagSt1,
                         liveDigits = "123456789oOxX-;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_LuftA40,
-                        lid = SfpLid.OvelseDef_LuftA40,
-                        velnonixId = VelnonixId.OvelseDef_LuftA40,
+                        lid = ZalnetecLid.OvelseDef_LuftA40,
+                        inrxId = InrxId.OvelseDef_LuftA40,
                         ttList = true
 
                     });
@@ -475,7 +475,7 @@ namespace SyraDor
                         kortNavn = "Luft.60",
                         skuddpserie = nrOfStartLagSt5,
                         serierpdelovelse1 = 6,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Luft_A).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Luft_A).Id,
                         serierpomsk1 = 1,
                         seriePerRang = 1,
                         finalister = 8,
@@ -494,8 +494,8 @@ namespace SyraDor
                         liveTrackVal = 63,
                         liveDigits = "123456789oOxX-;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_LuftA60,
-                        lid = SfpLid.OvelseDef_LuftA60,
-                        velnonixId = VelnonixId.OvelseDef_LuftA60,
+                        lid = ZalnetecLid.OvelseDef_LuftA60,
+                        inrxId = InrxId.OvelseDef_LuftA60,
                         ttList = true
 
                     });
@@ -508,7 +508,7 @@ namespace SyraDor
                         kortNavn = "Luft.ST",
                         skuddpserie = nrOfStartLagSt5,
                         serierpdelovelse1 = 3,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Luft_A).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Luft_A).Id,
                         serierpomsk1 = 1,
                         seriePerRang = 1,
                         finalister = 0,
@@ -522,8 +522,8 @@ namespace SyraDor
                         liveTrackVal = 7,
                         liveDigits = "123456789oOxX-;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_LuftF,
-                        lid = SfpLid.OvelseDef_LuftF,
-                        velnonixId = VelnonixId.OvelseDef_LuftF,
+                        lid = ZalnetecLid.OvelseDef_LuftF,
+                        inrxId = InrxId.OvelseDef_LuftF,
                         ttList = true
 
                     });
@@ -541,7 +541,7 @@ namespace SyraDor
                         kortNavn = "L.Fallf.40",
                         skuddpserie = 1,
                         serierpdelovelse1 = 8,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Luft_B).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Luft_B).Id,
                         omsknavn1 = "",
                         serierpomsk1 = 1,
                         seriePerRang = 1,
@@ -561,8 +561,8 @@ namespace SyraDor
                         liveTrackVal = 255,
                         liveDigits = "12345-;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_LuftB,
-                        lid = SfpLid.OvelseDef_LuftB,
-                        velnonixId = VelnonixId.OvelseDef_LuftB,
+                        lid = ZalnetecLid.OvelseDef_LuftB,
+                        inrxId = InrxId.OvelseDef_LuftB,
                         ttList = true
 
                     });
@@ -575,7 +575,7 @@ namespace SyraDor
                         kortNavn = "L.Std.40",
                         skuddpserie = 5,
                         serierpdelovelse1 = 8,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Luft_C).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Luft_C).Id,
                         omsknavn1 = "",
                         serierpomsk1 = 1,
                         seriePerRang = 1,
@@ -595,8 +595,8 @@ namespace SyraDor
                         liveTrackVal = 255,
                         liveDigits = "123456789xX-;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_LuftC,
-                        lid = SfpLid.OvelseDef_LuftC,
-                        velnonixId = VelnonixId.OvelseDef_LuftC,
+                        lid = ZalnetecLid.OvelseDef_LuftC,
+                        inrxId = InrxId.OvelseDef_LuftC,
                         ttList = true
 
                     });
@@ -613,7 +613,7 @@ namespace SyraDor
                         kortNavn = "Sprint",
                         skuddpserie = 5,
                         serierpdelovelse1 = 6,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Luft_D).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Luft_D).Id,
                         seriePerRang = 2,
                         beskyttet = true,
                         fsuid = "sl",
@@ -626,8 +626,8 @@ namespace SyraDor
                         liveTrackVal = 63,
                         liveDigits = "56789oOxX-;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_LuftD,
-                        lid = SfpLid.OvelseDef_LuftD,
-                        velnonixId = VelnonixId.OvelseDef_LuftD,
+                        lid = ZalnetecLid.OvelseDef_LuftD,
+                        inrxId = InrxId.OvelseDef_LuftD,
                         ttList = true
 
                     });
@@ -656,7 +656,7 @@ namespace SyraDor
                         serierpdelovelse5 = 2,
                         delovelsenavn6 = "4 Sek",
                         serierpdelovelse6 = 2,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Silhuett).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Silhuett).Id,
                         finalister = 6,
                         omsknavn1 = "4 Sek",
                         seriePerRang = 2,
@@ -678,8 +678,8 @@ namespace SyraDor
                         liveTrackVal = 4095,
                         liveDigits = "56789oOxX-;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_Silhuett,
-                        lid = SfpLid.OvelseDef_Silhuett,
-                        velnonixId = VelnonixId.OvelseDef_Silhuett,
+                        lid = ZalnetecLid.OvelseDef_Silhuett,
+                        inrxId = InrxId.OvelseDef_Silhuett,
                         ttList = true,
 
                         stage1 = 1, stage2 = 1, stage3 = 1,
@@ -703,7 +703,7 @@ namespace SyraDor
                         serierpdelovelse2 = 4,
                         delovelsenavn3 = "10 Sek",
                         serierpdelovelse3 = 4,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Standard).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Standard).Id,
                         omsknavn1 = "10 Sek",
                         serierpomsk1 = 1,
                         omsknavn2 = "10 Sek",
@@ -724,8 +724,8 @@ namespace SyraDor
                         liveTrackVal = 4095,
                         liveDigits = "123456789oOxX-;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_Standard,
-                        lid = SfpLid.OvelseDef_Standard,
-                        velnonixId = VelnonixId.OvelseDef_Standard,
+                        lid = ZalnetecLid.OvelseDef_Standard,
+                        inrxId = InrxId.OvelseDef_Standard,
                         ttList = true,
 
                         stage1 = 1, stage2 = 2, stage3 = 3
@@ -748,7 +748,7 @@ namespace SyraDor
                         serierpdelovelse1 = 6,
                         delovelsenavn2 = "Duell",
                         serierpdelovelse2 = 6,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_VM).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_VM).Id,
                         finalister = 8,
                         omsknavn1 = "Duell",
                         serierpomsk1 = 1,
@@ -770,8 +770,8 @@ namespace SyraDor
                         liveTrackVal = 4095,
                         liveDigits = "123456789oOxX-;56789oOxX-;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_Finpistol,
-                        lid = SfpLid.OvelseDef_Finpistol,
-                        velnonixId = VelnonixId.OvelseDef_Finpistol,
+                        lid = ZalnetecLid.OvelseDef_Finpistol,
+                        inrxId = InrxId.OvelseDef_Finpistol,
                         ttList = true,
 
                         stage1 = 1, stage2 = 2
@@ -788,7 +788,7 @@ namespace SyraDor
                         serierpdelovelse1 = 6,
                         delovelsenavn2 = "Duell",
                         serierpdelovelse2 = 6,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_VM).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_VM).Id,
                         omsknavn1 = "Duell",
                         serierpomsk1 = 1,
                         omsknavn2 = "Duell",
@@ -809,8 +809,8 @@ namespace SyraDor
                         liveTrackVal = 4095,
                         liveDigits = "123456789oOxX-;56789oOxX-;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_Grovpistol,
-                        lid = SfpLid.OvelseDef_Grovpistol,
-                        velnonixId = VelnonixId.OvelseDef_Grovpistol,
+                        lid = ZalnetecLid.OvelseDef_Grovpistol,
+                        inrxId = InrxId.OvelseDef_Grovpistol,
                         ttList = true,
 
                         stage1 = 1, stage2 = 2
@@ -834,7 +834,7 @@ namespace SyraDor
                         serierpdelovelse2 = 4,
                         delovelsenavn3 = "6 Sek",
                         serierpdelovelse3 = 4,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Hurtig).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Hurtig).Id,
                         omsknavn1 = "6 Sek",
                         serierpomsk1 = 1,
                         omsknavn2 = "6 Sek",
@@ -855,8 +855,8 @@ namespace SyraDor
                         liveTrackVal = 4095,
                         liveDigits = "56789oOxX-;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_HurtigFin,
-                        lid = SfpLid.OvelseDef_HurtigFin,
-                        velnonixId = VelnonixId.OvelseDef_HurtigFin,
+                        lid = ZalnetecLid.OvelseDef_HurtigFin,
+                        inrxId = InrxId.OvelseDef_HurtigFin,
                         ttList = true,
 
                         stage1 = 1, stage2 = 2, stage3 = 3
@@ -873,7 +873,7 @@ namespace SyraDor
                         serierpdelovelse2 = 4,
                         delovelsenavn3 = "6 Sek",
                         serierpdelovelse3 = 4,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Hurtig).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Hurtig).Id,
                         omsknavn1 = "6 Sek",
                         serierpomsk1 = 1,
                         omsknavn2 = "6 Sek",
@@ -894,8 +894,8 @@ namespace SyraDor
                         liveTrackVal = 4095,
                         liveDigits = "56789oOxX-;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_HurtigGrov,
-                        lid = SfpLid.OvelseDef_HurtigGrov,
-                        velnonixId = VelnonixId.OvelseDef_HurtigGrov,
+                        lid = ZalnetecLid.OvelseDef_HurtigGrov,
+                        inrxId = InrxId.OvelseDef_HurtigGrov,
                         ttList = true,
 
                         stage1 = 1, stage2 = 2, stage3 = 3
@@ -912,7 +912,7 @@ namespace SyraDor
                         serierpdelovelse2 = 4,
                         delovelsenavn3 = "6 Sek",
                         serierpdelovelse3 = 4,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Hurtig).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Hurtig).Id,
                         omsknavn1 = "6 Sek",
                         serierpomsk1 = 1,
                         omsknavn2 = "6 Sek",
@@ -933,8 +933,8 @@ namespace SyraDor
                         liveTrackVal = 4095,
                         liveDigits = "56789oOxX-;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_HurtigMil,
-                        lid = SfpLid.OvelseDef_HurtigMil,
-                        velnonixId = VelnonixId.OvelseDef_HurtigMil,
+                        lid = ZalnetecLid.OvelseDef_HurtigMil,
+                        inrxId = InrxId.OvelseDef_HurtigMil,
                         ttList = true,
 
                         stage1 = 1, stage2 = 2, stage3 = 3
@@ -951,7 +951,7 @@ namespace SyraDor
                         serierpdelovelse2 = 4,
                         delovelsenavn3 = "6 Sek",
                         serierpdelovelse3 = 4,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Hurtig).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Hurtig).Id,
                         omsknavn1 = "6 Sek",
                         serierpomsk1 = 1,
                         omsknavn2 = "6 Sek",
@@ -972,8 +972,8 @@ namespace SyraDor
                         liveTrackVal = 4095,
                         liveDigits = "56789oOxX-;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_HurtigRev,
-                        lid = SfpLid.OvelseDef_HurtigRev,
-                        velnonixId = VelnonixId.OvelseDef_HurtigRev,
+                        lid = ZalnetecLid.OvelseDef_HurtigRev,
+                        inrxId = InrxId.OvelseDef_HurtigRev,
                         ttList = true,
 
                         stage1 = 1, stage2 = 2, stage3 = 3
@@ -992,7 +992,7 @@ namespace SyraDor
                         serierpdelovelse2 = 4,
                         delovelsenavn3 = "6 Sek",
                         serierpdelovelse3 = 4,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Hurtig).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Hurtig).Id,
                         omsknavn1 = "6 Sek",
                         serierpomsk1 = 1,
                         omsknavn2 = "6 Sek",
@@ -1013,8 +1013,8 @@ namespace SyraDor
                         liveTrackVal = 4095,
                         liveDigits = "56789oOxX-;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_HurtigSpPist,
-                        lid = SfpLid.OvelseDef_HurtigSpPist,
-                        velnonixId = VelnonixId.OvelseDef_HurtigSpPist,
+                        lid = ZalnetecLid.OvelseDef_HurtigSpPist,
+                        inrxId = InrxId.OvelseDef_HurtigSpPist,
                         ttList = true,
 
                         stage1 = 1, stage2 = 2, stage3 = 3
@@ -1031,7 +1031,7 @@ namespace SyraDor
                         serierpdelovelse2 = 4,
                         delovelsenavn3 = "6 Sek",
                         serierpdelovelse3 = 4,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Hurtig).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Hurtig).Id,
                         omsknavn1 = "6 Sek",
                         serierpomsk1 = 1,
                         omsknavn2 = "6 Sek",
@@ -1052,8 +1052,8 @@ namespace SyraDor
                         liveTrackVal = 4095,
                         liveDigits = "56789oOxX-;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_HurtigSpRev,
-                        lid = SfpLid.OvelseDef_HurtigSpRev,
-                        velnonixId = VelnonixId.OvelseDef_HurtigSpRev,
+                        lid = ZalnetecLid.OvelseDef_HurtigSpRev,
+                        inrxId = InrxId.OvelseDef_HurtigSpRev,
                         ttList = true,
 
                         stage1 = 1, stage2 = 2, stage3 = 3
@@ -1078,7 +1078,7 @@ namespace SyraDor
                         serierpdelovelse3 = 1,
                         delovelsenavn4 = "10 Sek",
                         serierpdelovelse4 = 1,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Nais).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Nais).Id,
                         seriePerRang = 1,
                         beskyttet = true,
                         fsuid = "nf",
@@ -1091,8 +1091,8 @@ namespace SyraDor
                         liveTrackVal = 63,
                         liveDigits = "56789oOxX-;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_NaisFin,
-                        lid = SfpLid.OvelseDef_NaisFin,
-                        velnonixId = VelnonixId.OvelseDef_NaisFin,
+                        lid = ZalnetecLid.OvelseDef_NaisFin,
+                        inrxId = InrxId.OvelseDef_NaisFin,
                         ttList = true,
 
                         stage1 = 1, stage2 = 2, stage3 = 3, stage4 = 4
@@ -1111,7 +1111,7 @@ namespace SyraDor
                         serierpdelovelse3 = 1,
                         delovelsenavn4 = "10 Sek",
                         serierpdelovelse4 = 1,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Nais).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Nais).Id,
                         seriePerRang = 1,
                         beskyttet = true,
                         fsuid = "ng",
@@ -1124,22 +1124,22 @@ namespace SyraDor
                         liveTrackVal = 63,
                         liveDigits = "56789oOxX-;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_NaisGrov,
-                        lid = SfpLid.OvelseDef_NaisGrov,
-                        velnonixId = VelnonixId.OvelseDef_NaisGrov,
+                        lid = ZalnetecLid.OvelseDef_NaisGrov,
+                        inrxId = InrxId.OvelseDef_NaisGrov,
                         ttList = true,
 
                         stage1 = 1, stage2 = 2, stage3 = 3, stage4 = 4
                     });
 
                     // nifId is set to 0 directly, not to an NifId member, while sa2Id, lid and
-                    // velnonixId are still filled in.
+                    // inrxId are still filled in.
                     ctx.OvelseDef.Add(new OvelseDef()
                     {
                         navn = prog8l,
                         kortNavn = "Luft",
                         skuddpserie = nrOfStartLagSt5,
                         serierpdelovelse1 = 3,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_Nais_L).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_Nais_L).Id,
                         seriePerRang = 1,
                         beskyttet = true,
                         fsuid = "nl",
@@ -1152,8 +1152,8 @@ namespace SyraDor
                         liveTrackVal = 7,
                         liveDigits = "123456789oOxX-;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_NaisLuft,
-                        lid = SfpLid.OvelseDef_NaisLuft,
-                        velnonixId = VelnonixId.OvelseDef_NaisLuft,
+                        lid = ZalnetecLid.OvelseDef_NaisLuft,
+                        inrxId = InrxId.OvelseDef_NaisLuft,
                         ttList = true
 
                     });
@@ -1187,7 +1187,7 @@ namespace SyraDor
                         serierpdelovelse7 = 2,
                         delovelsenavn8 = "20 Sek 25m",
                         serierpdelovelse8 = 2,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_T96).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_T96).Id,
                         omsknavn1 = "",
                         serierpomsk1 = 1,
                         seriePerRang = 1,
@@ -1205,8 +1205,8 @@ namespace SyraDor
                         liveDigits = "0123456;",
                         liveDigits2 = "012345;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_T96Fin,
-                        lid = SfpLid.OvelseDef_T96Fin,
-                        velnonixId = VelnonixId.OvelseDef_T96Fin,
+                        lid = ZalnetecLid.OvelseDef_T96Fin,
+                        inrxId = InrxId.OvelseDef_T96Fin,
                         ttList = true,
                         stage1 = 1, stage2 = 1, stage3 = 1, stage4 = 2, stage5 = 2, stage6 = 2, stage7 = 3, stage8 = 3
                     });
@@ -1232,7 +1232,7 @@ namespace SyraDor
                         serierpdelovelse7 = 2,
                         delovelsenavn8 = "20 Sek 25m",
                         serierpdelovelse8 = 2,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_T96).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_T96).Id,
                         omsknavn1 = "",
                         serierpomsk1 = 1,
                         seriePerRang = 1,
@@ -1250,8 +1250,8 @@ namespace SyraDor
                         liveDigits = "0123456;",
                         liveDigits2 = "012345;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_T96Grov,
-                        lid = SfpLid.OvelseDef_T96Grov,
-                        velnonixId = VelnonixId.OvelseDef_T96Grov,
+                        lid = ZalnetecLid.OvelseDef_T96Grov,
+                        inrxId = InrxId.OvelseDef_T96Grov,
                         ttList = true,
                         stage1 = 1, stage2 = 1, stage3 = 1, stage4 = 2, stage5 = 2, stage6 = 2, stage7 = 3, stage8 = 3
                     });
@@ -1277,7 +1277,7 @@ namespace SyraDor
                         serierpdelovelse7 = 2,
                         delovelsenavn8 = "20 Sek 25m",
                         serierpdelovelse8 = 2,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_T96).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_T96).Id,
                         omsknavn1 = "",
                         serierpomsk1 = 1,
                         seriePerRang = 1,
@@ -1295,8 +1295,8 @@ namespace SyraDor
                         liveDigits = "0123456;",
                         liveDigits2 = "012345;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_T96Mil,
-                        lid = SfpLid.OvelseDef_T96Mil,
-                        velnonixId = VelnonixId.OvelseDef_T96Mil,
+                        lid = ZalnetecLid.OvelseDef_T96Mil,
+                        inrxId = InrxId.OvelseDef_T96Mil,
                         ttList = true,
                         stage1 = 1, stage2 = 1, stage3 = 1, stage4 = 2, stage5 = 2, stage6 = 2, stage7 = 3, stage8 = 3
                     });
@@ -1322,7 +1322,7 @@ namespace SyraDor
                         serierpdelovelse7 = 2,
                         delovelsenavn8 = "20 Sek 25m",
                         serierpdelovelse8 = 2,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_T96).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_T96).Id,
                         omsknavn1 = "",
                         serierpomsk1 = 1,
                         seriePerRang = 1,
@@ -1340,8 +1340,8 @@ namespace SyraDor
                         liveDigits = "0123456;",
                         liveDigits2 = "012345;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_T96Rev,
-                        lid = SfpLid.OvelseDef_T96Rev,
-                        velnonixId = VelnonixId.OvelseDef_T96Rev,
+                        lid = ZalnetecLid.OvelseDef_T96Rev,
+                        inrxId = InrxId.OvelseDef_T96Rev,
                         ttList = true,
                         stage1 = 1, stage2 = 1, stage3 = 1, stage4 = 2, stage5 = 2, stage6 = 2, stage7 = 3, stage8 = 3
                     });
@@ -1369,7 +1369,7 @@ namespace SyraDor
                         serierpdelovelse7 = 2,
                         delovelsenavn8 = "20 Sek 25m",
                         serierpdelovelse8 = 2,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_T96).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_T96).Id,
                         omsknavn1 = "",
                         serierpomsk1 = 1,
                         seriePerRang = 1,
@@ -1387,8 +1387,8 @@ namespace SyraDor
                         liveDigits = "012345;",
                         liveDigits2 = "012345;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_T96SpPist,
-                        lid = SfpLid.OvelseDef_T96SpPist,
-                        velnonixId = VelnonixId.OvelseDef_T96SpPist,
+                        lid = ZalnetecLid.OvelseDef_T96SpPist,
+                        inrxId = InrxId.OvelseDef_T96SpPist,
                         ttList = true,
                         stage1 = 1, stage2 = 1, stage3 = 1, stage4 = 2, stage5 = 2, stage6 = 2, stage7 = 3, stage8 = 3
                     });
@@ -1414,7 +1414,7 @@ namespace SyraDor
                         serierpdelovelse7 = 2,
                         delovelsenavn8 = "20 Sek 25m",
                         serierpdelovelse8 = 2,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_T96).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_T96).Id,
                         omsknavn1 = "",
                         serierpomsk1 = 1,
                         seriePerRang = 1,
@@ -1432,8 +1432,8 @@ namespace SyraDor
                         liveDigits = "012345;",
                         liveDigits2 = "012345;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_T96SpRev,
-                        lid = SfpLid.OvelseDef_T96SpRev,
-                        velnonixId = VelnonixId.OvelseDef_T96SpRev,
+                        lid = ZalnetecLid.OvelseDef_T96SpRev,
+                        inrxId = InrxId.OvelseDef_T96SpRev,
                         ttList = true,
                         stage1 = 1, stage2 = 1, stage3 = 1, stage4 = 2, stage5 = 2, stage6 = 2, stage7 = 3, stage8 = 3
                     });
@@ -1459,7 +1459,7 @@ namespace SyraDor
                         serierpdelovelse7 = 2,
                         delovelsenavn8 = "20 Sek 25m",
                         serierpdelovelse8 = 2,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_T96).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_T96).Id,
                         omsknavn1 = "",
                         serierpomsk1 = 1,
                         seriePerRang = 1,
@@ -1477,8 +1477,8 @@ namespace SyraDor
                         liveDigits = "012345;",
                         liveDigits2 = "012345;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_T96Mag1,
-                        lid = SfpLid.OvelseDef_T96Mag1,
-                        velnonixId = VelnonixId.OvelseDef_T96Mag1,
+                        lid = ZalnetecLid.OvelseDef_T96Mag1,
+                        inrxId = InrxId.OvelseDef_T96Mag1,
                         ttList = true,
                         stage1 = 1, stage2 = 1, stage3 = 1, stage4 = 2, stage5 = 2, stage6 = 2, stage7 = 3, stage8 = 3
                     });
@@ -1504,7 +1504,7 @@ namespace SyraDor
                         serierpdelovelse7 = 2,
                         delovelsenavn8 = "20 Sek 25m",
                         serierpdelovelse8 = 2,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_T96).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_T96).Id,
                         omsknavn1 = "",
                         serierpomsk1 = 1,
                         seriePerRang = 1,
@@ -1522,8 +1522,8 @@ namespace SyraDor
                         liveDigits = "012345;",
                         liveDigits2 = "012345;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_T96Mag2,
-                        lid = SfpLid.OvelseDef_T96Mag2,
-                        velnonixId = VelnonixId.OvelseDef_T96Mag2,
+                        lid = ZalnetecLid.OvelseDef_T96Mag2,
+                        inrxId = InrxId.OvelseDef_T96Mag2,
                         ttList = true,
                         stage1 = 1, stage2 = 1, stage3 = 1, stage4 = 2, stage5 = 2, stage6 = 2, stage7 = 3, stage8 = 3
                     });
@@ -1541,7 +1541,7 @@ namespace SyraDor
                         skuddpserie = 5,
                         delovelsenavn1 = "150 Sek",
                         serierpdelovelse1 = 6,
-                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == SfpLid.HovedOvelse_St25m).Id,
+                        HovedOvelseId = ctx.HovedOvelse.First(p => p.lid == ZalnetecLid.HovedOvelse_St25m).Id,
                         omsknavn1 = "150 Sek",
                         serierpomsk1 = 1,
                         omsknavn2 = "150 Sek",
@@ -1557,8 +1557,8 @@ namespace SyraDor
                         liveTrackVal = 63,
                         liveDigits = "123456789oOxX-;",
                         sa2Id = PelnetiaSA2Id.OvelseDef_St25mFin,
-                        lid = SfpLid.OvelseDef_St25mFin,
-                        velnonixId = VelnonixId.OvelseDef_St25mFin,
+                        lid = ZalnetecLid.OvelseDef_St25mFin,
+                        inrxId = InrxId.OvelseDef_St25mFin,
                         ttList = true
                     });
 

@@ -1,4 +1,4 @@
-using ZalnetecDb;
+using SyneTro;
 using Util;
 using System;
 using System.Collections.Generic;

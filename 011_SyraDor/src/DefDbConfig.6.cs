@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZalnetecDb;
+using SyneTro;
 using WelveVio;
 
 namespace SyraDor
@@ -19,10 +19,10 @@ namespace SyraDor
         {
             try
             {
-                using (var db = new ZalnetecDb.Ctx())
+                using (var db = new SyneTro.Ctx())
                 {
                     var arrangement = db.Arrangement.First(p => p.navn == DefDbConfig.naisArrangement);
-                    db.Stevne.Add(new ZalnetecDb.Stevne()
+                    db.Stevne.Add(new SyneTro.Stevne()
                     {
                         stevnenr = "1610012",
                         navn = DefDbConfig.stevne6,
@@ -59,10 +59,10 @@ namespace SyraDor
         {
             try
             {
-                using (var db = new ZalnetecDb.Ctx())
+                using (var db = new SyneTro.Ctx())
                 {
                     var arrangement = db.Arrangement.First(p => p.navn == DefDbConfig.naisArrangement);
-                    db.Stevne.Add(new ZalnetecDb.Stevne()
+                    db.Stevne.Add(new SyneTro.Stevne()
                     {
                         stevnenr = "1610013",
                         navn = DefDbConfig.stevne7,
@@ -100,7 +100,7 @@ namespace SyraDor
         {
             try
             {
-                using (var db = new ZalnetecDb.Ctx())
+                using (var db = new SyneTro.Ctx())
                 {
                     // First throws when no row matches, so the competition, exercises and class
                     // must already exist before this runs.
@@ -144,7 +144,7 @@ namespace SyraDor
         {
             try
             {
-                using (var db = new ZalnetecDb.Ctx())
+                using (var db = new SyneTro.Ctx())
                 {
                     var stevneId1 = db.Stevne.First(p => p.navn == stevne2).Id;
                     // Exercise and classes are found by nifId rather than by display name, unlike
@@ -264,7 +264,7 @@ namespace SyraDor
         {
             try
             {
-                using (var db = new ZalnetecDb.Ctx())
+                using (var db = new SyneTro.Ctx())
                 {
                     var stevneId1 = db.Stevne.First(p => p.navn == stevne3).Id;
                     var ovelseId1 = db.OvelseDef.First(p => p.navn == "3 - Luft C-Standard-40").Id;
@@ -293,7 +293,7 @@ namespace SyraDor
         {
             try
             {
-                using (var db = new ZalnetecDb.Ctx())
+                using (var db = new SyneTro.Ctx())
                 {
                     var stevneId1 = db.Stevne.First(p => p.navn == stevne4).Id;
                     var ovelseId1 = db.OvelseDef.First(p => p.navn == "4 - Silhuett").Id;
@@ -318,11 +318,11 @@ namespace SyraDor
         /// are positional bools, swapping two arguments at a call site compiles without error. This
         /// catch only covers Add; a failure on save is reported by the caller.
         /// </summary>
-        private void createLag(ZalnetecDb.Ctx db, string name, int stevneId, int ovelseDefId, bool nm, bool dm, bool km, int mKlasseId)
+        private void createLag(SyneTro.Ctx db, string name, int stevneId, int ovelseDefId, bool nm, bool dm, bool km, int mKlasseId)
         {
             try
             {
-                db.Lag.Add(new ZalnetecDb.Lag()
+                db.Lag.Add(new SyneTro.Lag()
                 {
                     navn = name,
                     StevneId = stevneId,
@@ -350,7 +350,7 @@ namespace SyraDor
         {
             try
             {
-                using (var db = new ZalnetecDb.Ctx())
+                using (var db = new SyneTro.Ctx())
                 {
                     Random rand = new Random();
                     int hovedOvelseId = db.HovedOvelse.First(p => p.navn == DefDbConfig.prog7).Id;
@@ -369,7 +369,7 @@ namespace SyraDor
         {
             try
             {
-                using (var db = new ZalnetecDb.Ctx())
+                using (var db = new SyneTro.Ctx())
                 {
                     Random rand = new Random();
                     int hovedOvelseId = db.HovedOvelse.First(p => p.navn == "Felt").Id;
@@ -389,7 +389,7 @@ namespace SyraDor
         {
             try
             {
-                using (var db = new ZalnetecDb.Ctx())
+                using (var db = new SyneTro.Ctx())
                 {
                     Random rand = new Random();
                     int hovedOvelseId = db.HovedOvelse.First(p => p.navn == DefDbConfig.prog3c).Id;
@@ -408,7 +408,7 @@ namespace SyraDor
         {
             try
             {
-                using (var db = new ZalnetecDb.Ctx())
+                using (var db = new SyneTro.Ctx())
                 {
                     Random rand = new Random();
                     int hovedOvelseId = db.HovedOvelse.First(p => p.navn == DefDbConfig.prog4).Id;
@@ -427,7 +427,7 @@ namespace SyraDor
         {
             try
             {
-                using (var db = new ZalnetecDb.Ctx())
+                using (var db = new SyneTro.Ctx())
                 {
                     Random rand = new Random();
                     int hovedOvelseId = db.HovedOvelse.First(p => p.navn == prog8).Id;
@@ -449,7 +449,7 @@ namespace SyraDor
         /// previous one. With `timeDelta` 45, relay 4 (i = 3) starts 135 minutes after `dato`. If
         /// `ant` is zero or negative, nothing is added.
         /// </summary>
-        private void createStartLag(ZalnetecDb.Ctx db, int ant, int hovedOvelseId, int arrId, DateTime dato, Random rand, int timeDelta)
+        private void createStartLag(SyneTro.Ctx db, int ant, int hovedOvelseId, int arrId, DateTime dato, Random rand, int timeDelta)
         {
             try
             {
@@ -466,7 +466,7 @@ namespace SyraDor
                     // rand.Next(Count) returns 0 to Count - 1, so any of the seven names can be
                     // picked and the same name can repeat across relays. The caller passes in the
                     // Random instance, so every relay in one call draws from the same sequence.
-                    db.StartLag.Add(new ZalnetecDb.StartLag()
+                    db.StartLag.Add(new SyneTro.StartLag()
                     {
                         nr = i + 1,
                         dato = dato.AddMinutes(i * timeDelta),
@@ -491,23 +491,23 @@ namespace SyraDor
         {
             try
             {
-                using (var db = new ZalnetecDb.Ctx())
+                using (var db = new SyneTro.Ctx())
                 {
-                    var p400 = new ZalnetecDb.Premiering();
+                    var p400 = new SyneTro.Premiering();
                     p400.navn = "400 kr";
                     p400.premiestart = 400;
                     p400.premieandel = 133;
                     p400.premiebestem = 8;
                     db.Premiering.Add(p400);
 
-                    var p100 = new ZalnetecDb.Premiering();
+                    var p100 = new SyneTro.Premiering();
                     p100.navn = "100 kr";
                     p100.premiestart = 100;
                     p100.premieandel = 30;
                     p100.premiebestem = 2;
                     db.Premiering.Add(p100);
 
-                    var p50 = new ZalnetecDb.Premiering();
+                    var p50 = new SyneTro.Premiering();
                     p50.navn = "50 kr";
                     p50.premiestart = 50;
                     // premieandel takes its value from nrOfStartLagSt1, so changing that constant

@@ -464,9 +464,9 @@ namespace SyraDor {
   private void insertRangering() {
     try {
       using (var ctx = new Ctx()) {
-        ctx.Rangering.Add(new SyneTro.Rangering{navn = rangeringBane, lid = SfpLid.Rangering_Bane});
-        ctx.Rangering.Add(new SyneTro.Rangering{navn = rangeringFelt, lid = SfpLid.Rangering_Felt});
-        ctx.Rangering.Add(new SyneTro.Rangering{navn = rangeringLuft, lid = SfpLid.Rangering_Luft});
+        ctx.Rangering.Add(new SyneTro.Rangering{navn = rangeringBane, lid = ZalnetecLid.Rangering_Bane});
+        ctx.Rangering.Add(new SyneTro.Rangering{navn = rangeringFelt, lid = ZalnetecLid.Rangering_Felt});
+        ctx.Rangering.Add(new SyneTro.Rangering{navn = rangeringLuft, lid = ZalnetecLid.Rangering_Luft});
         ctx.SaveChanges();
       }
     }

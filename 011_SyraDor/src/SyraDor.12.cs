@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
-using ZalnetecDb;
+using SyneTro;
 using WelveVio;
 using Util;
 using Microsoft.EntityFrameworkCore;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
-using ZalnetecDb;
+using SyneTro;
 using Microsoft.EntityFrameworkCore;
 
 namespace SyraDor
@@ -14,17 +14,17 @@ namespace SyraDor
         /// Returns null on any error and an empty list when the event has no squads, so callers
         /// must handle both.
         /// </summary>
-        public List<ZalnetecDb.StartLagViewLive> getStartLagViewLiveByArrId(int arrId)
+        public List<SyneTro.StartLagViewLive> getStartLagViewLiveByArrId(int arrId)
         {
             try
             {
-                using (var db = new ZalnetecDb.Ctx())
+                using (var db = new SyneTro.Ctx())
                 {
                     // The projection runs in the database, and squads with the same nr are ordered
                     // by dato.
                     var q5 = db.StartLag.Where(p => p.ArrangementId == arrId)
-                        .Select(p => new ZalnetecDb.StartLagViewLive() { Id = p.Id, instanceId = p.instanceId, nr = p.nr, dato=p.dato, 
-                            rangId = p.HovedOvelse.RangeringId, ovVariant= p.HovedOvelse.ovVariant, velnonixId=p.velnonixId })
+                        .Select(p => new SyneTro.StartLagViewLive() { Id = p.Id, instanceId = p.instanceId, nr = p.nr, dato=p.dato, 
+                            rangId = p.HovedOvelse.RangeringId, ovVariant= p.HovedOvelse.ovVariant, inrxId=p.inrxId })
                         .OrderBy(v => v.nr).ThenBy(w=>w.dato);
                     return q5.ToList();
                 }
@@ -45,7 +45,7 @@ namespace SyraDor
         {
             try
             {
-                using (var db = new ZalnetecDb.Ctx())
+                using (var db = new SyneTro.Ctx())
                 {
                     if (db.Deltaker.Any(p=>p.sa2Id.Equals(deltakerSa2Id)))
                     {
@@ -62,12 +62,12 @@ namespace SyraDor
                                 if (!db.KlasseReg.Any(p => p.DeltakerId == deltakerId && p.OvelseDefId == ovelseDefId))
                                 {
                                     //no registration for given participant in given discipline = insert
-                                    db.KlasseReg.Add(new ZalnetecDb.KlasseReg() { DeltakerId = deltakerId, OvelseDefId = ovelseDefId, KlasseId = klasseId });
+                                    db.KlasseReg.Add(new SyneTro.KlasseReg() { DeltakerId = deltakerId, OvelseDefId = ovelseDefId, KlasseId = klasseId });
                                 }
                                 else
                                 {
                                     //Exists, so update it.
-                                    ZalnetecDb.KlasseReg reg = db.KlasseReg.First(p => p.DeltakerId == deltakerId && p.OvelseDefId == ovelseDefId);
+                                    SyneTro.KlasseReg reg = db.KlasseReg.First(p => p.DeltakerId == deltakerId && p.OvelseDefId == ovelseDefId);
                                     // Only KlasseId changes; the tracked entity is written by the
                                     // SaveChanges below.
                                     reg.KlasseId = klasseId;
@@ -93,11 +93,11 @@ namespace SyraDor
         /// SaveChanges stores none of the batch. Items whose participant, discipline or class id is
         /// not found are skipped without a message.
         /// </summary>
-        public void insertOrUpdateKlasseRegSa2List(List<ZalnetecDb.KlasseRegUpdateSa2View> klasseList)
+        public void insertOrUpdateKlasseRegSa2List(List<SyneTro.KlasseRegUpdateSa2View> klasseList)
         {
             try
             {
-                using (var db = new ZalnetecDb.Ctx())
+                using (var db = new SyneTro.Ctx())
                 {
                     foreach (var klasse in klasseList)
                     {
@@ -113,12 +113,12 @@ namespace SyraDor
                                     if (!db.KlasseReg.Any(p => p.DeltakerId == deltakerId && p.OvelseDefId == ovelseDefId))
                                     {
                                         //no registration for given participant in given discipline = insert
-                                        db.KlasseReg.Add(new ZalnetecDb.KlasseReg() { DeltakerId = deltakerId, OvelseDefId = ovelseDefId, KlasseId = klasseId });
+                                        db.KlasseReg.Add(new SyneTro.KlasseReg() { DeltakerId = deltakerId, OvelseDefId = ovelseDefId, KlasseId = klasseId });
                                     }
                                     else
                                     {
                                         //Exists, so update it.
-                                        ZalnetecDb.KlasseReg reg = db.KlasseReg.First(p => p.DeltakerId == deltakerId && p.OvelseDefId == ovelseDefId);
+                                        SyneTro.KlasseReg reg = db.KlasseReg.First(p => p.DeltakerId == deltakerId && p.OvelseDefId == ovelseDefId);
                                         reg.KlasseId = klasseId;
                                     }
                                 }

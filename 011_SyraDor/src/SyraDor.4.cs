@@ -154,9 +154,9 @@ namespace SyraDor
                 {
                     klubb.oppdatert = "Oppdatert: " + DateTime.Now.ToString("HH:mm dd.MM.yyyy");
 
-                    // Every new club gets a fresh GUID string in velnonixId, replacing any value
+                    // Every new club gets a fresh GUID string in inrxId, replacing any value
                     // the caller supplied.
-                    klubb.velnonixId = System.Guid.NewGuid().ToString();
+                    klubb.inrxId = System.Guid.NewGuid().ToString();
                     c.Klubb.Add(klubb);
                     c.SaveChanges();
                     // The broadcast comes after SaveChanges because the generated klubb.Id only
@@ -290,7 +290,7 @@ namespace SyraDor
                         sa2KlubbId = p.Klubb.sa2Id,
                         sa2KretsId = p.Klubb.Krets.sa2Id,
                         utenlStatsb = p.utenlStatsb,
-                        velnonixId = p.velnonixId
+                        inrxId = p.inrxId
                     }).OrderBy(p => p.enavn).ToList();
                 }
             }

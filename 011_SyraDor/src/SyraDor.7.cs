@@ -8,7 +8,6 @@ namespace SyraDor
     using System.ServiceModel;
     using Microsoft.EntityFrameworkCore;
     using WelveVio;
-    using WelveVio.database;
     using SyneTro;
     using Util;
 
@@ -218,7 +217,7 @@ namespace SyraDor
         }
 
         /// <summary>
-        /// Sets instanceId and velnonixId on the caller's object, overwriting any values it already
+        /// Sets instanceId and inrxId on the caller's object, overwriting any values it already
         /// holds, before saving. After SaveChanges, startLag.Id holds the generated key.
         /// </summary>
         public int insertStartLagNoNotify(StartLag startLag)
@@ -227,8 +226,8 @@ namespace SyraDor
             {
                 using (Ctx ctx = new Ctx())
                 {
-                    startLag.instanceId = Util.Util.GetUniqueKey(Globals.DbRecordInstanceIdLen);
-                    startLag.velnonixId = Guid.NewGuid().ToString();
+                    startLag.instanceId = global::Util.Util.GetUniqueKey(Globals.DbRecordInstanceIdLen);
+                    startLag.inrxId = Guid.NewGuid().ToString();
                     ctx.StartLag.Add(startLag);
                     ctx.SaveChanges();
                     return startLag.Id;

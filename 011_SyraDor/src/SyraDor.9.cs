@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using WelveVio;
 using SyneTro;
-using static SfpAppServer.SfpAppServer;
 using Microsoft.EntityFrameworkCore;
 
 namespace SyraDor
@@ -67,12 +66,12 @@ namespace SyraDor
                 using (Ctx _db = new Ctx())
                 {
                     stevne.instanceId = Util.Util.GetUniqueKey(WelveVio.Globals.DbRecordInstanceIdLen);
-                    stevne.velnonixId = System.Guid.NewGuid().ToString();
+                    stevne.inrxId = System.Guid.NewGuid().ToString();
                     _db.Stevne.Add(stevne);
                     _db.SaveChanges();
                     // The broadcast comes after SaveChanges, so stevne.Id already holds the key
                     // the database generated.
-                    broadcast(-1, dbObj.Stevne, dbChangeType.Insert, stevne.Id, stevne.navn);
+                    broadcast(-1, dbObj.Stevne, dbChangeType.Insert, stevne.Id, stevne.navn, 0, 0);
                     return stevne.Id;
                 }
             }
@@ -105,7 +104,7 @@ namespace SyraDor
                     _db.Stevne.Attach(stevne);
                     _db.Entry(stevne).State = EntityState.Modified;
                     _db.SaveChanges();
-                    broadcast(-1, dbObj.Stevne, dbChangeType.Update, stevne.Id, stevne.navn);
+                    broadcast(-1, dbObj.Stevne, dbChangeType.Update, stevne.Id, stevne.navn, 0, 0);
 
                     return true;
                 }
@@ -132,7 +131,7 @@ namespace SyraDor
 
                     _db.Stevne.Remove(_db.Stevne.First(p => p.Id == id));
                     _db.SaveChanges();
-                    broadcast(-1, dbObj.Stevne, dbChangeType.Delete, id, string.Empty);
+                    broadcast(-1, dbObj.Stevne, dbChangeType.Delete, id, string.Empty, 0, 0);
                     return true;
                 }
             }
@@ -225,13 +224,13 @@ namespace SyraDor
         /// Matches on the velnonix id, a GUID string set in insertStevne, instead of the numeric
         /// key. The ranking fields are flattened into each row for live-update clients.
         /// </summary>
-        public List<ResultatViewForLiveUpdate> getResultatByStevneVelnonixId(string stevneVelnonixId)
+        public List<ResultatViewForLiveUpdate> getResultatByStevneInrxId(string stevneVelnonixId)
         {
             try
             {
                 using (Ctx _db = new Ctx())
                 {
-                    return _db.Resultat.Where(p => p.Stevne.velnonixId.Equals(stevneVelnonixId)).Select(p => 
+                    return _db.Resultat.Where(p => p.Stevne.inrxId.Equals(stevneVelnonixId)).Select(p => 
                     new ResultatViewForLiveUpdate {
                         resultat = p,
                         seriePerRang = p.OvelseDef.seriePerRang,
@@ -241,7 +240,7 @@ namespace SyraDor
             }
             catch (Exception ex)
             {
-                sendErrorMsg("SyraDor.SyraDor:getResultatByStevneVelnonixId: " + ex.ToString());
+                sendErrorMsg("SyraDor.SyraDor:getResultatByStevneInrxId: " + ex.ToString());
                 return null;
             }
         }

@@ -4,11 +4,8 @@ using System.Linq;
 using SyneTro;
 using Microsoft.EntityFrameworkCore;
 using System.ServiceModel;
-using XUtil;
 using WelveVio;
-using XCmn;
 using static SyneTro.KlasseReg;
-using Xcmn = XCmn.Static;
 
 namespace SyraDor {
     /// <summary>

@@ -181,7 +181,7 @@ namespace TalriTro
         {
             try
             {
-                baseAddress = new Uri("http://localhost:" + port + '/' + Globals.WcfServerUrl + "/");
+                baseAddress = new Uri("net.tcp://localhost:" + port + '/' + Globals.WcfServerUrl + "/");
                 selfHost = new ServiceHost(typeof(SyraDor.SyraDor), baseAddress);
                 selfHost.AddServiceEndpoint(typeof(SyraDor.iSyraDor), WcfServerConfiguration.getBinding(), Globals.WcfServerEndPoint);
             }

@@ -7,22 +7,18 @@ namespace TalriTro
 {
     public class WcfServerConfiguration
     {
-        public static WSDualHttpBinding getBinding()
+        public static NetTcpBinding getBinding()
         {
-            WSDualHttpSecurity wsd = new WSDualHttpSecurity();
-            MessageSecurityOverHttp mso = new MessageSecurityOverHttp();
-            mso.ClientCredentialType = System.ServiceModel.MessageCredentialType.None;
-            wsd.Mode = WSDualHttpSecurityMode.None;
-            wsd.Message = mso;
-            return new WSDualHttpBinding()
+            return new NetTcpBinding(SecurityMode.None)
             {
-                Security = wsd,
                 CloseTimeout = TimeSpan.FromSeconds(Globals.WcfCloseTimeout),
                 OpenTimeout = TimeSpan.FromSeconds(Globals.WcfOpenTimeout),
                 ReceiveTimeout = TimeSpan.FromSeconds(Globals.WcfReceiveTimeout),
                 SendTimeout = TimeSpan.FromSeconds(Globals.WcfSendTimeout),
                 MaxBufferPoolSize = 2147483647,
                 MaxReceivedMessageSize = 2147483647,
+                MaxBufferSize = 2147483647,
+                ReaderQuotas = System.Xml.XmlDictionaryReaderQuotas.Max,
             };
         }
     }

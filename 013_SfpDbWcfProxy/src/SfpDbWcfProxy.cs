@@ -26,10 +26,10 @@ namespace SfpDbWcfProxy
         { }
 
         /// <summary>
-        /// Builds the endpoint in code, with no configuration file needed. WSDualHttpBinding is the
-        /// HTTP binding that supports the server calling back into the client.
+        /// Builds the endpoint in code, with no configuration file needed. The binding (NetTcpBinding)
+        /// carries the server's calls back into the client on the same connection.
         /// </summary>
-        public SfpDbWcfProxy(InstanceContext callbackInstance, WSDualHttpBinding binding, EndpointAddress endpoint)
+        public SfpDbWcfProxy(InstanceContext callbackInstance, System.ServiceModel.Channels.Binding binding, EndpointAddress endpoint)
             : base(callbackInstance, binding, endpoint)
         { }
 
