@@ -6,8 +6,8 @@ using System.Runtime.Serialization.Formatters.Binary;
 
 namespace TelleBex
 {
-    public enum EmailSmtpSecurity { Auto, TLS, SSL, None }
-    public enum EmailSmtpAuth { UserPass, OAuth2_Gmail }
+    public enum EmailSmtpSecurity { Auto, TLS, SSL, None, STARTTLS = TLS, SSL_TLS = SSL }
+    public enum EmailSmtpAuth { UserPass, OAuth2_Gmail, OAuth = OAuth2_Gmail }
 
     [Serializable]
     public class Application

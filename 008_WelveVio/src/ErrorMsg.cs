@@ -24,11 +24,11 @@ namespace WelveVio
         /// changing one only affects URLs read after the change, because every base URL is rebuilt
         /// on each property read.
         /// </summary>
-        public static Environment env_api_Account = Environment.Production;
-        public static Environment env_api_Connect = Environment.Production;
-        public static Environment env_api_PELNETIA     = Environment.Production;
-        public static Environment env_api_Support = Environment.Production;
-        public static Environment env_api_Live    = Environment.Production;
+        public static Environment env_api_Account = apiEnvSetting;
+        public static Environment env_api_Connect = apiEnvSetting;
+        public static Environment env_api_PELNETIA     = apiEnvSetting;
+        public static Environment env_api_Support = apiEnvSetting;
+        public static Environment env_api_Live    = apiEnvSetting;
 
         public static bool testmode_SwUpdate = false;
 
@@ -43,7 +43,17 @@ namespace WelveVio
 
         private static string devCompIpAddr
         {
-            get { return "192.168.123.122"; }
+            get { return System.Environment.GetEnvironmentVariable("SFP_DEV_HOST") ?? "192.168.123.122"; }
+        }
+
+        /// <summary>
+        /// Settings for a run against services on this machine: SFP_API_ENV names the environment of
+        /// every service (unset: Production), SFP_DEV_HOST the development host and
+        /// SFP_DEV_PORT_OFFSET is added to the development ports.
+        /// </summary>
+        private static Environment apiEnvSetting
+        {
+            get { return (Environment)Enum.Parse(typeof(Environment), System.Environment.GetEnvironmentVariable("SFP_API_ENV") ?? "Production"); }
         }
 
         /// <summary>
@@ -69,7 +79,7 @@ namespace WelveVio
         /// </summary>
         private static string urlHttp(string host, int port)
         {
-            return string.Format("http://{0}:{1}/", host, port);
+            return string.Format("http://{0}:{1}/", host, port + int.Parse(System.Environment.GetEnvironmentVariable("SFP_DEV_PORT_OFFSET") ?? "0"));
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using NetFwTypeLib;
+using Type = NetFwTypeLib.ComType;
 using System;
 using WelveVio;
 
