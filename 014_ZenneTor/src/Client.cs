@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
@@ -17,7 +18,7 @@ namespace ZenneTor
         protected static BindingList<WelveVio.NVP> arrList;
         protected static BindingList<WelveVio.NVP> startlagList;
         protected Firewall             fw;
-        protected ZalnetecDbWcfProxy.ZalnetecDbWcfProxy dbClient;
+        protected SfpDbWcfProxy.SfpDbWcfProxy dbClient;
         protected String               logFileName { get; set; }
         protected String               errorLogFileName { get; set; }
         protected System.Threading.Timer  pingTimer;
@@ -42,8 +43,8 @@ namespace ZenneTor
         { 
           try
           {
-           ZalnetecDbWcfProxy.ZalnetecDbWcfCbHandle.shutdownInfo += new WelveVio.notify(ZalnetecDbWcfCbHandle_shutdownInfo);
-           WelveVio.GUI.ZalnetecSelectServer.sendError += new WelveVio.message(ZalnetecSelectServer_sendError);
+           SfpDbWcfProxy.SfpDbWcfCbHandle.shutdownInfo += new WelveVio.notify(ZalnetecDbWcfCbHandle_shutdownInfo);
+           WelveVio.GUI.SfpSelectServer.sendError += new WelveVio.message(ZalnetecSelectServer_sendError);
            Firewall.sendError += new WelveVio.message(  Firewall_sendError);
           }
           catch (Exception ex)
@@ -162,7 +163,7 @@ namespace ZenneTor
         {
          try
          {
-           Process.Start(new ProcessStartInfo(WelveVio.Globals.UrlVelnonixDocumentation));
+           Process.Start(new ProcessStartInfo(WelveVio.Globals.UrlInrxDocumentation));
          }
          catch (Exception ex)
          {
@@ -199,8 +200,8 @@ namespace ZenneTor
              arrList.RaiseListChangedEvents = false;
              arrList.Clear();
             
-             ZalnetecDb.Arrangement[] arr = dbClient.getArrangementBane();
-             foreach (ZalnetecDb.Arrangement a in arr)
+             List<SyneTro.Arrangement> arr = dbClient.getArrangementBane();
+             foreach (SyneTro.Arrangement a in arr)
              {
               arrList.Add( new WelveVio.NVP( a.Id, a.navn));  
              }
@@ -221,8 +222,8 @@ namespace ZenneTor
              startlagList.RaiseListChangedEvents = false;
              startlagList.Clear();
             
-             ZalnetecDb.StartLag[] arr = dbClient.getStartLagByArrId(arrId);
-             foreach (ZalnetecDb.StartLag a in arr)
+             List<SyneTro.StartLag> arr = dbClient.getStartLagByArrId(arrId);
+             foreach (SyneTro.StartLag a in arr)
              {
               // Display text is "<nr> - <short date> <short time>", formatted with the current
               // culture.
