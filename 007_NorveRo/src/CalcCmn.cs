@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using WelveVio;
-using ZalnetecDb;
+using SyneTro;
 
 namespace NorveRo
 {

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using WelveVio;
-using ZalnetecDb;
-using ZalnetecDbWcfProxy;
+using SyneTro;
+using SfpDbWcfProxy;
 using NorveRo.Result;
 
 namespace NorveRo
@@ -16,12 +16,12 @@ namespace NorveRo
         public static event WelveVio.message sendInfo;
         public static event WelveVio.message sendError;
         private CalcCmn calc;
-        private ZalnetecDbWcfProxy.ZalnetecDbWcfProxy dbClient;
+        private SfpDbWcfProxy.SfpDbWcfProxy dbClient;
 
         /// <summary>
         /// Only the reference is stored. The proxy is used for every lookup made by this instance.
         /// </summary>
-        public CalcResult(ref ZalnetecDbWcfProxy.ZalnetecDbWcfProxy dbClient)
+        public CalcResult(ref SfpDbWcfProxy.SfpDbWcfProxy dbClient)
         {
             calc = new CalcCmn();
             this.dbClient = dbClient;

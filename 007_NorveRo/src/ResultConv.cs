@@ -157,7 +157,7 @@ namespace NorveRo
             }
         }
 
-        public bool saveRangSeries(ZalnetecDb.Resultat resultat, ZalnetecDb.OvelseDef ovelse)
+        public bool saveRangSeries(SyneTro.Resultat resultat, SyneTro.OvelseDef ovelse)
         {
             try
             {
@@ -173,7 +173,7 @@ namespace NorveRo
                 return false;
             }
         }
-        public bool saveRangSeries(ZalnetecDb.Resultat resultat, int totalSeries, int seriePerRang)
+        public bool saveRangSeries(SyneTro.Resultat resultat, int totalSeries, int seriePerRang)
         {
             try
             {
@@ -261,7 +261,7 @@ namespace NorveRo
         }
 
         
-        public bool saveRangSeriesIx(ZalnetecDb.Resultat resultat, ZalnetecDb.OvelseDef ovelse)
+        public bool saveRangSeriesIx(SyneTro.Resultat resultat, SyneTro.OvelseDef ovelse)
         {
             try
             {
@@ -277,7 +277,7 @@ namespace NorveRo
                 return false;
             }
         }
-        public bool saveRangSeriesIx(ZalnetecDb.Resultat resultat, int totalSeries, int seriePerRang)
+        public bool saveRangSeriesIx(SyneTro.Resultat resultat, int totalSeries, int seriePerRang)
         {
             try
             {
@@ -357,7 +357,7 @@ namespace NorveRo
         /// Builds a per-shot string for tie-breaks and stores it in perTreffRangStr. When there are
         /// no shots at all, it returns false and leaves the field unchanged.
         /// </summary>
-        public bool getPerTreffRangStr(ZalnetecDb.Resultat res)
+        public bool getPerTreffRangStr(SyneTro.Resultat res)
         {
             try
             {
@@ -415,7 +415,7 @@ namespace NorveRo
         /// saveRangSeries calls this before parsing, so ranges the exercise does not reach stay at
         /// 0 instead of keeping older values.
         /// </summary>
-        public void clearResultSumVal(ZalnetecDb.Resultat res)
+        public void clearResultSumVal(SyneTro.Resultat res)
         {
             try
             {
@@ -446,7 +446,7 @@ namespace NorveRo
         /// saveRangSeriesIx calls this before parsing, so ranges the exercise does not reach stay
         /// at 0.
         /// </summary>
-        public void clearResultIxVal(ZalnetecDb.Resultat res)
+        public void clearResultIxVal(SyneTro.Resultat res)
         {
             try
             {
@@ -477,7 +477,7 @@ namespace NorveRo
         /// Resets every stored result field of one entry. Strings become empty rather than null, so
         /// later concatenation and Split calls on them work without checkNullable.
         /// </summary>
-        public bool deleteResultValues(ZalnetecDb.Resultat resultat)
+        public bool deleteResultValues(SyneTro.Resultat resultat)
         {
             try
             {
@@ -579,7 +579,7 @@ namespace NorveRo
         /// stored sums do not match the exercise definition, and null only when an exception is
         /// caught.
         /// </summary>
-        public IndividualResult.Result convertResult(ZalnetecDb.Resultat res, ZalnetecDb.ResultatViewStartLag resInfo, ZalnetecDb.OvelseDef ovelse, bool fNameFirst)
+        public IndividualResult.Result convertResult(SyneTro.Resultat res, SyneTro.ResultatViewStartLag resInfo, SyneTro.OvelseDef ovelse, bool fNameFirst)
         {
             try
             {
@@ -779,7 +779,7 @@ namespace NorveRo
         /// Replaces null with empty in the series and sum strings only. The inner-ten, coordinate
         /// and other string fields are left as they are.
         /// </summary>
-        public void checkNullable(ZalnetecDb.Resultat res)
+        public void checkNullable(SyneTro.Resultat res)
         {
             try
             {

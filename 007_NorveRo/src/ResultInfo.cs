@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using ZalnetecDb;
+using SyneTro;
 using NorveRo.Result;
 
 namespace NorveRo

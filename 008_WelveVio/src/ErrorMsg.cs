@@ -331,7 +331,7 @@ namespace WelveVio
         {
             get
             {
-                return AppPath + @"\tmp";
+                return System.IO.Path.Combine(AppPath, "tmp");
             }
         }
 
@@ -706,7 +706,7 @@ namespace WelveVio
         {
             get
             {
-                return DirTmpPath + @"\" + MlTargetFileBaseName;
+                return System.IO.Path.Combine(DirTmpPath, MlTargetFileBaseName);
             }
         }
 

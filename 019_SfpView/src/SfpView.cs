@@ -9,6 +9,8 @@ using SyneTro;
 using SfpDbWcfProxy;
 using NorveRo.Result;
 using NorveRo.ReportStructure;
+using Klubb = SyneTro.Klubb;
+using Resultat = SyneTro.Resultat;
 
 using NorveRo.IndividualResult;
 

@@ -324,5 +324,5 @@ namespace SfpView {
     /// <summary>
     /// Scrolling mode passed into HtmlScrollConfig for the generated page.
     /// </summary>
-    public enum ScrollType { None, Page, Roll }
+    public enum ScrollType { None, Page, Roll, hvDocument = Page, SbNone = Page, vDocument = Roll, HorRoll = Roll }
 }
