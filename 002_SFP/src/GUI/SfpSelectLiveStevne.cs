@@ -37,7 +37,7 @@ namespace SFP.GUI
                 return;
             }
 
-            foreach (CompetitionDTO comp in data)
+            foreach (CompetitionDTO comp in data ?? new List<CompetitionDTO>())
             {
                 ListViewItem item = new ListViewItem(comp.name);
                 item.SubItems.Add(comp.date.ToShortDateString());
