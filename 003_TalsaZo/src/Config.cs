@@ -13,8 +13,8 @@ namespace TalsaZo
     public partial class Config : System.Windows.Forms.Form
     {
         #region arb variabler
-        ZalnetecMlConfig.Config config;
-        ZalnetecMlConfig.ZalnetecMlConfigHandle confHandle;
+        SfpMlConfig.Config config;
+        SfpMlConfig.SfpMlConfigHandle confHandle;
         #endregion
 
         #region events
@@ -32,12 +32,12 @@ namespace TalsaZo
         /// <summary>
         /// Public insitiate
         /// </summary>
-        public Config(Boolean connected, ref ZalnetecMlConfig.Config config)
+        public Config(Boolean connected, ref SfpMlConfig.Config config)
         {
             InitializeComponent();
             this.config = config;
 
-            this.confHandle = new ZalnetecMlConfig.ZalnetecMlConfigHandle();
+            this.confHandle = new SfpMlConfig.SfpMlConfigHandle();
             // The warning is shown from the constructor, before the window appears. The form is
             // still built and usable.
             if (!connected)
@@ -296,7 +296,7 @@ namespace TalsaZo
                     return;
                 }
 
-                WelveVio.GUI.ZalnetecSelectServer selectServer = new WelveVio.GUI.ZalnetecSelectServer(Cmn.getVersion(System.Reflection.Assembly.GetExecutingAssembly()));
+                WelveVio.GUI.SfpSelectServer selectServer = new WelveVio.GUI.SfpSelectServer(Cmn.getVersion(System.Reflection.Assembly.GetExecutingAssembly()));
                 if (selectServer.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     decimal value;

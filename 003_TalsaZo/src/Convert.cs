@@ -8,6 +8,7 @@ using WelveVio;
 using SyneTro;
 using BelnoLin;
 using BelnoLin.ScorelistFormat;
+using StartList = BelnoLin.StartlistFormat.StartList;
 
 namespace TalsaZo
 {
@@ -280,17 +281,17 @@ namespace TalsaZo
                         mlRes.elTgtResInfo.resultat.statdns = false;
                         mlRes.elTgtResInfo.resultat.statdsq = false;
 
-                        if (mlRes.Rem == Rem.No) //dnf
+                        if (mlRes.Rem == Rem.DNF) //dnf
                         {
                             mlRes.elTgtResInfo.resultat.statdnf = true;
                             mlRes.elTgtResInfo.resultat.statcomplete = false;
                         }
-                        else if (mlRes.Rem == Rem.Na) //dns
+                        else if (mlRes.Rem == Rem.DNS) //dns
                         {
                             mlRes.elTgtResInfo.resultat.statdns = true;
                             mlRes.elTgtResInfo.resultat.statcomplete = false;
                         }
-                        else if (mlRes.Rem == Rem.Np) //dsq
+                        else if (mlRes.Rem == Rem.DSQ) //dsq
                         {
                             mlRes.elTgtResInfo.resultat.statdsq = true;
                             mlRes.elTgtResInfo.resultat.statcomplete = false;
@@ -372,7 +373,7 @@ namespace TalsaZo
                                 // Missing shots are padded only for dnf, dns or dsq remarks, so
                                 // every shooter who finished must have exactly the expected count.
                                 // The padding changes score.Series before the content check runs.
-                                if (!verifyShotCount(score, resElTgt.shotCountMax, score.Rem == Rem.No || score.Rem == Rem.Na || score.Rem == Rem.Np, out availCount))
+                                if (!verifyShotCount(score, resElTgt.shotCountMax, score.Rem == Rem.DNF || score.Rem == Rem.DNS || score.Rem == Rem.DSQ, out availCount))
                                 {
                                     logError("Startlag: " + startlag.nr.ToString() + ", StPlass: " + score.FP +
                                         ". Ikke samsvar mellom antall registrerte skudd(" + availCount.ToString() +

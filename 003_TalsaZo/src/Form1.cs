@@ -262,7 +262,7 @@ namespace TalsaZo
         {
             try
             {
-                Application.Exit();
+                System.Windows.Forms.Application.Exit();
             }
             catch (Exception ex)
             {

@@ -15,7 +15,7 @@ namespace WelleRel {
     /// <param name="fw">firewall instance</param>
     /// <param name="appConfig">access to the configuration of the app</param>
     /// <returns>Success of regitering the client</returns>
-    public static bool registerClient(ref SfpDbWcfProxy.SfpDbWcfProxy dbClient, Firewall fw, ref Config appConfig) {
+    public static bool registerClient(ref SfpDbWcfProxy.SfpDbWcfProxy dbClient, Firewall fw, ref DravoNex.Config appConfig) {
       int attempts = 0;
       while (attempts < Globals.WcfClientMaxStartAttempts) {
         attempts++;
@@ -24,8 +24,14 @@ namespace WelleRel {
         // one rule.
         fw.addTcpPortRule(appConfig.SrvClientCom.ClientPort, Globals.FwRuleNameSiusClient);
         dbClient = getClient(appConfig);
-        dbClient.InnerChannel.OperationTimeout = System.TimeSpan.FromSeconds(Globals.WcfAppRegisterTimeout);
-        if (dbClient.Register(WelveVio.clientType.siusRemote, appConfig.SrvClientCom.Password)) {
+        try {
+          dbClient.InnerChannel.OperationTimeout = System.TimeSpan.FromSeconds(Globals.WcfAppRegisterTimeout);
+        } catch (System.Exception) {
+          // Mono's net.tcp connects when the channel is made, so a server that is not running
+          // shows here rather than in Register: a failed attempt as well.
+          dbClient = null;
+        }
+        if (dbClient != null && dbClient.Register(WelveVio.clientType.siusRemote, appConfig.SrvClientCom.Password)) {
           // Only registration gets the longer register timeout; later calls use the send timeout.
           dbClient.InnerChannel.OperationTimeout = System.TimeSpan.FromSeconds(Globals.WcfSendTimeout);
           return true;
@@ -45,7 +51,7 @@ namespace WelleRel {
     /// Creating a client with a new context and handler to get the service hosts
     /// </summary>
     /// <param name="appConfig">access to the configuration of the app</param>
-    public static SfpDbWcfProxy.SfpDbWcfProxy getClient(Config appConfig) {
+    public static SfpDbWcfProxy.SfpDbWcfProxy getClient(DravoNex.Config appConfig) {
       return new SfpDbWcfProxy.SfpDbWcfProxy(new System.ServiceModel.InstanceContext(new SfpDbWcfCbHandle()),
                                           WelveVio.WcfClientConfiguration.getBinding(appConfig.SrvClientCom.ClientIp, appConfig.SrvClientCom.ClientPort.ToString(), Globals.WcfSiusClientUrl),
                                           WelveVio.WcfClientConfiguration.getEndpointAddress(appConfig.SrvClientCom.ServerIp, appConfig.SrvClientCom.ServerPort.ToString()));

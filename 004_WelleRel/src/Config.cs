@@ -2,7 +2,6 @@ using WelveVio;
 using WelveVio.GUI;
 using System;
 using System.Windows.Forms;
-using WelveVio.WcfClient;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using DravoNex;
@@ -84,12 +83,12 @@ namespace WelleRel
                 if (numDbServerPort.Value != config.SrvClientCom.ServerPort)
                 {
                     // The conversion cannot overflow because the control's range is 1 to 65535.
-                    config.SrvClientCom.ServerPort = Convert.ToInt32(numDbServerPort.Value);
+                    config.SrvClientCom.ServerPort = System.Convert.ToInt32(numDbServerPort.Value);
                     restart = true;
                 }
                 if (numClientPort.Value != config.SrvClientCom.ClientPort)
                 {
-                    config.SrvClientCom.ClientPort = Convert.ToInt32(numClientPort.Value);
+                    config.SrvClientCom.ClientPort = System.Convert.ToInt32(numClientPort.Value);
                     restart = true;
                 }
                 // The addresses are compared as text, so a different spelling of the same address
@@ -239,7 +238,7 @@ namespace WelleRel
                     return;
                 }
 
-                WelveVio.GUI.ZalnetecSelectServer select = new ZalnetecSelectServer(WelveVio.Cmn.getVersion(Assembly.GetExecutingAssembly()));
+                WelveVio.GUI.SfpSelectServer select = new SfpSelectServer(WelveVio.Cmn.getVersion(Assembly.GetExecutingAssembly()));
                 if (select.ShowDialog() == DialogResult.OK)
                 {
                     decimal port;

@@ -10,7 +10,7 @@ using VelneVel;
 using Ionic.Zip;
 using System.Text;
 using System.Reflection;
-using GardaBex;
+using Support = GardaBex.Support;
 
 namespace WelleRel
 {
@@ -222,7 +222,7 @@ namespace WelleRel
         {
             try
             {
-                Application.Exit();
+                System.Windows.Forms.Application.Exit();
             }
             catch (Exception ex)
             {
