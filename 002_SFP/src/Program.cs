@@ -48,11 +48,11 @@ namespace SFP
                         }
                         if (args[1].Trim().Equals("1"))
                         {
-                            WelveVio.Globals.env_api_Account = WelveVio.Globals.Environment.TEST;
-                            WelveVio.Globals.env_api_Connect = WelveVio.Globals.Environment.TEST;
-                            WelveVio.Globals.env_api_PELNETIA = WelveVio.Globals.Environment.TEST;
-                            WelveVio.Globals.env_api_Support = WelveVio.Globals.Environment.TEST;
-                            WelveVio.Globals.env_api_Live = WelveVio.Globals.Environment.TEST;
+                            WelveVio.Globals.env_api_Account = WelveVio.Globals.Environment.Test;
+                            WelveVio.Globals.env_api_Connect = WelveVio.Globals.Environment.Test;
+                            WelveVio.Globals.env_api_PELNETIA = WelveVio.Globals.Environment.Test;
+                            WelveVio.Globals.env_api_Support = WelveVio.Globals.Environment.Test;
+                            WelveVio.Globals.env_api_Live = WelveVio.Globals.Environment.Test;
                         }
                     }
                     else

@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using SFP.WelveVio;
-using SFP.SfpDb;
-using SFP.AlleRex;
-using SFP.AlleRex.TabulaRec;
-using SFP.SfpLive;
-using SFP.SfpUtil;
+using WelveVio;
+using SyneTro;
+using SfpDbWcfProxy;
+using AlleRex.Live;
 
 namespace SFP.GUI
 {

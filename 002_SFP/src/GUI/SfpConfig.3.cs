@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using WelveVio;
 using SyneTro;
-using SFP.GUI.UserControls;
 using AlleRex.Live;
 using AlleRex.SA2;
 
@@ -120,7 +119,7 @@ namespace SFP.GUI
                 PelnetiaCompExportBgw bgw = new PelnetiaCompExportBgw(ref this.dbClient);
 
                 //Disse funksjonene settes av contextMenu når tjenester benyttes.
-                this.startPelnetiaProgress?.Invoke();
+                startPelnetiaProgress?.Invoke();
                 // The export runs in a background worker, so this handler returns at once; its
                 // result is reported by the worker, not here.
                 bgw.startBgw(pelnetiaId, password, stevneId, appConfig.General.LogoImgPath);
@@ -162,7 +161,7 @@ namespace SFP.GUI
                 PelnetiaCompImportBgw bgw = new PelnetiaCompImportBgw(ref this.dbClient);
 
                 //Disse funksjonene settes av contextMenu når tjenester benyttes.
-                this.startPelnetiaProgress?.Invoke();
+                startPelnetiaProgress?.Invoke();
                 bgw.startBgw(pelnetiaId, password, stevneId);
             }
             catch (Exception Ex)
@@ -354,7 +353,7 @@ namespace SFP.GUI
                 string resMsg;
                 // The Live service identifies the competition by its velnonixId, not by the local
                 // Id kept in the list item's Tag.
-                if (!new GardaBex.Live.Client().DeleteCompetition(pelnetiaId, password, stevne.velnonixId, out resMsg))
+                if (!new GardaBex.Live.Client().DeleteCompetition(pelnetiaId, password, stevne.inrxId, out resMsg))
                 {
                     //Melding om feiling kommer tilbake
                     Cursor.Current = Cursors.Default;

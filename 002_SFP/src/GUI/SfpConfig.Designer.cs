@@ -1,6 +1,5 @@
 namespace SFP.GUI
 {
-    using inrXAppConfig;
 
     partial class SfpConfig : SfpBaseForm
     {

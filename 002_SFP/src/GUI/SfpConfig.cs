@@ -106,7 +106,7 @@ namespace SFP.GUI
             {
                 this.listViewBaner.Items.Clear();
                 
-                Bane[] baner = this.dbClient.getBane();
+                var baner = this.dbClient.getBane();
                 foreach (Bane curOv in baner)
                 {
                     ListViewItem lvi = new ListViewItem(curOv.navn);
@@ -347,7 +347,7 @@ namespace SFP.GUI
             {
                 this.listViewPremiering.Items.Clear();
                 
-                Premiering[] prem = this.dbClient.getPremiering();
+                var prem = this.dbClient.getPremiering();
                 foreach (Premiering curOv in prem)
                 {
                     ListViewItem lvi = new ListViewItem(curOv.navn);
@@ -650,7 +650,7 @@ namespace SFP.GUI
             try
             {
                 this.listViewHoOvelse.Items.Clear();
-                HovedOvelse[] hoOv = this.dbClient.getHovedOvelse();
+                var hoOv = this.dbClient.getHovedOvelse();
                 foreach (HovedOvelse curOv in hoOv)
                 {
                     ListViewItem lvi = new ListViewItem(curOv.navn);
@@ -957,7 +957,7 @@ namespace SFP.GUI
             try
             {
                 this.listViewOvelse.Items.Clear();
-                OvelseDef[] ovDef = this.dbClient.getOvelseDefByHovedOvId(id);
+                var ovDef = this.dbClient.getOvelseDefByHovedOvId(id);
                 foreach (OvelseDef curOv in ovDef)
                 {
                     ListViewItem lvi = new ListViewItem(curOv.navn);

@@ -6,7 +6,6 @@ using TelleBex;
 using WelveVio;
 using SyneTro;
 using SfpDbWcfProxy;
-using SfpGui;
 using AlleRex.SA2;
 
 namespace SFP.GUI

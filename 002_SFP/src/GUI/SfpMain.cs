@@ -25,6 +25,7 @@ using SfpView.GUI;
 using AlleRex;
 using AlleRex.SA2;
 using AlleRex.Live;
+using serviceLevel = GardaBex.Account.Entities.ServiceLevel;
 
 using static WelveVio.Globals;
 using static WelveVio.Cmn;
@@ -1006,7 +1007,7 @@ namespace SFP.GUI {
                     databaseSynkroniserTSM.Enabled = appConfig.DbDrive.Active;
 
                     // Service level must be distributer.
-                    if ((appConfig.Live.ServiceLevel & (int)serviceLevel.distributer) == (int)serviceLevel.distributer) {
+                    if ((appConfig.Live.ServiceLevel & (int)serviceLevel.PELNETIA) == (int)serviceLevel.PELNETIA) {
                         nIFInformasjonForKlubberOgDeltakereToolStripMenuItem.Enabled = true;
                     }
                 }
@@ -1247,7 +1248,7 @@ namespace SFP.GUI {
 
                 // The person search uses the same distributer bit test as the PELNETIA import in the
                 // file menu.
-                if ((appConfig.Live.ServiceLevel & (int)serviceLevel.distributer) == (int)serviceLevel.distributer) {
+                if ((appConfig.Live.ServiceLevel & (int)serviceLevel.PELNETIA) == (int)serviceLevel.PELNETIA) {
                     nIFPersonsøkToolStripMenuItem.Enabled = true;
                 }
             } catch (Exception ex) {
@@ -1590,7 +1591,7 @@ namespace SFP.GUI {
         private void omToolStripMenuItem_DropDownOpening(object sender, EventArgs e) {
             try {
                 // Service nivå må være supporter.
-                if ((appConfig.Live.ServiceLevel & (int)serviceLevel.supporter) == (int)serviceLevel.supporter) {
+                if ((appConfig.Live.ServiceLevel & (int)serviceLevel.Support) == (int)serviceLevel.Support) {
                     lagreSupportfilToolStripMenuItem.Enabled = true;
                 } else {
                     lagreSupportfilToolStripMenuItem.Enabled = false;

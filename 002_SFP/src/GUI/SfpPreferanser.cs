@@ -14,6 +14,7 @@ using GardaBex.Account.Entities;
 using GardaBex.Pelnetia;
 using GardaBex.Connect;
 using TelleBex;
+using Globals = WelveVio.Globals;
 
 namespace SFP.GUI
 {

@@ -5,10 +5,10 @@ using System.Linq;
 using System.Windows.Forms;
 
 using WelveVio;
-using ZalnetecDb;
-using ZalnetecDbWcfProxy;
+using SyneTro;
+using SfpDbWcfProxy;
 
-namespace ZALNETEC {
+namespace SFP {
     /// <summary>
     /// Every list is a static field behind an instance property. Each new instance replaces all of
     /// them, so controls bound to the old lists keep showing the old objects and stop getting
@@ -25,7 +25,7 @@ namespace ZALNETEC {
         /// <summary>
         /// Only this reference is used for service calls. It is set once in the constructor.
         /// </summary>
-        private ZalnetecDbWcfProxy.ZalnetecDbWcfProxy dbClient;
+        private SfpDbWcfProxy.SfpDbWcfProxy dbClient;
 
         private static BindingList<NVP> rangeringList;
         private static BindingList<NVP> baneTypeList;
@@ -198,7 +198,7 @@ namespace ZALNETEC {
         //------------------------------------------------------------
         // constructor
         //------------------------------------------------------------
-        public CmnBindData(ref ZalnetecDbWcfProxy.ZalnetecDbWcfProxy dbClient) {
+        public CmnBindData(ref SfpDbWcfProxy.SfpDbWcfProxy dbClient) {
             // The ref parameter is only read here; this stores the same proxy reference the caller
             // holds.
             this.dbClient = dbClient;

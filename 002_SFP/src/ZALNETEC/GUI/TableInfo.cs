@@ -1,4 +1,4 @@
-namespace ZALNETEC.GUI
+namespace SFP.GUI
 {
     /// <summary>
     /// Plain settings holder; the class applies no checks on the values.

@@ -1,20 +1,20 @@
 using Ionic.Zip;
 using WelveVio;
-using ZalnetecDb;
-using ZalnetecDbWcfProxy;
+using SyneTro;
+using SfpDbWcfProxy;
 using AlleRex.Live;
 using System;
 using System.Windows.Forms;
 
-namespace ZALNETEC.GUI
+namespace SFP.GUI
 {
-    public partial class ZalnetecConfig : ZalnetecBaseForm
+    public partial class SfpConfig : SfpBaseForm
     {
         /// <summary>
         /// The database proxy is passed in by the caller and shared with it. This window does not
         /// own it and never closes it.
         /// </summary>
-        private ZalnetecDbWcfProxy.ZalnetecDbWcfProxy dbClient;
+        private SfpDbWcfProxy.SfpDbWcfProxy dbClient;
 
         private CmnBindData bind;
 
@@ -33,412 +33,11 @@ namespace ZALNETEC.GUI
         private TelleBex.Config appConfig;
 
         private System.ComponentModel.IContainer components;
-
-        private System.Windows.Forms.TabControl tabControl;
-
-        private System.Windows.Forms.TabPage tabPage1;
-
-        private System.Windows.Forms.TabPage tabPage2;
-
-        private System.Windows.Forms.TabPage tabPage3;
-
-        private System.Windows.Forms.ListView listViewBaner;
-
-        private System.Windows.Forms.ColumnHeader columnHeader1;
-
-        private System.Windows.Forms.Label label2;
-
-        private System.Windows.Forms.TextBox txtBaneNavn;
-
-        private System.Windows.Forms.Label label1;
-
-        private System.Windows.Forms.Button btnLagreBane;
-
-        private System.Windows.Forms.NumericUpDown numStandPl;
-
-        private System.Windows.Forms.Button btnSlettBane;
-
-        private System.Windows.Forms.Button btnNyBane;
-
-        private System.Windows.Forms.GroupBox groupBox1;
-
-        private System.Windows.Forms.Button btnLagreHOvelse;
-
-        private System.Windows.Forms.ComboBox cmboRangering;
-
-        private System.Windows.Forms.Label label8;
-
-        private System.Windows.Forms.Button btnSlettHOvelse;
-
-        private System.Windows.Forms.Button btnNyHOvelse;
-
-        private System.Windows.Forms.TextBox txtNavnHOvelse;
-
-        private System.Windows.Forms.Label label7;
-
-        private System.Windows.Forms.ListView listViewHoOvelse;
-
-        private System.Windows.Forms.ColumnHeader columnHeader2;
-
-        private System.Windows.Forms.GroupBox groupBox2;
-
-        private System.Windows.Forms.Button btnLagreOvelse;
-
-        private System.Windows.Forms.Button btnSlettOvelse;
-
-        private System.Windows.Forms.Button btnNyOvelse;
-
-        private System.Windows.Forms.TextBox txtNavnOvelse;
-
-        private System.Windows.Forms.Label label10;
-
-        private System.Windows.Forms.ListView listViewOvelse;
-
-        private System.Windows.Forms.ColumnHeader columnHeader3;
-
-        private System.Windows.Forms.NumericUpDown numSerierDelOvelse6;
-
-        private System.Windows.Forms.Label label21;
-
-        private System.Windows.Forms.TextBox txtNavnDelOvelse6;
-
-        private System.Windows.Forms.Label label22;
-
-        private System.Windows.Forms.NumericUpDown numSerierDelOvelse5;
-
-        private System.Windows.Forms.Label label19;
-
-        private System.Windows.Forms.TextBox txtNavnDelOvelse5;
-
-        private System.Windows.Forms.Label label20;
-
-        private System.Windows.Forms.NumericUpDown numSerierDelOvelse4;
-
-        private System.Windows.Forms.Label label17;
-
-        private System.Windows.Forms.TextBox txtNavnDelOvelse4;
-
-        private System.Windows.Forms.Label label18;
-
-        private System.Windows.Forms.NumericUpDown numSerierDelOvelse3;
-
-        private System.Windows.Forms.Label label15;
-
-        private System.Windows.Forms.TextBox txtNavnDelOvelse3;
-
-        private System.Windows.Forms.Label label16;
-
-        private System.Windows.Forms.NumericUpDown numSerierDelOvelse2;
-
-        private System.Windows.Forms.Label label13;
-
-        private System.Windows.Forms.TextBox txtNavnDelOvelse2;
-
-        private System.Windows.Forms.Label label14;
-
-        private System.Windows.Forms.NumericUpDown numSerierDelOvelse1;
-
-        private System.Windows.Forms.Label label12;
-
-        private System.Windows.Forms.TextBox txtNavnDelOvelse1;
-        
-        private System.Windows.Forms.Label label11;
-
-        private System.Windows.Forms.GroupBox groupBox3;
-
-        private System.Windows.Forms.GroupBox groupBox4;
-
-        private System.Windows.Forms.Button btnLagreStevne;
-
-        private System.Windows.Forms.Button btnSlettStevne;
-
-        private System.Windows.Forms.Button btnNyStevne;
-
-        private System.Windows.Forms.ListView listViewStevner;
-
-        private System.Windows.Forms.ColumnHeader columnHeader4;
-
-        private System.Windows.Forms.ComboBox cmboOvBanetype;
-
-        private System.Windows.Forms.Label label31;
-
-        private System.Windows.Forms.TabPage tabPage5;
-
-        private System.Windows.Forms.Label label47;
-
-        private System.Windows.Forms.Label label42;
-
-        private System.Windows.Forms.TextBox txtStevneSted;
-
-        private System.Windows.Forms.DateTimePicker dtpStevneDato;
-
-        private System.Windows.Forms.ComboBox cmbStevneSkytebane;
-
-        private System.Windows.Forms.Label label29;
-
-        private System.Windows.Forms.Label label28;
-
-        private System.Windows.Forms.TextBox txtStevneJury;
-
-        private System.Windows.Forms.Label label27;
-
-        private System.Windows.Forms.TextBox txtStevneLedere;
-
-        private System.Windows.Forms.Label label25;
-
-        private System.Windows.Forms.Label label24;
-
-        private System.Windows.Forms.TextBox txtStevneNavn;
-
-        private System.Windows.Forms.ComboBox cmbStevneArrangor;
-
-        private System.Windows.Forms.Label label48;
-
-        private System.Windows.Forms.GroupBox groupBox6;
-
-        private System.Windows.Forms.Button btnLagreKlasse;
-
-        private System.Windows.Forms.Label label50;
-
-        private System.Windows.Forms.ListView listViewKlasser;
-
-        private System.Windows.Forms.ColumnHeader columnHeader5;
-
-        private System.Windows.Forms.TextBox txtKlasseNavn;
-
-        private System.Windows.Forms.GroupBox groupBox7;
-
-        private System.Windows.Forms.Button btnLagreMKlasse;
-
-        private System.Windows.Forms.Label label49;
-
-        private System.Windows.Forms.ListView listViewMKlasser;
-
-        private System.Windows.Forms.ColumnHeader columnHeader6;
-
-        private System.Windows.Forms.TextBox txtMKlasseNavn;
-
-        private System.Windows.Forms.Label label54;
-
-        private System.Windows.Forms.Label label53;
-
-        private System.Windows.Forms.TextBox txtStevneDommere;
-
-        private System.Windows.Forms.Button btnStevneAktiver;
-
-        private System.Windows.Forms.GroupBox groupBox8;
-
-        private System.Windows.Forms.GroupBox groupBox9;
-
-        private System.Windows.Forms.Button btnLagreBaneType;
-
-        private System.Windows.Forms.Button btnSlettBaneType;
-
-        private System.Windows.Forms.Button btnNyBaneType;
-
-        private System.Windows.Forms.Label label4;
-
-        private System.Windows.Forms.ListView listViewBaneType;
-
-        private System.Windows.Forms.ColumnHeader columnHeader8;
-
-        private System.Windows.Forms.TextBox txtBaneTypeNavn;
-
-        private System.Windows.Forms.Button btnLagreBaneLok;
-
-        private System.Windows.Forms.Button btnSlettBaneLok;
-
-        private System.Windows.Forms.Button btnNyBaneLok;
-
-        private System.Windows.Forms.Label label3;
-
-        private System.Windows.Forms.ListView listViewBaneLok;
-
-        private System.Windows.Forms.ColumnHeader columnHeader7;
-
-        private System.Windows.Forms.TextBox txtBaneLokNavn;
-
-        private System.Windows.Forms.Label label6;
-
-        private System.Windows.Forms.ComboBox cmboBaneType;
-
-        private System.Windows.Forms.Label label5;
-
-        private System.Windows.Forms.ComboBox cmboBaneLok;
-
-        private System.Windows.Forms.NumericUpDown numOvSkuddPerSerie;
-
-        private System.Windows.Forms.Label label9;
-
-        private NumericUpDown numMaxPoengFelt2;
-
-        private NumericUpDown numMaxPoengFelt1;
-
-        private TextBox txtExtStevneNavn;
-
-        private Label label23;
-
-        private NumericUpDown numKlasseB;
-
-        private NumericUpDown numKlasseA;
-
-        private CheckBox chkKlasseforing;
-
-        private CheckBox chkNm;
-
-        private CheckBox chkDm;
-
-        private CheckBox chkKm;
-
-        private TabPage tabPage6;
-
-        private GroupBox groupBox12;
-
-        private NumericUpDown numPremBestPrem;
-
-        private Label label52;
-
-        private Label label60;
-
-        private NumericUpDown numPremPrAndel;
-
-        private Label label61;
-
-        private NumericUpDown numPremStartKont;
-
-        private Button btnPremLagre;
-
-        private Button btnPremSlett;
-
-        private Button btnPremNy;
-
-        private TextBox txtPremNavn;
-
-        private Label label46;
-
-        private ListView listViewPremiering;
-
-        private ColumnHeader columnHeader9;
-
-        private ListView listViewStevnePrem;
-
-        private ColumnHeader columnHeader10;
-
-        private ColumnHeader columnHeader11;
-
-        private ColumnHeader columnHeader12;
-
-        private ColumnHeader columnHeader13;
-
-        private Button btnStevnePremieSlett;
-
-        private Button btnStevnePremieLeggTil;
-
-        private Button btnStevneClear;
-
-        private GroupBox groupBox13;
-
-        private Button btnArrangementLagre;
-
-        private Button btnArrangementSlett;
-
-        private Button btnArrangementNy;
-
-        private TextBox txtArrangementNavn;
-
-        private Label label43;
-
-        private ListView listViewArrangement;
-
-        private ColumnHeader columnHeader14;
-
-        private ComboBox cmbStevneArrangement;
-
-        private Label label34;
-
-        private CheckBox chkStevneArrAuto;
-
-        private Button btnArrangementClear;
-
-        private Button btnPremieringClear;
-
-        private Button btnHovedGrupClear;
-
-        private System.Windows.Forms.Label label41;
-
-        private System.Windows.Forms.ContextMenuStrip stevneCtxMnu;
-
-        private RadioButton radPremC;
-
-        private RadioButton radPremB;
-
-        private RadioButton radPremA;
-
-        private ColumnHeader columnHeader15;
-
-        private TextBox txtArrMlOvelseId;
-
-        private Label lblArrlMlOvelseId;
-
-        private CheckBox chkMKlasseOmsk;
-
-        private CheckBox chkMKlasseMedaljeJr;
-
-        private CheckBox chkMKlasseFinale;
-
-        private System.Windows.Forms.DateTimePicker dtpStevneTid;
-
-        private System.Windows.Forms.ToolStripMenuItem tsmLive;
-
-        private System.Windows.Forms.ToolStripMenuItem tsmLiveUplPam;
-
-        private System.Windows.Forms.ToolStripMenuItem tsmLiveDownlRes;
-
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
-
-        private System.Windows.Forms.ToolStripMenuItem tsmLiveDel;
-
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator6;
-
-        private System.Windows.Forms.ToolStripMenuItem tsmLiveStartSync;
-
-        private System.Windows.Forms.ToolStripMenuItem tsmLiveStopSync;
-
-        private System.Windows.Forms.ToolStripMenuItem tsmPelnetia;
-
-        private System.Windows.Forms.ToolStripMenuItem tsmPelnetiaUplRes;
-
         /// <summary>
         /// Raised by setStevneId with the new competition id, event id and message.
         /// </summary>
         public static event idChange stevneIdChange;
         public static event notify startPelnetiaProgress;
-
-        private System.Windows.Forms.ToolStripMenuItem tsmPelnetiaDownlPam;
-        private TextBox txtKortNavnOvelse;
-        private CheckBox chkMKlassePlToMedalje;
-        private CheckBox chkKlasseRang;
-        private CheckBox chkKlassePremiering;
-        private NumericUpDown numRedusertFeltAnt;
-        private Label label26;
-        private CheckBox chkFeltRedusert;
-        private Label lblVelnonixLiveProfile;
-        private ComboBox cmbStevneLiveProfil;
-        private NumericUpDown numSerierDelOvelse7;
-        private Label label35;
-        private TextBox txtNavnDelOvelse7;
-        private Label label36;
-        private NumericUpDown numSerierDelOvelse8;
-        private Label label37;
-        private TextBox txtNavnDelOvelse8;
-        private Label label39;
-        private NumericUpDown numMaxPoengFelt3;
-        private Label label45;
-        private Label label44;
-        private Button btnKlasseReset;
-        private TextBox txtPelnetiaId;
-        private CheckBox chkStevneRang;
-        private CheckBox chkMKlassePremiering;
 
         /// <summary>
         /// Builds the settings window and wires it to the shared database client and binding lists.
@@ -447,7 +46,7 @@ namespace ZALNETEC.GUI
         /// after every list holds its first load. A notice that arrives before initEvents runs is
         /// simply not seen, so the initial loads are what make the window start out current.
         /// </summary>
-        public ZalnetecConfig(ref ZalnetecDbWcfProxy.ZalnetecDbWcfProxy dbClient, ref WelveVio.CmnBindData bind, ref TelleBex.Config appConfig)
+        public SfpConfig(ref SfpDbWcfProxy.SfpDbWcfProxy dbClient, ref CmnBindData bind, ref TelleBex.Config appConfig)
         {
             InitializeComponent();
             setListViewProp();
@@ -540,20 +139,20 @@ namespace ZALNETEC.GUI
         {
             try
             {
-                ZalnetecDbWcfCbHandle.baneChange += new dbChange(ZalnetecDbWcfCbHandle_baneChange);
-                ZalnetecDbWcfCbHandle.baneLokChange += new dbChange(ZalnetecDbWcfCbHandle_baneLokChange);
-                ZalnetecDbWcfCbHandle.baneTypeChange += new dbChange(ZalnetecDbWcfCbHandle_baneTypeChange);
-                ZalnetecDbWcfCbHandle.mKlasseChange += new dbChange(ZalnetecDbWcfCbHandle_mKlasseChange);
-                ZalnetecDbWcfCbHandle.klasseChange += new dbChange(ZalnetecDbWcfCbHandle_klasseChange);
-                ZalnetecDbWcfCbHandle.stevneChange += new dbChange(ZalnetecDbWcfCbHandle_stevneChange);
-                ZalnetecDbWcfCbHandle.ovelseDefChange += new dbChange(ZalnetecDbWcfCbHandle_ovelseDefChange);
-                ZalnetecDbWcfCbHandle.hovedOvelseChange += new dbChange(ZalnetecDbWcfCbHandle_hovedOvelseChange);
-                ZalnetecDbWcfCbHandle.premieringStevneChange += new dbChange(ZalnetecDbWcfCbHandle_premieringStevneChange);
-                ZalnetecDbWcfCbHandle.premieringChange += new dbChange(ZalnetecDbWcfCbHandle_premieringChange);
-                ZalnetecDbWcfCbHandle.arrangementChange += new dbChange(ZalnetecDbWcfCbHandle_arrangementChange);
-                ZalnetecDbWcfCbHandle.importChange += new dbChange(ZalnetecDbWcfCbHandle_importChange);
+                SfpDbWcfCbHandle.baneChange += new dbChange(SfpDbWcfCbHandle_baneChange);
+                SfpDbWcfCbHandle.baneLokChange += new dbChange(SfpDbWcfCbHandle_baneLokChange);
+                SfpDbWcfCbHandle.baneTypeChange += new dbChange(SfpDbWcfCbHandle_baneTypeChange);
+                SfpDbWcfCbHandle.mKlasseChange += new dbChange(SfpDbWcfCbHandle_mKlasseChange);
+                SfpDbWcfCbHandle.klasseChange += new dbChange(SfpDbWcfCbHandle_klasseChange);
+                SfpDbWcfCbHandle.stevneChange += new dbChange(SfpDbWcfCbHandle_stevneChange);
+                SfpDbWcfCbHandle.ovelseDefChange += new dbChange(SfpDbWcfCbHandle_ovelseDefChange);
+                SfpDbWcfCbHandle.hovedOvelseChange += new dbChange(SfpDbWcfCbHandle_hovedOvelseChange);
+                SfpDbWcfCbHandle.premieringStevneChange += new dbChange(SfpDbWcfCbHandle_premieringStevneChange);
+                SfpDbWcfCbHandle.premieringChange += new dbChange(SfpDbWcfCbHandle_premieringChange);
+                SfpDbWcfCbHandle.arrangementChange += new dbChange(SfpDbWcfCbHandle_arrangementChange);
+                SfpDbWcfCbHandle.importChange += new dbChange(SfpDbWcfCbHandle_importChange);
                 
-                ZalnetecPreferanser.configChanged += ZalnetecPreferanser_configChanged;
+                SfpPreferanser.configChanged += SfpPreferanser_configChanged;
             }
             catch (Exception ex)
             {
@@ -565,7 +164,7 @@ namespace ZALNETEC.GUI
         /// Runs again when the preferences change, so visibility and enabled states follow the new
         /// settings without reopening the window.
         /// </summary>
-        private void ZalnetecPreferanser_configChanged()
+        private void SfpPreferanser_configChanged()
         {
             try
             {
@@ -577,7 +176,7 @@ namespace ZALNETEC.GUI
             }
         }
 
-        private void ZalnetecDbWcfCbHandle_importChange(WelveVio.dbChangeType changeType, int id, string name, int extraId1, int extraId2)
+        private void SfpDbWcfCbHandle_importChange(WelveVio.dbChangeType changeType, int id, string name, int extraId1, int extraId2)
         {
             try
             {
@@ -587,7 +186,7 @@ namespace ZALNETEC.GUI
                 // else branch. Every change handler below follows this pattern.
                 if (this.InvokeRequired)
                 {
-                    dbChange delegateCb = new dbChange(ZalnetecDbWcfCbHandle_importChange);
+                    dbChange delegateCb = new dbChange(SfpDbWcfCbHandle_importChange);
                     this.BeginInvoke(delegateCb, new object[] { changeType, id, name, extraId1, extraId2 });
                 }
                 else
@@ -609,7 +208,7 @@ namespace ZALNETEC.GUI
                         // competition is shown.
                         if (id == StevneId)
                         {
-                            ZalnetecDb.Stevne stevne = dbClient.getStevneById(id);
+                            SyneTro.Stevne stevne = dbClient.getStevneById(id);
                             aktiverStevne(stevne.Id, stevne.ArrangementId, stevne.navn);
                         }
                     }
@@ -622,13 +221,13 @@ namespace ZALNETEC.GUI
             }
         }
 
-        private void ZalnetecDbWcfCbHandle_arrangementChange(WelveVio.dbChangeType changeType, int id, string name, int extraId1, int extraId2)
+        private void SfpDbWcfCbHandle_arrangementChange(WelveVio.dbChangeType changeType, int id, string name, int extraId1, int extraId2)
         {
             try
             {
                 if (this.InvokeRequired)
                 {
-                    dbChange delegateCb = new dbChange(ZalnetecDbWcfCbHandle_arrangementChange);
+                    dbChange delegateCb = new dbChange(SfpDbWcfCbHandle_arrangementChange);
                     this.BeginInvoke(delegateCb, new object[] { changeType, id, name, extraId1, extraId2 });
                 }
                 else
@@ -649,7 +248,7 @@ namespace ZALNETEC.GUI
             }
         }
 
-        private void ZalnetecDbWcfCbHandle_premieringStevneChange(WelveVio.dbChangeType changeType, int id, string name, int extraId1, int extraId2)
+        private void SfpDbWcfCbHandle_premieringStevneChange(WelveVio.dbChangeType changeType, int id, string name, int extraId1, int extraId2)
         {
             try
             {
@@ -657,7 +256,7 @@ namespace ZALNETEC.GUI
                 // branch, so it changes nothing on screen.
                 if (this.InvokeRequired)
                 {
-                    dbChange delegateCb = new dbChange(ZalnetecDbWcfCbHandle_premieringStevneChange);
+                    dbChange delegateCb = new dbChange(SfpDbWcfCbHandle_premieringStevneChange);
                     this.BeginInvoke(delegateCb, new object[] { changeType, id, name, extraId1, extraId2 });
                 }
             }
@@ -667,13 +266,13 @@ namespace ZALNETEC.GUI
             }
         }
 
-        private void ZalnetecDbWcfCbHandle_premieringChange(WelveVio.dbChangeType changeType, int id, string name, int extraId1, int extraId2)
+        private void SfpDbWcfCbHandle_premieringChange(WelveVio.dbChangeType changeType, int id, string name, int extraId1, int extraId2)
         {
             try
             {
                 if (this.InvokeRequired)
                 {
-                    dbChange delegateCb = new dbChange(ZalnetecDbWcfCbHandle_premieringChange);
+                    dbChange delegateCb = new dbChange(SfpDbWcfCbHandle_premieringChange);
                     this.BeginInvoke(delegateCb, new object[] { changeType, id, name, extraId1, extraId2 });
                 }
                 else
@@ -690,13 +289,13 @@ namespace ZALNETEC.GUI
             }
         }
 
-        private void ZalnetecDbWcfCbHandle_hovedOvelseChange(WelveVio.dbChangeType changeType, int id, string name, int extraId1, int extraId2)
+        private void SfpDbWcfCbHandle_hovedOvelseChange(WelveVio.dbChangeType changeType, int id, string name, int extraId1, int extraId2)
         {
             try
             {
                 if (this.InvokeRequired)
                 {
-                    dbChange delegateCb = new dbChange(ZalnetecDbWcfCbHandle_hovedOvelseChange);
+                    dbChange delegateCb = new dbChange(SfpDbWcfCbHandle_hovedOvelseChange);
                     this.BeginInvoke(delegateCb, new object[] { changeType, id, name, extraId1, extraId2 });
                 }
                 else
@@ -712,13 +311,13 @@ namespace ZALNETEC.GUI
             }
         }
 
-        private void ZalnetecDbWcfCbHandle_ovelseDefChange(WelveVio.dbChangeType changeType, int id, string name, int extraId1, int extraId2)
+        private void SfpDbWcfCbHandle_ovelseDefChange(WelveVio.dbChangeType changeType, int id, string name, int extraId1, int extraId2)
         {
             try
             {
                 if (this.InvokeRequired)
                 {
-                    dbChange delegateCb = new dbChange(ZalnetecDbWcfCbHandle_ovelseDefChange);
+                    dbChange delegateCb = new dbChange(SfpDbWcfCbHandle_ovelseDefChange);
                     this.BeginInvoke(delegateCb, new object[] { changeType, id, name, extraId1, extraId2 } );
                 }
                 else
@@ -734,13 +333,13 @@ namespace ZALNETEC.GUI
             }
         }
 
-        private void ZalnetecDbWcfCbHandle_stevneChange(WelveVio.dbChangeType changeType, int id, string name, int extraId1, int extraId2)
+        private void SfpDbWcfCbHandle_stevneChange(WelveVio.dbChangeType changeType, int id, string name, int extraId1, int extraId2)
         {
             try
             {
                 if (this.InvokeRequired)
                 {
-                    dbChange delegateCb = new dbChange(ZalnetecDbWcfCbHandle_stevneChange);
+                    dbChange delegateCb = new dbChange(SfpDbWcfCbHandle_stevneChange);
                     this.BeginInvoke(delegateCb, new object[] { changeType, id, name, extraId1, extraId2 });
                 }
                 else
@@ -774,13 +373,13 @@ namespace ZALNETEC.GUI
             }
         }
 
-        private void ZalnetecDbWcfCbHandle_klasseChange(WelveVio.dbChangeType changeType, int id, string name, int extraId1, int extraId2)
+        private void SfpDbWcfCbHandle_klasseChange(WelveVio.dbChangeType changeType, int id, string name, int extraId1, int extraId2)
         {
             try
             {
                 if (this.InvokeRequired)
                 {
-                    dbChange delegateCb = new dbChange(ZalnetecDbWcfCbHandle_klasseChange);
+                    dbChange delegateCb = new dbChange(SfpDbWcfCbHandle_klasseChange);
                     this.BeginInvoke(delegateCb, new object[] { changeType, id, name, extraId1, extraId2 });
                 }
                 else
@@ -812,13 +411,13 @@ namespace ZALNETEC.GUI
             }
         }
 
-        private void ZalnetecDbWcfCbHandle_mKlasseChange(WelveVio.dbChangeType changeType, int id, string name, int extraId1, int extraId2)
+        private void SfpDbWcfCbHandle_mKlasseChange(WelveVio.dbChangeType changeType, int id, string name, int extraId1, int extraId2)
         {
             try
             {
                 if (this.InvokeRequired)
                 {
-                    dbChange delegateCb = new dbChange(ZalnetecDbWcfCbHandle_mKlasseChange);
+                    dbChange delegateCb = new dbChange(SfpDbWcfCbHandle_mKlasseChange);
                     this.BeginInvoke(delegateCb, new object[] { changeType, id, name, extraId1, extraId2 });
                 }
                 else
@@ -855,13 +454,13 @@ namespace ZALNETEC.GUI
             }
         }
 
-        private void ZalnetecDbWcfCbHandle_baneTypeChange(WelveVio.dbChangeType changeType, int id, string name, int extraId1, int extraId2)
+        private void SfpDbWcfCbHandle_baneTypeChange(WelveVio.dbChangeType changeType, int id, string name, int extraId1, int extraId2)
         {
             try
             {
                 if (this.InvokeRequired)
                 {
-                    dbChange delegateCb = new dbChange(ZalnetecDbWcfCbHandle_baneTypeChange);
+                    dbChange delegateCb = new dbChange(SfpDbWcfCbHandle_baneTypeChange);
                     this.BeginInvoke(delegateCb, new object[] { changeType, id, name, extraId1, extraId2 });
                 }
                 else
@@ -882,13 +481,13 @@ namespace ZALNETEC.GUI
             }
         }
 
-        private void ZalnetecDbWcfCbHandle_baneLokChange(WelveVio.dbChangeType changeType, int id, string name, int extraId1, int extraId2)
+        private void SfpDbWcfCbHandle_baneLokChange(WelveVio.dbChangeType changeType, int id, string name, int extraId1, int extraId2)
         {
             try
             {
                 if (this.InvokeRequired)
                 {
-                    dbChange delegateCb = new dbChange(ZalnetecDbWcfCbHandle_baneLokChange);
+                    dbChange delegateCb = new dbChange(SfpDbWcfCbHandle_baneLokChange);
                     this.BeginInvoke(delegateCb, new object[] { changeType, id, name, extraId1, extraId2 });
                 }
                 else
@@ -909,13 +508,13 @@ namespace ZALNETEC.GUI
             }
         }
 
-        private void ZalnetecDbWcfCbHandle_baneChange(WelveVio.dbChangeType changeType, int id, string name, int extraId1, int extraId2)
+        private void SfpDbWcfCbHandle_baneChange(WelveVio.dbChangeType changeType, int id, string name, int extraId1, int extraId2)
         {
             try
             {
                 if (this.InvokeRequired)
                 {
-                    dbChange delegateCb = new dbChange(ZalnetecDbWcfCbHandle_baneChange);
+                    dbChange delegateCb = new dbChange(SfpDbWcfCbHandle_baneChange);
                     this.BeginInvoke(delegateCb, new object[] { changeType, id, name, extraId1, extraId2 });
                 }
                 else
@@ -952,8 +551,8 @@ namespace ZALNETEC.GUI
                 // already read the new StevneId. Because nothing here catches a save failure on
                 // its own, a failed save jumps to the catch and the event is not raised, even
                 // though the static fields are already changed.
-                ZalnetecBaseForm.stevneId = id;
-                ZalnetecBaseForm.arrId = arrId;
+                SfpBaseForm.stevneId = id;
+                SfpBaseForm.arrId = arrId;
                 this.appConfig.Application.StevneId = id;
                 this.appConfig.Application.ArrangementId = arrId;
                 confHandle.saveConfig(this.appConfig);
