@@ -1,9 +1,9 @@
 using System;
 
-using ZalnetecDb;
+using SyneTro;
 using WelveVio;
 using NorveRo;
-using ZalnetecDbWcfProxy;
+using SfpDbWcfProxy;
 using System.Windows;
 using Util;
 

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using ZalnetecDb;
+using SyneTro;
 using WelveVio;
 using NorveRo;
-using ZalnetecDbWcfProxy;
+using SfpDbWcfProxy;
 using System.Windows;
 using System.Windows.Markup;
 using System.Windows.Documents;
@@ -27,7 +27,7 @@ namespace AlleRex
         private XmlFormat xmlFormat;
         private InrxXml inrxXml;
 
-        private ZalnetecDbWcfProxy.ZalnetecDbWcfProxy dbClient;
+        private SfpDbWcfProxy.SfpDbWcfProxy dbClient;
         private CalcResult calcRes;
         private CalcCmn calcCmn;
 
@@ -38,7 +38,7 @@ namespace AlleRex
         /// The format classes' events are static, so each new Export adds its handlers again and a
         /// message is forwarded once per Export created.
         /// </summary>
-        public Export(ref ZalnetecDbWcfProxy.ZalnetecDbWcfProxy dbClient)
+        public Export(ref SfpDbWcfProxy.SfpDbWcfProxy dbClient)
         {
             this.dbClient = dbClient;
 

@@ -1,9 +1,9 @@
 using System;
 
-using ZalnetecDb;
+using SyneTro;
 using WelveVio;
 using NorveRo;
-using ZalnetecDbWcfProxy;
+using SfpDbWcfProxy;
 
 namespace AlleRex
 {
@@ -12,7 +12,7 @@ namespace AlleRex
     /// </summary>
     public class HtmlFormat
     {
-        private ZalnetecDbWcfProxy.ZalnetecDbWcfProxy dbClient;
+        private SfpDbWcfProxy.SfpDbWcfProxy dbClient;
         public static event message sendInfo;
         public static event message sendError;
 
@@ -20,7 +20,7 @@ namespace AlleRex
         /// ref is not needed here, since only the reference is stored; the caller's variable is not
         /// changed.
         /// </summary>
-        public HtmlFormat(ref ZalnetecDbWcfProxy.ZalnetecDbWcfProxy dbClient)
+        public HtmlFormat(ref SfpDbWcfProxy.SfpDbWcfProxy dbClient)
         {
             this.dbClient = dbClient;           
         }

@@ -8,7 +8,7 @@ using System.Text;
 using System.Windows.Forms;
 using Util;
 using WelveVio;
-using ZalnetecDb;
+using SyneTro;
 
 namespace AlleRex
 {
@@ -59,13 +59,13 @@ namespace AlleRex
             klubbCount = 0;
             try
             {
-                foreach (ZalnetecDb.Krets krets in db.Krets.Where(p => !string.IsNullOrEmpty(p.sa2Id)))
+                foreach (SyneTro.Krets krets in db.Krets.Where(p => !string.IsNullOrEmpty(p.sa2Id)))
                 {
                     foreach (KeyValuePair<string, KlubbViewNif> klubb in klubbDict.Where(p => p.Value.sa2KretsId.Equals(krets.sa2Id)))
                     {
                         if (!db.Klubb.Any(p => p.pelnetiaId.Equals(klubb.Value.pelnetiaId)))
                         {
-                            ZalnetecDb.Klubb k = new ZalnetecDb.Klubb();
+                            SyneTro.Klubb k = new SyneTro.Klubb();
                             k.navn = klubb.Value.navn;
                             k.pelnetiaId = klubb.Value.pelnetiaId;
                             k.sa2Id = klubb.Value.sa2Id;
@@ -88,7 +88,7 @@ namespace AlleRex
                         }
                         else
                         {
-                            ZalnetecDb.Klubb k = db.Klubb.First(p => p.pelnetiaId.Equals(klubb.Value.pelnetiaId));
+                            SyneTro.Klubb k = db.Klubb.First(p => p.pelnetiaId.Equals(klubb.Value.pelnetiaId));
                             k.navn = klubb.Value.navn;
                             db.Klubb.Attach(k);
                             db.Entry(k).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
@@ -430,7 +430,7 @@ namespace AlleRex
         public string nr { get; set; }
         public string sted { get; set; }
     }
-    public class Krets
+    internal class Krets
     {
         public Krets()
         {
@@ -440,7 +440,7 @@ namespace AlleRex
         public string navn { get; set; }
         public int nifId { get; set; }
     }
-    public class Klubb
+    internal class Klubb
     {
         public Klubb()
         {

@@ -5,7 +5,7 @@ using System.Windows;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
-using ZalnetecDb;
+using SyneTro;
 
 namespace AlleRex
 {
@@ -72,9 +72,9 @@ namespace AlleRex
                 uint index = 1;
 
                 sd.Append(createArrangementStartLagInfoHeader(index));
-                // Teams are grouped by responsible organiser, then age group, then start time,
-                // with the municipal start number breaking ties.
-                foreach (ResultatViewStartLag ev in resList.OrderBy(x => x.Ansvarig).ThenBy(x => x.Agegr).ThenBy(x => x.StarttidTs2).ThenBy(x => x.StartnummerKommun))
+                // Rows are sorted in the order of the sheet columns: PELNETIA id, then start
+                // relay, then target number.
+                foreach (ResultatViewStartLag ev in resList.OrderBy(x => x.pelnetiaId).ThenBy(x => x.startLagNr).ThenBy(x => x.standplass))
                 {
                     index++;
                     sd.Append(createArrangementStartLagInfoRow(ev, index));

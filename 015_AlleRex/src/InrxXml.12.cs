@@ -1,7 +1,4 @@
 using AutoMapper;
-using inrXApp.Data.Models;
-using inrXApp.Data.TemporaryModel;
-using inrXApp.Services;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
@@ -9,12 +6,8 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Win32;
 using System;
 using System.Linq;
-using inrXApp.ViewModels;
 using System.Xml;
 using System.Xml.Serialization;
-using static AlleRex.Xml.create101;
-using static AlleRex.Xml.create104;
-using static AlleRex.Xml.create108;
 
 namespace AlleRex
 {

@@ -3,8 +3,6 @@ using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 using NorveRo;
 using SyneTro;
-using SfpDbApi;
-using SfpHelpersApi;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;

@@ -11,10 +11,8 @@ using NorveRo;
 using NorveRo.NordicResult;
 using NorveRo.ReportStructure;
 using SyneTro;
-using FenbeRa;
 using System.Text;
 using System.Xml.Linq;
-using NorveRo.ResultatStructure;
 
 namespace AlleRex
 {

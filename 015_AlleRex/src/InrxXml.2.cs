@@ -5,9 +5,6 @@ using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 
-using DcmImpExp;
-using InrXmlUtil;
-using Query;
 
 namespace AlleRex
 {

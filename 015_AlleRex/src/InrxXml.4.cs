@@ -12,7 +12,6 @@ using DocumentFormat.OpenXml.Spreadsheet;
 
 using X = DocumentFormat.OpenXml.Spreadsheet;
 
-using AlleRex.ZalnetecRest;
 
 
 namespace AlleRex

@@ -1,8 +1,8 @@
+using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 using GardaBex;
-using ZalnetecDb;
-using ZalnetecUtil;
+using SyneTro;
 using System;
 using System.Collections.Generic;
 

@@ -13,7 +13,7 @@ namespace AlleRex
         /// shifted.
         /// </summary>
         private DocumentFormat.OpenXml.Spreadsheet.Row createResultatRow(
-            ZalnetecDb.ResultatViewTable res, uint index)
+            SyneTro.ResultatViewTable res, uint index)
         {
             // Any exception while building the row is caught below. The caller then gets an empty
             // Row with no RowIndex and no cells instead of a partial row, so one bad record does

@@ -1,6 +1,4 @@
 using DocumentFormat.OpenXml;
-using InrXAppConfig;
-using InrXCmn;
 using System;
 using System.IO;
 using System.Linq;

@@ -5,18 +5,14 @@ using System.Linq;
 using System.Windows;
 
 using WelveVio;
-using ZalnetecDb;
+using SyneTro;
 using GardaBex;
-using ZalnetecDbCmn;
-using ZalnetecView;
-using ZalnetecWcfProxy;
-using ZalnetecUtil;
 using NorveRo;
-using NorveRoCmn;
 
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
+using NordicResult = NorveRo.NordicResult;
 
 using x = DocumentFormat.OpenXml.Spreadsheet;
 
@@ -74,7 +70,7 @@ namespace AlleRex
                 //Tabell med den nordiska resultatlistan
                 sheetData.Append(createNordResultatHeader(rowNumber));
                 // Sorts by first name, then by the two part sums and the ten series sums, all
-                // descending, with last name, provningNr and club as tie-breakers.
+                // descending, with last name and club as tie-breakers.
                 foreach (ResultatViewNordiskFelt rad in resultat.OrderBy(r => r.fnavn).ThenByDescending(f => f.delsum1Ix)
                                                                           .ThenByDescending(f => f.delsum2Ix)
                                                                           .ThenByDescending(f => f.sumr1)
@@ -88,7 +84,6 @@ namespace AlleRex
                                                                           .ThenByDescending(f => f.sumr9)
                                                                           .ThenByDescending(f => f.sumr10)
                                                                           .ThenBy(f => f.enavn)
-                                                                          .ThenBy(f => f.provningNr)
                                                                           .ThenBy(f => f.klubbNavn))
                 {
                     // The row-number argument goes last, so the counter is advanced only after the

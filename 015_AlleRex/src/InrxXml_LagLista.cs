@@ -1,7 +1,7 @@
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
-using ZalnetecDb;
+using SyneTro;
 using System;
 using System.Windows;
 
@@ -72,7 +72,7 @@ namespace AlleRex
         /// columns A to M matching the header. Any exception, including a null sl or res, is
         /// reported through sendErrorMsg and returns an empty Row with no RowIndex and no cells.
         /// </summary>
-        private Row createStartLagViewContRow(ZalnetecDb.StartLagViewExp sl, ZalnetecDb.ResultatViewExp res, uint index)
+        private Row createStartLagViewContRow(SyneTro.StartLagViewExp sl, SyneTro.ResultatViewExp res, uint index)
         {
             try
             {

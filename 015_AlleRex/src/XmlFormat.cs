@@ -1,5 +1,5 @@
 using WelveVio;
-using ZalnetecDb;
+using SyneTro;
 using System;
 using System.Collections.Generic;
 using System.Linq;

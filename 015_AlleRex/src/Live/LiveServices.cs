@@ -1,4 +1,4 @@
-using AlleRex.Util;
+using Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,7 +13,7 @@ namespace AlleRex.Live {
     public class LiveServices {
         public static event WelveVio.message sendError;
 
-        private ZalnetecDbWcfProxy.ZalnetecDbWcfProxy dbClient;
+        private SfpDbWcfProxy.SfpDbWcfProxy dbClient;
         private GardaBex.Live.Client svcClient;
         /// <summary>
         /// Cache of series lists keyed by inrxOvelseDefId. Every result of the same exercise
@@ -26,7 +26,7 @@ namespace AlleRex.Live {
         /// <summary>
         /// The proxy is kept and used for every database read and write made by this instance.
         /// </summary>
-        public LiveServices(ref ZalnetecDbWcfProxy.ZalnetecDbWcfProxy dbClient) {
+        public LiveServices(ref SfpDbWcfProxy.SfpDbWcfProxy dbClient) {
             this.dbClient = dbClient;
             svcClient = new GardaBex.Live.Client();
             seriesDict = new Dictionary<int, List<GardaBex.Live.Entities.Update.SeriesUpdateDTO>>();
@@ -117,8 +117,8 @@ namespace AlleRex.Live {
             responseInfo = string.Empty;
             eventUpdate = new GardaBex.Live.Entities.Update.EventUpdateDTO();
             try {
-                ZalnetecDb.StevneViewLive stevneView = dbClient.getStevneViewLive(stevneId);
-                ZalnetecDb.ArrangementLiveView arrangementView = dbClient.getArrangementLiveView(stevneView.arrangementId);
+                SyneTro.StevneViewLive stevneView = dbClient.getStevneViewLive(stevneId);
+                SyneTro.ArrangementLiveView arrangementView = dbClient.getArrangementLiveView(stevneView.arrangementId);
                 // The size check covers all entrants of the whole arrangement, not only this meet.
                 // One oversized squad anywhere blocks the entire upload before anything is sent.
                 if(!VerifySubscriptionCount(arrangementView.resList, maxCountFelt, maxCountBane)) {
@@ -180,7 +180,7 @@ namespace AlleRex.Live {
         /// without a matching profile throws here. The exception is caught and the competition is
         /// skipped by the caller.
         /// </summary>
-        private bool CreateCompetition(string PelnetiaAccountId, ZalnetecDb.Stevne stevne, ZalnetecDb.LiveProfil liveProfil, List<ZalnetecDb.ResultatViewLive> resList, out GardaBex.Live.Entities.Update.CompetitionUpdateDTO competition, out string responseInfo) {
+        private bool CreateCompetition(string PelnetiaAccountId, SyneTro.Stevne stevne, SyneTro.LiveProfil liveProfil, List<SyneTro.ResultatViewLive> resList, out GardaBex.Live.Entities.Update.CompetitionUpdateDTO competition, out string responseInfo) {
             responseInfo = string.Empty;
             competition = new GardaBex.Live.Entities.Update.CompetitionUpdateDTO();
             try {
@@ -213,7 +213,7 @@ namespace AlleRex.Live {
         /// <summary>
         /// A result that fails to build is left out of the list, and the method still returns true.
         /// </summary>
-        private bool CreateResults(string PelnetiaAccountId, bool reduserbarFelt, int feltSerieCount, List<ZalnetecDb.ResultatViewLive> resList, out List<GardaBex.Live.Entities.Update.ResultUpdateDTO> resultList, out string responseInfo) {
+        private bool CreateResults(string PelnetiaAccountId, bool reduserbarFelt, int feltSerieCount, List<SyneTro.ResultatViewLive> resList, out List<GardaBex.Live.Entities.Update.ResultUpdateDTO> resultList, out string responseInfo) {
             responseInfo = string.Empty;
             resultList = new List<GardaBex.Live.Entities.Update.ResultUpdateDTO>();
             try {
@@ -234,7 +234,7 @@ namespace AlleRex.Live {
         /// Maps one local entrant row to an upload result. Its series list is taken from the cache
         /// or built and cached, so results of the same exercise definition share one list object.
         /// </summary>
-        private bool CreateResult(string PelnetiaAccountId, bool reduserbarFelt, int feltSerieCount, ZalnetecDb.ResultatViewLive res, out GardaBex.Live.Entities.Update.ResultUpdateDTO result, out string responseInfo) {
+        private bool CreateResult(string PelnetiaAccountId, bool reduserbarFelt, int feltSerieCount, SyneTro.ResultatViewLive res, out GardaBex.Live.Entities.Update.ResultUpdateDTO result, out string responseInfo) {
             responseInfo = string.Empty;
             result = new GardaBex.Live.Entities.Update.ResultUpdateDTO();
             try {
@@ -300,7 +300,7 @@ namespace AlleRex.Live {
         /// taken in order and stages with zero series are skipped. Series numbers run on across
         /// stages.
         /// </summary>
-        private bool CreateSeries(string PelnetiaAccountId, ZalnetecDb.ResultatViewLive res, out List<GardaBex.Live.Entities.Update.SeriesUpdateDTO> seriesList, out string responseInfo) {
+        private bool CreateSeries(string PelnetiaAccountId, SyneTro.ResultatViewLive res, out List<GardaBex.Live.Entities.Update.SeriesUpdateDTO> seriesList, out string responseInfo) {
             responseInfo = string.Empty;
             seriesList = new List<GardaBex.Live.Entities.Update.SeriesUpdateDTO>();
             try {
@@ -459,7 +459,7 @@ namespace AlleRex.Live {
         /// Checks field squads against the field limit, and range and air squads together against
         /// the range limit. Rows of any other ranking are not checked.
         /// </summary>
-        private bool VerifySubscriptionCount(List<ZalnetecDb.ResultatViewLive> resList, int maxCountFelt, int maxCountBane) {
+        private bool VerifySubscriptionCount(List<SyneTro.ResultatViewLive> resList, int maxCountFelt, int maxCountBane) {
             try {
                 if(!VerifySubscriptionCount(resList.Where(p => p.rangId == WelveVio.Globals.RangeringFeltId).ToList(), maxCountFelt)) {
                     return false;
@@ -478,7 +478,7 @@ namespace AlleRex.Live {
         /// A squad is identified by InrXHeatId. It fails when any squad holds more than maxCount
         /// rows. With maxCount 5 and a squad of 6, the check fails. An empty list passes.
         /// </summary>
-        private bool VerifySubscriptionCount(List<ZalnetecDb.ResultatViewLive> resList, int maxCount) {
+        private bool VerifySubscriptionCount(List<SyneTro.ResultatViewLive> resList, int maxCount) {
             try {
                 if(resList.GroupBy(p => p.InrXHeatId).Select(gd => gd.ToList()).ToList().Any(p => p.Count > maxCount)) {
                     return false;
@@ -558,7 +558,7 @@ namespace AlleRex.Live {
             responseInfo = string.Empty;
             try {
                 var resViewBatch = dbClient.getResultatByStevneInrxId(comp.InrXCompId);
-                var resBatch = new List<ZalnetecDb.Resultat>();
+                var resBatch = new List<SyneTro.Resultat>();
                 foreach (var liveRes in comp.Results) {
                     // A live result with no local row of the same inrxId aborts the whole
                     // competition without saving.
@@ -595,7 +595,7 @@ namespace AlleRex.Live {
         /// stages that have series, so a stage missing from the live data keeps its earlier local
         /// values. The totals are rebuilt only from the stages present.
         /// </summary>
-        private bool UpdateResult_Bane(ZalnetecDb.Resultat res, int seriePerRang, GardaBex.Live.Entities.Result.ResultResultDTO liveRes, out string responseInfo) {
+        private bool UpdateResult_Bane(SyneTro.Resultat res, int seriePerRang, GardaBex.Live.Entities.Result.ResultResultDTO liveRes, out string responseInfo) {
             responseInfo = string.Empty;
             try {
                 int totsum = 0;
@@ -751,7 +751,7 @@ namespace AlleRex.Live {
         /// Same as the range version, except that field results store no per-series shot strings
         /// and do not run the per-hit rank conversion.
         /// </summary>
-        private bool UpdateResult_Felt(ZalnetecDb.Resultat res, int seriePerRang, GardaBex.Live.Entities.Result.ResultResultDTO liveRes, out string responseInfo) {
+        private bool UpdateResult_Felt(SyneTro.Resultat res, int seriePerRang, GardaBex.Live.Entities.Result.ResultResultDTO liveRes, out string responseInfo) {
             responseInfo = string.Empty;
             try {
                 int totsum = 0;
@@ -890,7 +890,7 @@ namespace AlleRex.Live {
         /// from series 1 to 8. Series 9 and 10 are not summed, and fields of blocks not reached
         /// keep their old values.
         /// </summary>
-        private bool GetRangSum(ZalnetecDb.Resultat res, List<GardaBex.Live.Entities.Result.SeriesResultDTO> series, int seriePerRang) {
+        private bool GetRangSum(SyneTro.Resultat res, List<GardaBex.Live.Entities.Result.SeriesResultDTO> series, int seriePerRang) {
             try {
                 int result = 0;
                 int ix = 0;

@@ -2,13 +2,13 @@ using System;
 using System.ComponentModel;
 using System.Threading;
 using WelveVio;
-using ZalnetecDbWcfProxy;
+using SfpDbWcfProxy;
 
 namespace AlleRex.Live
 {
     public class LiveSyncBgw
     {
-        private ZalnetecDbWcfProxy.ZalnetecDbWcfProxy dbClient;
+        private SfpDbWcfProxy.SfpDbWcfProxy dbClient;
         private BackgroundWorker liveSyncWorker;
         private Timer syncTimer;
 
@@ -23,7 +23,7 @@ namespace AlleRex.Live
         /// <summary>
         /// Constructor
         /// </summary>
-        public LiveSyncBgw(ref ZalnetecDbWcfProxy.ZalnetecDbWcfProxy dbClient, int stevneId, bool liveActive)
+        public LiveSyncBgw(ref SfpDbWcfProxy.SfpDbWcfProxy dbClient, int stevneId, bool liveActive)
         {
             this.stevneId = stevneId;
             this.dbClient = dbClient;

@@ -1,5 +1,5 @@
 using WelveVio;
-using ZalnetecDbWcfProxy;
+using SfpDbWcfProxy;
 using System;
 using System.ComponentModel;
 
@@ -17,7 +17,7 @@ namespace AlleRex.SA2
       private BackgroundWorker bgw;
 
 
-      public PelnetiaCompExportBgw(ref ZalnetecDbWcfProxy.ZalnetecDbWcfProxy dbClient)
+      public PelnetiaCompExportBgw(ref SfpDbWcfProxy.SfpDbWcfProxy dbClient)
       {
          sa2 = new PelnetiaSA2(ref dbClient);
 

@@ -351,7 +351,7 @@ namespace AlleRex.SA2 {
                 res.statinit = true;
                 res.statincomplete = true;
                 res.mestNm = mestNm;
-                res.velnonixId = Guid.NewGuid().ToString();
+                res.inrxId = Guid.NewGuid().ToString();
                 res.instanceId = Util.Util.GetUniqueKey(Globals.DbRecordInstanceIdLen);
                 db.Resultat.Add(res);
                 // The class registration is only added to the context here. The SaveChanges below
@@ -1027,7 +1027,7 @@ namespace AlleRex.SA2 {
             try {
                 StartLag item = new StartLag() {instanceId = Util.Util.GetUniqueKey(Globals.DbRecordInstanceIdLen),
                                         sa2Id = sa2Id, dato = heatTime, nr = heatNr, ArrangementId = arrId,
-                                        HovedOvelseId = hovedOvelseId, velnonixId = Guid.NewGuid().ToString()};
+                                        HovedOvelseId = hovedOvelseId, inrxId = Guid.NewGuid().ToString()};
                 db.StartLag.Add(item);
                 db.SaveChanges();
                 startLagId = item.Id;
@@ -2126,7 +2126,7 @@ namespace AlleRex.SA2 {
                 SyneTro.Deltaker item = new SyneTro.Deltaker();
                 updatePersonInfo(person, item);
                 item.KlubbId = klubbId;
-                item.velnonixId = Guid.NewGuid().ToString();
+                item.inrxId = Guid.NewGuid().ToString();
                 deltakerName = item.fnavn + " " + item.enavn;
                 deltakerId = dbClient.insertDeltaker(item);
                 return true;
@@ -2219,7 +2219,7 @@ namespace AlleRex.SA2 {
                 }
                 SyneTro.Klubb item = new SyneTro.Klubb();
                 updateKlubbInfo(org, item, krets);
-                item.velnonixId = Guid.NewGuid().ToString();
+                item.inrxId = Guid.NewGuid().ToString();
                 klubbName = item.navn;
                 klubbId = dbClient.insertKlubb(item);
                 return true;
