@@ -215,6 +215,8 @@ namespace SFP
                     // The password is always kept encrypted in the config, including the default
                     // one.
                     appConfig.SrvClientCom.Password = Util.StringCipher.Encrypt(WelveVio.Globals.WcfDefaultPassword, WelveVio.Globals.WcfCipherKey);
+                    // The server checks the password against the saved config.
+                    appConfigH.saveConfig(appConfig);
                 }
                 #region firewall
                 sendBootInfo("Konfigurerer firewall ...");

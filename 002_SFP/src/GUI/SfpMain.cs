@@ -91,6 +91,7 @@ namespace SFP.GUI {
         /// <param name="appConfig">Application configuration.</param>
         public SfpMain(ref WcfHostLib dbServer, ref SfpDbWcfProxy.SfpDbWcfProxy dbClient, ref TelleBex.Config appConfig) {
             InitializeComponent();
+            dockPanel.Theme = new DockPanelTheme.PlainTheme();
 
             sendBootInfo("Registrerer hendelser ...");
             // Handlers are hooked to static events before the fields below are set. An event
