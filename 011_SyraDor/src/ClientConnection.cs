@@ -19,14 +19,18 @@ namespace SyraDor
             // The context must belong to the current incoming call, so this object is created
             // inside a service operation.
             messageProperties = context.IncomingMessageProperties;
-            connection = context.GetCallbackChannel<iSyraDorCallback>();
+            // Mono's net.tcp gives a new callback object on every call: the first one of the
+            // session is kept, so the same client is found again by its connection.
+            connection = callbacks.GetOrAdd(context.SessionId, s => context.GetCallbackChannel<iSyraDorCallback>());
             // The endpoint property is present only on transports that record the remote address;
-            // without it the cast yields null and the constructor throws.
-            var endpointProperty = messageProperties[RemoteEndpointMessageProperty.Name] as RemoteEndpointMessageProperty;
+            // Mono's net.tcp records none, and the channel's remote address stands in for it.
+            var endpointProperty = (messageProperties[RemoteEndpointMessageProperty.Name] as RemoteEndpointMessageProperty) ?? new RemoteEndpointMessageProperty(context.Channel.RemoteAddress.Uri.Host, context.Channel.RemoteAddress.Uri.Port);
             ipAddress = endpointProperty.Address;
             // Port is kept as text.
             port = endpointProperty.Port.ToString();
         }
+
+        private static System.Collections.Concurrent.ConcurrentDictionary<string, iSyraDorCallback> callbacks = new System.Collections.Concurrent.ConcurrentDictionary<string, iSyraDorCallback>();
 
         public iSyraDorCallback connection { get; set; }
         public int stevneId { get; set; }

@@ -116,11 +116,11 @@ namespace SyraDor
             {
                 using (Ctx c = new Ctx())
                 {
-                    // nifId is converted to a string for comparison with the text argument, so the
-                    // argument must match that string form exactly.
-                    if (!c.Klubb.Any(p => p.nifId.ToString().Equals(nifId)))
+                    // The text argument is read as a number and compared with nifId; text that is no
+                    // number finds nothing.
+                    if (!int.TryParse(nifId, out int nif) || !c.Klubb.Any(p => p.nifId == nif))
                     { return null; }
-                    return c.Klubb.First(p => p.nifId.ToString().Equals(nifId));
+                    return c.Klubb.First(p => p.nifId == nif);
                 }
             }
             catch (Exception e)
@@ -446,9 +446,9 @@ namespace SyraDor
             {
                 using (Ctx c = new Ctx())
                 {
-                    if (!c.Deltaker.Any(p => p.nifId.ToString().Equals(nifId)))
+                    if (!int.TryParse(nifId, out int nif) || !c.Deltaker.Any(p => p.nifId == nif))
                     { return null; }
-                    return c.Deltaker.First(p => p.nifId.ToString().Equals(nifId));
+                    return c.Deltaker.First(p => p.nifId == nif);
                 }
             }
             catch (Exception e)

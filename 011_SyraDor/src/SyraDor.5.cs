@@ -23,8 +23,8 @@ namespace SyraDor
                     List<int> distDeltakere = (from s in ctx.Resultat
                                        where s.StevneId == stevneId
                                        group s by s.DeltakerId into g
-                                       select g.First() into f
-                                       select f.DeltakerId).ToList();
+                                       select g.Key into f
+                                       select f).ToList();
                     List<Deltaker> deltakere = ctx.Deltaker.Where(p => distDeltakere.Contains(p.Id)).ToList();
                     // The sort runs in memory with strCompareNo, by last name and then first name.
                     // The database ordering is not used.
@@ -55,8 +55,8 @@ namespace SyraDor
                         distDeltakere.AddRange((from s in ctx.Resultat
                                                 where s.StevneId == stevne.Id
                                                 group s by s.DeltakerId into g
-                                                select g.First() into f
-                                                select f.DeltakerId).ToList());
+                                                select g.Key into f
+                                                select f).ToList());
                     }
                     // distDeltakere can hold the same id once for each stevne the participant shot
                     // in. Contains only tests membership, so each participant row is still
@@ -84,8 +84,8 @@ namespace SyraDor
                     List<int> distDeltakere = (from s in ctx.Resultat
                                                where s.StevneId == stevneId && s.statcomplete == true
                                                group s by s.DeltakerId into g
-                                               select g.First() into f
-                                               select f.DeltakerId).ToList();
+                                               select g.Key into f
+                                               select f).ToList();
                     List<Deltaker> deltakere = ctx.Deltaker.Where(p => distDeltakere.Contains(p.Id)).ToList();
                     return deltakere.OrderBy(v => v.enavn, strCompareNo).ThenBy(w => w.fnavn, strCompareNo).ToList();
                 }
@@ -111,8 +111,8 @@ namespace SyraDor
                         distDeltakere.AddRange((from s in ctx.Resultat
                                                 where s.StevneId == stevne.Id && s.statcomplete == true
                                                 group s by s.DeltakerId into g
-                                                select g.First() into f
-                                                select f.DeltakerId).ToList());
+                                                select g.Key into f
+                                                select f).ToList());
                     }
                     // Distinct() runs inside the Contains predicate. Participants with completed
                     // results in several stevner therefore appear once. The Deltaker query returns

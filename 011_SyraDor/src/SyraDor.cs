@@ -404,7 +404,7 @@ namespace SyraDor
             try
             {
                 List<RemClientConnection> results = new List<RemClientConnection>();
-                RemoteEndpointMessageProperty remoteEndpointProperty = OperationContext.Current.IncomingMessageProperties[RemoteEndpointMessageProperty.Name] as RemoteEndpointMessageProperty;
+                RemoteEndpointMessageProperty remoteEndpointProperty = (OperationContext.Current.IncomingMessageProperties[RemoteEndpointMessageProperty.Name] as RemoteEndpointMessageProperty) ?? new RemoteEndpointMessageProperty(OperationContext.Current.Channel.RemoteAddress.Uri.Host, OperationContext.Current.Channel.RemoteAddress.Uri.Port);
 
                 foreach (var item in clientCons)
                 {

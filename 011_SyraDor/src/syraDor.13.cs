@@ -264,7 +264,7 @@ namespace SyraDor
                     // må mappes til en driftig struktur for å unngå ytterlige at-queries  
                     return ctx.Resultat.
                         Where(p => p.StevneId == stevneId && p.OvelseDefId == ovelseDefId &&
-                                  lagList.Any(l => l.Id == p.lagId1) &&
+                                  lagList.Select(l => l.Id).Contains(p.lagId1) &&
                                  (!p.Mklasse1.navn.Equals(Globals.KlasseNone))).
                         Select(p => new ResultatViewRang
                         {
@@ -317,7 +317,7 @@ namespace SyraDor
                     // må mappes til en driftig struktur for å unngå ytterlige at-queries  
                     return ctx.Resultat.
                         Where(p => p.StevneId == stevneId && p.OvelseDefId == ovelseDefId &&
-                                  lagList.Any(l => l.Id == p.lagId1) &&
+                                  lagList.Select(l => l.Id).Contains(p.lagId1) &&
                                  (!p.Mklasse1.navn.Equals(Globals.KlasseNone))).
                         Select(p => new ResultatViewRang
                         {
@@ -369,7 +369,7 @@ namespace SyraDor
                     // må mappes til en driftig struktur for å unngå ytterlige at-queries  
                     return ctx.Resultat.
                         Where(p => p.StevneId == stevneId && p.OvelseDefId == ovelseDefId &&
-                                  lagList.Any(l => l.Id == p.lagId2) &&
+                                  lagList.Select(l => l.Id).Contains(p.lagId2) &&
                                  (!p.Mklasse2.navn.Equals(Globals.KlasseNone))).
                         Select(p => new ResultatViewRang
                         {

@@ -130,12 +130,12 @@ namespace TalriTro
         {
             try
             {
-                if (!Directory.Exists(Globals.DirBkp + '\\' + Globals.DirBkpDb))
-                    Directory.CreateDirectory(Globals.DirBkp + '\\' + Globals.DirBkpDb);
-                string bkpName = Globals.DirBkp + '\\' + Globals.DirBkpDb + '\\' + dateString + '-' + Globals.FileDatabase;
+                if (!Directory.Exists(Path.Combine(Globals.DirBkp, Globals.DirBkpDb)))
+                    Directory.CreateDirectory(Path.Combine(Globals.DirBkp, Globals.DirBkpDb));
+                string bkpName = Path.Combine(Globals.DirBkp, Globals.DirBkpDb, dateString + '-' + Globals.FileDatabase);
                 if (File.Exists(bkpName))
-                    bkpName = Globals.DirBkp + '\\' + Globals.DirBkpDb + '\\' + dateString + "-1-" + Globals.FileDatabase;
-                using (System.Data.SQLite.SQLiteConnection source = new System.Data.SQLite.SQLiteConnection("Data Source=" + Globals.FileDatabase + "; Version=3; Read Only=True;"))
+                    bkpName = Path.Combine(Globals.DirBkp, Globals.DirBkpDb, dateString + "-1-" + Globals.FileDatabase);
+                using (System.Data.SQLite.SQLiteConnection source = new System.Data.SQLite.SQLiteConnection("Data Source=" + Globals.FileDatabasePath + "; Version=3; Read Only=True;"))
                 using (System.Data.SQLite.SQLiteConnection desttination = new System.Data.SQLite.SQLiteConnection("Data Source=" + bkpName + "; Version=3;"))
                 {
                     source.Open();
@@ -145,7 +145,7 @@ namespace TalriTro
                     desttination.Close();
                 }
 
-                var d = new DirectoryInfo(Globals.DirBkp + '\\' + Globals.DirBkpDb);
+                var d = new DirectoryInfo(Path.Combine(Globals.DirBkp, Globals.DirBkpDb));
                 foreach (var f in d.GetFiles().OrderByDescending(p => p.Name).Skip(maxBkpFiles))
                     File.Delete(f.FullName);
             }
@@ -159,15 +159,15 @@ namespace TalriTro
         {
             try
             {
-                if (!Directory.Exists(Globals.DirBkp + '\\' + Globals.DirBkpConf))
-                    Directory.CreateDirectory(Globals.DirBkp + '\\' + Globals.DirBkpConf);
-                string bkpName = Globals.DirBkp + '\\' + Globals.DirBkpConf + '\\' + dateString + '-' + Globals.FileAppConfig;
+                if (!Directory.Exists(Path.Combine(Globals.DirBkp, Globals.DirBkpConf)))
+                    Directory.CreateDirectory(Path.Combine(Globals.DirBkp, Globals.DirBkpConf));
+                string bkpName = Path.Combine(Globals.DirBkp, Globals.DirBkpConf, dateString + '-' + Globals.FileAppConfig);
                 if (File.Exists(bkpName))
-                    bkpName = Globals.DirBkp + '\\' + Globals.DirBkpConf + '\\' + dateString + "-1-" + Globals.FileAppConfig;
+                    bkpName = Path.Combine(Globals.DirBkp, Globals.DirBkpConf, dateString + "-1-" + Globals.FileAppConfig);
                 if (File.Exists(Globals.FileAppConfig))
                     File.Copy(Globals.FileAppConfig, bkpName);
 
-                var d = new DirectoryInfo(Globals.DirBkp + '\\' + Globals.DirBkpConf);
+                var d = new DirectoryInfo(Path.Combine(Globals.DirBkp, Globals.DirBkpConf));
                 foreach (var f in d.GetFiles().OrderByDescending(p => p.Name).Skip(maxBkpFiles))
                     File.Delete(f.FullName);
             }
@@ -182,7 +182,9 @@ namespace TalriTro
             try
             {
                 baseAddress = new Uri("net.tcp://localhost:" + port + '/' + Globals.WcfServerUrl + "/");
-                selfHost = new ServiceHost(typeof(SyraDor.SyraDor), baseAddress);
+                // The singleton is made here, as .NET makes it when the host opens (Mono waits for the
+                // first call): the database is created and the client list exists from the start.
+                selfHost = new ServiceHost(new SyraDor.SyraDor(), baseAddress);
                 selfHost.AddServiceEndpoint(typeof(SyraDor.iSyraDor), WcfServerConfiguration.getBinding(), Globals.WcfServerEndPoint);
             }
             catch (Exception e)
@@ -199,7 +201,15 @@ namespace TalriTro
                     bkpTimer.Change(bkpInterval * 60 * 1000, bkpInterval * 60 * 1000);
                 if (selfHost.State == CommunicationState.Created)
                 {
-                    selfHost.Open();
+                    // Mono's Open leaves a finished TransactionScope on the opening thread, where EF
+                    // then refuses to run (the programs use it on their main thread): it opens on a
+                    // thread of its own.
+                    Exception openError = null;
+                    Thread opener = new Thread(() => { try { selfHost.Open(); } catch (Exception e) { openError = e; } });
+                    opener.Start();
+                    opener.Join();
+                    if (openError != null)
+                        throw openError;
                     return true;
                 }
                 return false;
@@ -303,7 +313,10 @@ namespace TalriTro
             {
                 Console.WriteLine(s);
                 saveLogToFile(Globals.LogFileSrvErrorPath, "ERROR: " + s);
-                System.Windows.Forms.MessageBox.Show(s);
+                // Only a window's thread has a user to see a box; on a server thread (a call, a timer)
+                // it would block the service.
+                if (System.Windows.Forms.Application.MessageLoop)
+                    System.Windows.Forms.MessageBox.Show(s);
                 if (sendError != null)
                     sendError(s);
             }
