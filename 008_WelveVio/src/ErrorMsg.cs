@@ -1199,11 +1199,11 @@ namespace WelveVio
 
         /// <summary>
         /// A limited broadcast, which routers do not forward, so server discovery only reaches the
-        /// local subnet. The environment setting inrX_BCAST_DST (e.g. 127.0.0.1) sends it elsewhere.
+        /// local subnet. The environment setting SFP_BCAST_ADDRESS (e.g. 127.0.0.1) sends it elsewhere.
         /// </summary>
         public static string BcastDstAddress
         {
-            get { return System.Environment.GetEnvironmentVariable("inrX_BCAST_DST") ?? "255.255.255.255"; }
+            get { return System.Environment.GetEnvironmentVariable("SFP_BCAST_ADDRESS") ?? "255.255.255.255"; }
         }
 
         public static int BcastInterval

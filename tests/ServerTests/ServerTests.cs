@@ -266,7 +266,7 @@ namespace ServerTests
         [Fact]
         public void BroadcastAnnouncesVersionPortAndAddress()
         {
-            Environment.SetEnvironmentVariable("inrX_BCAST_DST", "127.0.0.1");
+            Environment.SetEnvironmentVariable("SFP_BCAST_ADDRESS", "127.0.0.1");
             using (UdpClient listener = new UdpClient(new IPEndPoint(IPAddress.Loopback, 18190)))
             using (Server srv = new Server(18106))
             {
