@@ -283,7 +283,7 @@ namespace SyraDor
                             infoOpprFinText = string.Empty,
                             infoOmskText = string.Empty,
                             lagNavn = string.Empty,
-                            mKlasseId = lagList.First(l => l.Id == p.lagId1).MklasseId
+                            mKlasseId = ctx.Lag.Where(l => l.Id == p.lagId1).Select(l => l.MklasseId).FirstOrDefault()
                         }).ToList();
                 }
             }
@@ -336,7 +336,7 @@ namespace SyraDor
                             infoOpprFinText = string.Empty,
                             infoOmskText = string.Empty,
                             lagNavn = string.Empty,
-                            mKlasseId = lagList.First(l => l.Id == p.lagId1).MklasseId
+                            mKlasseId = ctx.Lag.Where(l => l.Id == p.lagId1).Select(l => l.MklasseId).FirstOrDefault()
                         }).ToList();
                 }
             }
@@ -388,7 +388,7 @@ namespace SyraDor
                             infoOpprFinText = string.Empty,
                             infoOmskText = string.Empty,
                             lagNavn = string.Empty,
-                            mKlasseId = lagList.First(l => l.Id == p.lagId2).MklasseId
+                            mKlasseId = ctx.Lag.Where(l => l.Id == p.lagId2).Select(l => l.MklasseId).FirstOrDefault()
                         }).ToList();
                 }
             }

@@ -153,9 +153,10 @@ namespace ServerTests
                 OvelseDef ovelse = c.getOvelseDef().First();
                 int startLagId = c.insertStartLag(new StartLag { nr = 1, dato = DateTime.Today, ArrangementId = arrId, HovedOvelseId = ovelse.HovedOvelseId });
                 int none = c.getKlasse().First(p => p.navn == Globals.KlasseNone).Id;
-                int mNone = c.getMklasse().First(p => p.navn == Globals.KlasseNone).Id;
+                int mKlasse = c.getMklasse().First(p => p.navn != Globals.KlasseNone).Id;
+                int lagId = c.insertLag(new Lag { navn = "Lag 1", StevneId = stevneId, OvelseDefId = ovelse.Id, MklasseId = mKlasse, mestNm = true });
                 int resId = c.insertResultatReturnId(new Resultat { StevneId = stevneId, DeltakerId = deltakerId, KlubbId = klubbId, OvelseDefId = ovelse.Id,
-                    KlasseId = none, MklasseId1 = mNone, MklasseId2 = mNone, startLagId = startLagId, standplass = 7 });
+                    KlasseId = none, MklasseId1 = mKlasse, MklasseId2 = mKlasse, startLagId = startLagId, standplass = 7, lagId1 = lagId, lag1active = true });
                 Assert.True(resId > 0);
 
                 PamKontrView pam = c.getPamKontrNew(ovelse.Id, stevneId, deltakerId, 0, 0, startLagId);
@@ -165,6 +166,9 @@ namespace ServerTests
                 ResultatViewStartLag row = c.getResultatViewByStartLag(startLagId).Single();
                 Assert.Equal(new object[] { resId, 7, "Ola", "Skytter", "StevneIL", ovelse.navn, 1, "Teststevne" },
                     new object[] { row.Id, row.standplass, row.fnavn, row.enavn, row.klubbShortNavn, row.ovelseNavn, row.startLagNr, row.stevneNavn });
+                Assert.Equal("Lag 1", row.lag1navn);
+                // The team ranking takes the class of the team.
+                Assert.Equal(mKlasse, c.getResultatViewLagNmOvelse(stevneId, ovelse.Id, false).Single().mKlasseId);
                 Assert.Equal(deltakerId, c.getDeltakerByStevneId(stevneId).Single().Id);
                 Assert.Equal(deltakerId, c.getDeltakerByArrId(arrId).Single().Id);
                 // A shooter with an entry is kept.
