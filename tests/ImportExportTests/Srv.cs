@@ -18,13 +18,48 @@ namespace ImportExportTests
     /// </summary>
     public class Srv : IDisposable
     {
-        static int nextPort = 18300;
+        static int nextPort = 18320;
         public TalriTro.WcfHostLib host;
         public SfpDbWcfProxy.SfpDbWcfProxy db;
         public int arrId, stevneId, startLagId, klubbId, ovelseDefId, klasseId, mklasseNoneId;
         public List<int> resIds = new List<int>();
 
+        /// <summary>The web-service stand-in's ports (development ports of WelveVio.Globals plus this) are 18300-18308.</summary>
+        public const int PortOffset = 9050;
+
+        static Srv()
+        {
+            // The settings that point the development services of WelveVio.Globals at the stand-in.
+            Environment.SetEnvironmentVariable("SFP_API_ENV", "Development");
+            Environment.SetEnvironmentVariable("SFP_DEV_HOST", "127.0.0.1");
+            Environment.SetEnvironmentVariable("SFP_DEV_PORT_OFFSET", PortOffset.ToString());
+        }
+
         public Srv() { start(true); }
+
+        /// <summary>
+        /// The web-service stand-in with the given PELNETIA data and one unpaid account for the
+        /// organising club, registered and signed in as 002's Preferanser does it.
+        /// </summary>
+        public ServiceStandIn.Server services(string json, string pelnetiaId, string password)
+        {
+            string dir = Path.Combine(Globals.AppPath, "received");
+            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "data.json"), json);
+            ServiceStandIn.Server server = new ServiceStandIn.Server("127.0.0.1", PortOffset, dir, Path.Combine(dir, "data.json"));
+            server.Start();
+            string msg;
+            if (!new GardaBex.Account.Client().RegisterAccount(pelnetiaId, password, "", "", "Testby Skytterlag", "post@testby.example", out msg)
+                || !GardaBex.Connect.Client.GetToken(pelnetiaId, password, out msg)) throw new Exception(msg);
+            TelleBex.TelleBexHandle h = new TelleBex.TelleBexHandle();
+            TelleBex.Config cfg = h.getConfig();
+            cfg.Live.PelnetiaId = pelnetiaId;
+            cfg.Live.Password = Util.StringCipher.Encrypt(password, Globals.WcfCipherKey);
+            cfg.Live.Name = "Testby Skytterlag";
+            h.saveConfig(cfg);
+            return server;
+        }
 
         public void start(bool fresh)
         {
