@@ -215,6 +215,36 @@ namespace ServerTests
         }
 
         [Fact]
+        public void AVanishedClientIsDroppedAndTheOthersStillGetShutdown()
+        {
+            int shutdowns = 0;
+            notify onShutdown = () => Interlocked.Increment(ref shutdowns);
+            SfpDbWcfCbHandle.shutdownInfo += onShutdown;
+            try
+            {
+                using (Server srv = new Server(18109))
+                {
+                    var a = srv.registered(clientType.sfp);
+                    srv.registered(clientType.sfp).Abort();
+                    // The failed notice to the vanished client drops it.
+                    a.insertKlubb(new Klubb { navn = "Borte IL", kortnavn = "Borte", KretsId = a.getKrets().First().Id });
+                    Assert.True(Server.waitFor(() => a.getConnectedClients().Count == 1));
+
+                    // A vanished client before it in the list does not keep the shutdown from it.
+                    Assert.True(a.UnRegister());
+                    srv.registered(clientType.sfp).Abort();
+                    Assert.True(a.Register(clientType.sfp, srv.password));
+                    srv.host.stop();
+                    Assert.True(Server.waitFor(() => shutdowns == 1));
+                }
+            }
+            finally
+            {
+                SfpDbWcfCbHandle.shutdownInfo -= onShutdown;
+            }
+        }
+
+        [Fact]
         public void NotifyElTgtClientReachesOnlyElectronicTargetClients()
         {
             var received = new List<object>();
