@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Text;
 
 using WelveVio;
@@ -723,7 +722,7 @@ namespace SfpView
 
         private static string enc(string s)
         {
-            return WebUtility.HtmlEncode(s ?? string.Empty);
+            return (s ?? string.Empty).Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;");
         }
 
         private void sendErrorMsg(string s)
