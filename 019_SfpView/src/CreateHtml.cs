@@ -98,7 +98,7 @@ namespace SfpView
                 if (header && stevne != null)
                 {
                     s.AppendLine("<h2>" + enc(string.IsNullOrEmpty(stevne.pelnetiaId) ? stevne.navn : stevne.pelnetiaId + " - " + stevne.navn) + "</h2>");
-                    s.AppendLine("<table>");
+                    s.AppendLine("<table style=\"width:auto\">");
                     s.Append(infoRow("Arrangør", klubb?.navn));
                     s.Append(infoRow("Dato", stevne.dato.ToString("dd.MM.yyyy")));
                     s.Append(infoRow("Sted", stevne.sted));
