@@ -22,6 +22,8 @@ namespace SyraDor
             // Mono's net.tcp gives a new callback object on every call: the first one of the
             // session is kept, so the same client is found again by its connection.
             connection = callbacks.GetOrAdd(context.SessionId, s => context.GetCallbackChannel<iSyraDorCallback>());
+            // Mono gives the callback a minute to answer, not the binding's send timeout.
+            ((IContextChannel)connection).OperationTimeout = System.TimeSpan.FromSeconds(WelveVio.Globals.WcfSendTimeout);
             // The endpoint property is present only on transports that record the remote address;
             // Mono's net.tcp records none, and the channel's remote address stands in for it.
             var endpointProperty = (messageProperties[RemoteEndpointMessageProperty.Name] as RemoteEndpointMessageProperty) ?? new RemoteEndpointMessageProperty(context.Channel.RemoteAddress.Uri.Host, context.Channel.RemoteAddress.Uri.Port);
