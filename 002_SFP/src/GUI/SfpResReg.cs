@@ -1858,8 +1858,9 @@ namespace SFP.GUI
             {
                 // KeyDown filter. Keys whose converted text is in the allowed set pass. The rest
                 // are rejected unless they are editing, navigation, clipboard, shifted or numpad
-                // keys.
-                if (!baneAllowedKeyVal.Contains(kc.ConvertToString(kc.ConvertToString(e.KeyData))))
+                // keys. Mono names the digit keys D0..D9 where .NET names them 0..9: without
+                // the D both read alike (no allowed name holds a D).
+                if (!baneAllowedKeyVal.Contains(kc.ConvertToString(e.KeyData).Replace("D", "")))
                 {
                     if (e.KeyCode == Keys.Back || e.KeyCode == Keys.OemMinus ||
                         e.KeyCode == Keys.Right || e.KeyCode == Keys.Left || e.KeyCode == Keys.Delete)
@@ -2545,7 +2546,7 @@ namespace SFP.GUI
             {
                 // Allows only digits 0 to 9 and editing, navigation, clipboard and numpad keys,
                 // since field results are typed as numbers.
-                if (!feltAllowedKeyVal.Contains(kc.ConvertToString(kc.ConvertToString(e.KeyData))))
+                if (!feltAllowedKeyVal.Contains(kc.ConvertToString(e.KeyData).Replace("D", "")))
                 {
                     if (e.KeyCode == Keys.Back ||
                         e.KeyCode == Keys.Right || e.KeyCode == Keys.Left || e.KeyCode == Keys.Delete)
@@ -3128,7 +3129,7 @@ namespace SFP.GUI
         {
             try
             {
-                if (!luftAllowedKeyVal.Contains(kc.ConvertToString(kc.ConvertToString(e.KeyData))))
+                if (!luftAllowedKeyVal.Contains(kc.ConvertToString(e.KeyData).Replace("D", "")))
                 {
                     if (e.KeyCode == Keys.Back || e.KeyCode == Keys.OemMinus ||
                         e.KeyCode == Keys.Right || e.KeyCode == Keys.Left || e.KeyCode == Keys.Delete)
