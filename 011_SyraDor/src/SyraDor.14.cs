@@ -687,7 +687,7 @@ namespace SyraDor
                                 sendNotice = true;
                             }
                         }
-                        catch (Exception e) when (e is CommunicationObjectAbortedException || e is ObjectDisposedException) // Mono reports an aborted channel so
+                        catch (Exception e) when (e is CommunicationObjectAbortedException || e is ObjectDisposedException) // how Mono reports an aborted channel
                         {
                             FileLog.saveLogToFile(Globals.LogFileDebug, "NotifyElTgtClient: Failed to connect to " + cl.IpAddress + ":" + cl.Port);
                         }

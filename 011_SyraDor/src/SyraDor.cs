@@ -127,7 +127,7 @@ namespace SyraDor
                             }
                             item.connection.shutdown();
                         }
-                        catch (Exception e) when (e is CommunicationObjectAbortedException || e is ObjectDisposedException) // Mono reports an aborted channel so
+                        catch (Exception e) when (e is CommunicationObjectAbortedException || e is ObjectDisposedException) // how Mono reports an aborted channel
                         {
                             FileLog.saveLogToFile(Globals.LogFileDebug, "Shutdown: Failed to connect to " + item.IpAddress + ":" + item.Port);
                         }
@@ -382,7 +382,7 @@ namespace SyraDor
                         clientConsToDelete.Add(conn);
                     }
                 }
-                catch (Exception ex) when (ex is System.ServiceModel.CommunicationObjectAbortedException || ex is ObjectDisposedException) // Mono reports an aborted channel so
+                catch (Exception ex) when (ex is System.ServiceModel.CommunicationObjectAbortedException || ex is ObjectDisposedException) // how Mono reports an aborted channel
                 {
 
                     FileLog.saveLogToFile(Globals.LogFileDebug, ex.ToString() + "\r\nSystem.ServiceModel.CommunicationObjectAbortedException: sndBroadcast failed. Marking for deletion: " + conn.IpAddress + ": " + conn.Port);
