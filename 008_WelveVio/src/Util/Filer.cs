@@ -31,11 +31,20 @@ namespace Util
             }
         }
 
+        /// <summary>
+        /// A missing or unreadable file leaves data as it was; the caller checks what it got.
+        /// </summary>
         public void readBinaryData(string file, ref object[] data)
         {
-            using (FileStream stream = File.OpenRead(fullName(file)))
+            try
             {
-                data = (object[])new BinaryFormatter().Deserialize(stream);
+                using (FileStream stream = File.OpenRead(fullName(file)))
+                {
+                    data = (object[])new BinaryFormatter().Deserialize(stream);
+                }
+            }
+            catch (Exception ex) when (ex is IOException || ex is System.Runtime.Serialization.SerializationException || ex is InvalidCastException)
+            {
             }
         }
 
