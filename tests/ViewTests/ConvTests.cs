@@ -86,6 +86,15 @@ namespace ViewTests
         }
 
         [Fact]
+        public void Team_rows_add_up_their_members_of_the_class_and_rank_by_sum()
+        {
+            CalcCmn calc = new CalcCmn();
+            var rows = new[] { 290, 285, 270, 285, 260, 250, 300 }.Select((p, i) => new ResultatViewRang { lagId = i < 3 ? 1 : 2, mKlasseId = i < 6 ? 7 : 8, totsum = p, sumr1 = p }).ToList();
+            var lag = calc.sortLag(calc.aggregateLag(rows, 7), Globals.RangeringBaneId, false);
+            Assert.Equal(new[] { "1:845:1", "2:795:2" }, lag.Select(p => p.lagId + ":" + p.totsum + ":" + p.plasseringVal));
+        }
+
+        [Fact]
         public void Prizes_from_the_shipped_table_are_shared_on_ties()
         {
             List<ResultatViewRang> rows = new[] { 1, 2, 2, 4, 5, 6, 7, 8, 9, 10 }.Select(p => new ResultatViewRang { plasseringVal = p }).ToList();
