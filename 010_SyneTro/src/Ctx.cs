@@ -60,6 +60,9 @@ namespace SyneTro
       // The path is appended unquoted, so it is parsed by connection-string rules and must not
       // contain a semicolon.
       optionsBuilder.UseSqlite( "Data Source=" + dBFileName );
+      // Under Mono a WCF call leaves a finished transaction as Transaction.Current on the calling
+      // thread; SQLite takes no part in ambient transactions, so that one is not an error here.
+      optionsBuilder.ConfigureWarnings( w => w.Ignore( Microsoft.EntityFrameworkCore.Diagnostics.RelationalEventId.AmbientTransactionWarning ) );
     }
 
     /// <summary>

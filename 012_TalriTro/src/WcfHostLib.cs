@@ -201,15 +201,7 @@ namespace TalriTro
                     bkpTimer.Change(bkpInterval * 60 * 1000, bkpInterval * 60 * 1000);
                 if (selfHost.State == CommunicationState.Created)
                 {
-                    // Mono's Open leaves a finished TransactionScope on the opening thread, where EF
-                    // then refuses to run (the programs use it on their main thread): it opens on a
-                    // thread of its own.
-                    Exception openError = null;
-                    Thread opener = new Thread(() => { try { selfHost.Open(); } catch (Exception e) { openError = e; } });
-                    opener.Start();
-                    opener.Join();
-                    if (openError != null)
-                        throw openError;
+                    selfHost.Open();
                     return true;
                 }
                 return false;

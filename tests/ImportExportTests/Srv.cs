@@ -63,19 +63,6 @@ namespace ImportExportTests
 
         public void start(bool fresh)
         {
-            // Under Mono, opening the service host and the Register call (the server pings back)
-            // leave an ambient transaction on the thread that makes them, and EF Core then refuses
-            // the local database on that thread (Import and PelnetiaSA2 use it directly). So both
-            // are made on a thread of their own.
-            Exception error = null;
-            Thread t = new Thread(() => { try { connect(fresh); } catch (Exception e) { error = e; } });
-            t.Start();
-            t.Join();
-            if (error != null) throw error;
-        }
-
-        void connect(bool fresh)
-        {
             if (fresh) File.Delete(Globals.FileDatabasePath);
             TelleBex.TelleBexHandle h = new TelleBex.TelleBexHandle();
             TelleBex.Config cfg = h.getConfig();
