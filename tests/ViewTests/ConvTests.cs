@@ -72,6 +72,8 @@ namespace ViewTests
             File.WriteAllText(file3, "old");
             Resultat r = new Resultat { mlCal = ".22", mlTarget = "ISSF25PR;ISSF25PR;ISSF25PR;ISSF25PR;ISSF25PR;ISSF25PR",
                 serierDelOvelse1 = "O9;X3;", mlXyDelOvelse1 = "0#0%10#10%;5#5%100#0%;", serierDelOvelse2 = "9;", mlXyDelOvelse2 = string.Empty };
+            r.serierDelOvelse3 = r.serierDelOvelse4 = r.serierDelOvelse5 = r.serierDelOvelse6 = string.Empty;
+            r.mlXyDelOvelse3 = r.mlXyDelOvelse4 = r.mlXyDelOvelse5 = r.mlXyDelOvelse6 = string.Empty;
             new TargetImage().createTargetImages(r);
 
             Assert.False(File.Exists(file3));

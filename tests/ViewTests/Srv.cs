@@ -104,6 +104,8 @@ namespace ViewTests
             kari.mlCal = ".22";
             kari.mlTarget = "ISSF25PR;ISSF25PR;ISSF25PR;ISSF25PR;ISSF25PR;ISSF25PR";
             kari.mlXyDelOvelse1 = "0#0%5#5%-5#5%5#-5%-5#-5%;10#0%0#10%-10#0%0#-10%60#60%;";
+            kari.mlXyDelOvelse2 = kari.mlXyDelOvelse3 = kari.mlXyDelOvelse4 = kari.mlXyDelOvelse5 = kari.mlXyDelOvelse6 = string.Empty;
+            kari.serierDelOvelse3 = kari.serierDelOvelse4 = kari.serierDelOvelse5 = kari.serierDelOvelse6 = string.Empty;
             db.updateResultat(kari);
 
             int arr2 = db.insertArrangement(new Arrangement("Høststevnet"));

@@ -38,7 +38,7 @@ namespace ViewTests
             Assert.Equal(new[] { "Anne:1:B", "Nils:2:C" }, b.Select(p => p.fnavn + ":" + p.plassering + ":" + p.infoOpprFinText));
         }
 
-        [Fact(Skip = "SyraDor.getResultatViewLagKmOvelse throws under EF Core 3.1 (its projection reads a local list), so the team list is null")]
+        [Fact]
         public void ResultInfo_team_list_sums_and_ranks_the_teams()
         {
             ResultInfo info = new CalcResult(ref srv.db).getResultInfo(false, 0, srv.stevne1, false, false, false, false, true, false, false, false).Single();
@@ -46,7 +46,8 @@ namespace ViewTests
             Assert.Equal(new[] { "Testby 1:845:1", "Nordby 1:795:2" }, lag.klasseResultat.Single().resultat.Select(p => p.lagNavn + ":" + p.totsum + ":" + p.plasseringVal));
             Assert.Equal(6, lag.lagDeltakere.Count);
             string html = new CreateHtml(ref srv.db).getResults(srv.stevne1, false, 0, false, false, false, false, true, false, false, true, true, false, null, null);
-            Assert.Contains("<td>1</td><td>Testby 1</td>", html);
+            Assert.Contains("<td>Gull</td><td>Testby 1</td>", html);
+            Assert.Contains("<td>Sølv</td><td>Nordby 1</td>", html);
             Assert.Contains("<b>845</b>", html);
         }
 
