@@ -74,7 +74,9 @@ namespace DockPanelTheme
 
         private class PlainAutoHideStrip : AutoHideStripBase
         {
-            public PlainAutoHideStrip(DockPanel panel) : base(panel) { }
+            // The strips have no height here, and Mono ignores the Region that would clip this
+            // panel-sized control to them: kept hidden so it does not cover the documents.
+            public PlainAutoHideStrip(DockPanel panel) : base(panel) { Visible = false; }
             protected override Rectangle GetTabBounds(Tab tab) { return Rectangle.Empty; }
             protected override IDockContent HitTest(Point point) { return null; }
             protected override int MeasureHeight() { return 0; }

@@ -501,7 +501,8 @@ namespace SFP.GUI {
             this.Controls.Add(this.statusBar);
             this.Controls.Add(this.mainMenu);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
-            this.IsMdiContainer = true;
+            // No MDI client: Mono draws it over the dock panel, which holds the documents.
+            this.IsMdiContainer = false;
             this.MainMenuStrip = this.mainMenu;
             this.MinimumSize = new System.Drawing.Size(1100, 850);
             this.Name = "SfpMain";

@@ -1816,6 +1816,9 @@ namespace SFP.GUI {
                     dbClient.Abort();
                 } catch (CommunicationException) {
                     dbClient.Abort();
+                } catch (TimeoutException) {
+                    // Mono's net.tcp never completes the close handshake.
+                    dbClient.Abort();
                 }
 
                 // Stop database server.
