@@ -112,8 +112,8 @@ namespace HiQPdf
 
     public class HtmlToPdf
     {
-        /// <summary>The program that prints; Debian's chromium unless set.</summary>
-        public static string BrowserPath = "chromium";
+        /// <summary>The program that prints: Debian's chromium.</summary>
+        const string BrowserPath = "chromium";
 
         public string SerialNumber { get; set; }
         public PdfDocumentControl Document { get; } = new PdfDocumentControl();
