@@ -1795,6 +1795,9 @@ namespace SFP.GUI {
         /// </summary>
         private void SfpMain_FormClosing(object sender, FormClosingEventArgs e) {
             try {
+                // No pings while the client closes.
+                pingTimer.Change(-1, -1);
+
                 // Lukk eksterne viduer.
                 closeExternalViews();
 
@@ -1808,7 +1811,8 @@ namespace SFP.GUI {
                     // aborted so closing is not blocked by the dead connection.
                     if (dbClient != null && dbClient.State != CommunicationState.Faulted) {
                         dbClient.UnRegister();
-                        dbClient.Close();
+                        // Mono's client ignores the binding's close timeout unless it is given.
+                        dbClient.InnerChannel.Close(TimeSpan.FromSeconds(WcfCloseTimeout));
                     }
                 } catch (ProtocolException) {
                     dbClient.Abort();
