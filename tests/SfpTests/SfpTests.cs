@@ -1,7 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Windows.Forms;
+using WeifenLuo.WinFormsUI.Docking;
 using WelveVio;
 using Xunit;
 
@@ -9,12 +12,12 @@ namespace SfpTests
 {
     public class MainWindowTests
     {
-        [Fact]
-        public void MainWindowOpensOverTheLocalService()
+        /// <summary>
+        /// The start sequence of Program.Main: settings, local server, default password, client
+        /// registration, then the main window.
+        /// </summary>
+        private static SFP.GUI.SfpMain start(out TalriTro.WcfHostLib host, out int port)
         {
-            // The start sequence of Program.Main: settings, local server, default password,
-            // client registration, then the main window.
-            File.Delete(Globals.FileDatabasePath);
             TelleBex.TelleBexHandle cfgHandle = new TelleBex.TelleBexHandle();
             TelleBex.Config cfg = cfgHandle.getConfig();
             cfg.SrvClientCom.LocServerPort = 18501;
@@ -22,24 +25,48 @@ namespace SfpTests
             cfg.General.AutoUpdateCheck = false;
             cfg.SrvClientCom.Password = Util.StringCipher.Encrypt(Globals.WcfDefaultPassword, Globals.WcfCipherKey);
             Assert.True(cfgHandle.saveConfig(cfg));
-            TalriTro.WcfHostLib host = null;
-            int port;
+            host = null;
             Assert.True(TalriTro.ServerManager.startServer(ref host, cfg.SrvClientCom.LocServerPort, cfg.Backup.MaxFiles, cfg.Backup.Interval, out port));
             cfg.SrvClientCom.LocServerPort = port;
             SfpDbWcfProxy.SfpDbWcfProxy client = null;
             Assert.True(SFP.ClientConfiguration.registerClient(ref client, new PelvaRa.Firewall(), ref cfg));
-
             SFP.GUI.SfpMain gui = new SFP.GUI.SfpMain(ref host, ref client, ref cfg);
             gui.Show();
             Application.DoEvents();
-            Assert.True(gui.Visible);
-            Assert.StartsWith(Globals.AppTitle, gui.Text);
-            Assert.Single(client.getConnectedClients());
-            Assert.True(File.Exists(Globals.FileDatabasePath));
+            return gui;
+        }
 
+        private static T field<T>(Form f, string name)
+        {
+            return (T)f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+        }
+
+        [Fact]
+        public void MainWindowOpensOverTheLocalServiceClosesItAndReloadsItsLayout()
+        {
+            File.Delete(Globals.FileDatabasePath);
+            string layout = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), Globals.ConfigFileDockPanel);
+            File.Delete(layout);
+            TalriTro.WcfHostLib host;
+            int port;
+            SFP.GUI.SfpMain gui = start(out host, out port);
+            Assert.StartsWith(Globals.AppTitle, gui.Text);
+            Assert.True(File.Exists(Globals.FileDatabasePath));
+            Assert.Single(field<SfpDbWcfProxy.SfpDbWcfProxy>(gui, "dbClient").getConnectedClients());
+
+            // Vis > Klubber og Personer, then Fil > Lukk's close: layout saved, client closed, server stopped.
+            field<ToolStripMenuItem>(gui, "klubberOgDeltakereToolStripMenuItem").PerformClick();
+            gui.Close();
+            Assert.Contains("SFP.GUI.SfpKlubbSkytt", File.ReadAllText(layout));
+            Assert.Equal(System.ServiceModel.CommunicationState.Closed, field<SfpDbWcfProxy.SfpDbWcfProxy>(gui, "dbClient").State);
+            Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", port));
             gui.Dispose();
-            client.Abort();
-            host.stop();
+
+            // The next start shows the view again.
+            gui = start(out host, out port);
+            Assert.Contains(field<DockPanel>(gui, "dockPanel").Contents, c => c is SFP.GUI.SfpKlubbSkytt);
+            gui.Close();
+            gui.Dispose();
         }
     }
 }
