@@ -46,5 +46,50 @@ namespace SfpOutputTests
             Assert.Contains("Kari", page(view, "btnIndResVis_Click"));
             Assert.Contains("<html", page(view, "btnKlasseforing_Click"));
         }
+
+        [Fact]
+        public void Save_writes_results_tables_individual_prizes_and_relays_and_mails_them()
+        {
+            string dir = Path.Combine(Globals.AppPath, "lagret");
+            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            Directory.CreateDirectory(dir);
+            srv.cfg.Email.Active = true;
+            srv.cfg.Email.Server = "127.0.0.1";
+            srv.cfg.Email.Port = 18760;
+            srv.cfg.Email.FromEmail = "stevne@example.no";
+            srv.cfg.Email.AccountUser = Util.StringCipher.Encrypt("stevne", Globals.WcfCipherKey);
+            srv.cfg.Email.AccountPassword = Util.StringCipher.Encrypt("hemmelig", Globals.WcfCipherKey);
+            srv.cfg.Email.SmtpSecurity = TelleBex.EmailSmtpSecurity.None;
+            using (ServicesTests.SmtpServer smtp = new ServicesTests.SmtpServer(18760, "stevne", "hemmelig"))
+            {
+                SfpSaveFile save = null;
+                srv.Run(() =>
+                {
+                    var db = srv.db; var bind = srv.Get<SFP.CmnBindData>(srv.main, "bind"); var export = srv.Get<AlleRex.Export>(srv.main, "export"); var cfg = srv.cfg;
+                    save = new SfpSaveFile(ref db, ref bind, srv.stevne, ref export, ref cfg);
+                    srv.Get<ComboBox>(save, "cmbIndDeltaker").SelectedValue = srv.kariId;
+                    srv.Get<ComboBox>(save, "cmbIndOvelse").SelectedIndex = 0;
+                    srv.Get<ComboBox>(save, "cmboPremYear").SelectedValue = 2026;
+                    srv.Get<CheckBox>(save, "chkSendToAllKlubber").Checked = true;
+                });
+                srv.Run(() => Srv.Click(save, "btnLagre_Click"), Srv.FileName(Path.Combine(dir, "res.pdf")));
+                srv.Run(() => { srv.Get<RadioButton>(save, "radXlsx").Checked = true; Srv.Click(save, "btnLagre_Click"); }, Srv.FileName(Path.Combine(dir, "res.xlsx")));
+                srv.Run(() => Srv.Click(save, "btnIndSave_Click"), Srv.FileName(Path.Combine(dir, "ind.pdf")));
+                srv.Run(() => { srv.Get<RadioButton>(save, "premRadExcel").Checked = true; Srv.Click(save, "btnLagrePremie_Click"); }, Srv.FileName(Path.Combine(dir, "prem.xlsx")));
+                srv.Run(() => Srv.Click(save, "BtnLagreInfo_Click"), Srv.FileName(Path.Combine(dir, "info.xlsx")));
+                foreach (string f in new[] { "res.pdf", "res.xlsx", "ind.pdf", "prem.xlsx", "info.xlsx" })
+                    Assert.True(new FileInfo(Path.Combine(dir, f)).Length > 1000, f);
+
+                srv.Run(() => Srv.Click(save, "btnResSend_Click"), Srv.Yes, Srv.Ok);
+                srv.Run(() => Srv.Click(save, "btnIndSend_Click"), Srv.Yes, Srv.Ok);
+                srv.Run(() => { srv.Get<RadioButton>(save, "premRadPdf").Checked = true; Srv.Click(save, "btnPremieSend_Click"); }, Srv.Yes, Srv.Ok);
+                string[] mails = smtp.Messages.Select(m => System.Text.Encoding.ASCII.GetString(m)).ToArray();
+                Assert.Equal(3, mails.Length);
+                Assert.Contains("post@nordby.example", mails[0]);
+                Assert.Contains("kari@example.no", mails[1]);
+                Assert.Contains("application/pdf", mails[1]);
+                Assert.Contains("Premieoversikt fra Testby Skytterlag for 2026", mails[2]);
+            }
+        }
     }
 }

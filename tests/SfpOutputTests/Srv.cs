@@ -123,7 +123,7 @@ namespace SfpOutputTests
                 Action<Control> walk = null;
                 walk = c => { all.Add(c); foreach (Control k in c.Controls) walk(k); };
                 walk(f);
-                all.OfType<ComboBox>().Last().Text = path;
+                all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("(*.")).Text = path;
                 all.OfType<Button>().First(b => b.Text.Contains("Save") || b.Text.Contains("Open") || b.Text.Contains("Lagre") || b.Text.Contains("Åpne")).PerformClick();
             };
         }
