@@ -68,5 +68,36 @@ namespace SfpTests
             gui.Close();
             gui.Dispose();
         }
+
+        [Fact]
+        public void AnOlderDatabaseIsUpgradedAndKeepsItsData()
+        {
+            // A database of an older version: no Info.inrxId, an older version number.
+            File.Delete(Globals.FileDatabasePath);
+            new SyraDor.SyraDor();
+            using (var conn = new Microsoft.Data.Sqlite.SqliteConnection("Data Source=" + Globals.FileDatabasePath))
+            {
+                conn.Open();
+                var cmd = conn.CreateCommand();
+                cmd.CommandText = "UPDATE Info SET versjon='0.9.0.0'; ALTER TABLE Info DROP COLUMN inrxId;";
+                cmd.ExecuteNonQuery();
+            }
+
+            // As Program.Main prepares the database.
+            string found;
+            Assert.False(Cmn.verifyDbVersion(Globals.FileDatabasePath, Globals.ValidDbVersions, out found));
+            Assert.Equal("0.9.0.0", found);
+            Assert.False(Cmn.checkIfNewerDbVersion(found));
+            string log;
+            Assert.True(new SfpDbPatchLib.SfpDbPatchUpdate().update(Globals.FileDatabasePath, found, out log));
+            Assert.Contains("Info.inrxId", log);
+
+            Assert.True(Cmn.verifyDbVersion(Globals.FileDatabasePath, Globals.ValidDbVersions, out found));
+            using (var ctx = new SyneTro.Ctx())
+            {
+                Assert.Equal(24, ctx.Klasse.Count());
+                Assert.NotNull(ctx.Info.Single().instanceId);
+            }
+        }
     }
 }
