@@ -111,7 +111,7 @@ namespace SFP
                         sendBootInfo("Flytter forrige database ...");
                         // Archive names start with a timestamp down to the second. FileDatabase is
                         // appended to the archive path, so it must be a bare file name.
-                        System.IO.File.Move(WelveVio.Globals.FileDatabase, WelveVio.Globals.DirArchiveDb + @"\" +
+                        System.IO.File.Move(WelveVio.Globals.FileDatabase, WelveVio.Globals.DirArchiveDb + System.IO.Path.DirectorySeparatorChar +
                             DateTime.Now.ToString("yy.MM.dd_HH.mm.ss") + "_" + WelveVio.Globals.FileDatabase);
                         sendBootInfo("Gjennoppretter sikkerhetskopi ...");
                         System.IO.File.Copy(appConfig.Database.RestoreDbFileName, WelveVio.Globals.FileDatabase);
@@ -127,7 +127,7 @@ namespace SFP
                         {
                             sendBootInfo("Databasen kan ikke oppgraderes");
                             dbFoundVersion = "0.0.0.0";
-                            string dbArchivedTo = WelveVio.Globals.DirArchiveDb + @"\" +
+                            string dbArchivedTo = WelveVio.Globals.DirArchiveDb + System.IO.Path.DirectorySeparatorChar +
                                 DateTime.Now.ToString("yy.MM.dd_HH.mm.ss") + "_ver." + dbFoundVersion + "_" + WelveVio.Globals.FileDatabase;
                             sendBootInfo("Flytter forrige database ...");
                             System.IO.File.Move(WelveVio.Globals.FileDatabase, dbArchivedTo);
@@ -136,7 +136,7 @@ namespace SFP
                         else if (WelveVio.Cmn.checkIfNewerDbVersion(dbFoundVersion))
                         {
                             sendBootInfo("Databasen kan ikke oppgraderes");
-                            string dbArchivedTo = WelveVio.Globals.DirArchiveDb + @"\" +
+                            string dbArchivedTo = WelveVio.Globals.DirArchiveDb + System.IO.Path.DirectorySeparatorChar +
                                  DateTime.Now.ToString("yy.MM.dd_HH.mm.ss") + "_ver." + dbFoundVersion + "_" + WelveVio.Globals.FileDatabase;
                             sendBootInfo("Flytter forrige database ...");
                             System.IO.File.Move(WelveVio.Globals.FileDatabase, dbArchivedTo);
@@ -148,7 +148,7 @@ namespace SFP
 
                             // The copy marked "_backup_" keeps the unpatched file, because the
                             // patcher changes the database in place.
-                            string dbArchivedTo = WelveVio.Globals.DirArchiveDb + @"\" +
+                            string dbArchivedTo = WelveVio.Globals.DirArchiveDb + System.IO.Path.DirectorySeparatorChar +
                                 DateTime.Now.ToString("yy.MM.dd_HH.mm.ss") + "_ver." + dbFoundVersion + "_backup_" + WelveVio.Globals.FileDatabase;
                             System.IO.File.Copy(WelveVio.Globals.FileDatabase, dbArchivedTo);
                             SfpDbPatchLib.SfpDbPatchUpdate patcher = new SfpDbPatchLib.SfpDbPatchUpdate();
@@ -174,7 +174,7 @@ namespace SFP
                 {
                     sendBootInfo("Flytter forrige database ...");
                     // Move to archive
-                    System.IO.File.Move(WelveVio.Globals.FileDatabase, WelveVio.Globals.DirArchiveDb + @"\" +
+                    System.IO.File.Move(WelveVio.Globals.FileDatabase, WelveVio.Globals.DirArchiveDb + System.IO.Path.DirectorySeparatorChar +
                         DateTime.Now.ToString("yy.MM.dd_HH.mm.ss") + "_" + WelveVio.Globals.FileDatabase);
                 }
 
