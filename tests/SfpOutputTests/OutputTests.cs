@@ -91,5 +91,28 @@ namespace SfpOutputTests
                 Assert.Contains("Premieoversikt fra Testby Skytterlag for 2026", mails[2]);
             }
         }
+
+        [Fact]
+        public void Import_and_export_of_clubs_persons_and_entries_and_no_pelnetia_update_unpaid()
+        {
+            string dir = Path.Combine(Globals.AppPath, "utveksling");
+            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            Directory.CreateDirectory(dir);
+            int sorby = srv.db.insertKlubb(new SyneTro.Klubb { navn = "Sørby Skytterlag", kortnavn = "SSL", pelnetiaId = "9001", KretsId = srv.db.getKrets().First().Id });
+            srv.Run(() => Srv.Click(srv.main, "ekspKlubberOgDeltakereTSM_Click"), Srv.FileName(Path.Combine(dir, "klubber")), Srv.Ok);
+            Assert.True(File.Exists(Path.Combine(dir, "klubber.inx")));
+            srv.db.deleteKlubb(sorby);
+            srv.Run(() => Srv.Click(srv.main, "klubberOgDeltakereToolStripMenuItem1_Click"), Srv.FileName(Path.Combine(dir, "klubber.inx")), Srv.Ok);
+            Assert.Contains("1 klubber ble importert", srv.Shown.Last());
+            Assert.Single(srv.db.getKlubb(), p => p.navn == "Sørby Skytterlag" && p.pelnetiaId == "9001");
+
+            srv.Run(() => Srv.Click(srv.main, "pamTsmExport_Click"), Srv.FileName(Path.Combine(dir, "pam.xlsx")));
+            srv.Run(() => Srv.Click(srv.main, "pamTsmImport_Click"), Srv.FileName(Path.Combine(dir, "pam.xlsx")));
+            Assert.Equal(4, srv.db.getDeltakerWithResByArrId(srv.arr).Count);
+
+            // An unpaid account (service level 0) is not offered the PELNETIA update.
+            srv.Run(() => Srv.Click(srv.main, "filToolStripMenuItem_DropDownOpening"));
+            Assert.False(srv.Get<ToolStripMenuItem>(srv.main, "nIFInformasjonForKlubberOgDeltakereToolStripMenuItem").Enabled);
+        }
     }
 }

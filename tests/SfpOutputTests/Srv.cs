@@ -106,7 +106,8 @@ namespace SfpOutputTests
                 Action<Form> a;
                 lock (answers)
                     a = answers.Count > 0 ? answers.Dequeue() : Close;
-                a(f);
+                try { a(f); }
+                catch (Exception ex) { Shown.Add(ex.ToString()); Close(f); }
             }
         }
 
