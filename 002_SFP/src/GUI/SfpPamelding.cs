@@ -2693,7 +2693,7 @@ namespace SFP.GUI
                 if (this.listViewPam.InvokeRequired)
                 {
                     setInfoCallbackRes d = new setInfoCallbackRes(delPamListItem);
-                    this.BeginInvoke(d, new object[] { id, name });
+                    this.BeginInvoke(d, new object[] { id, name, stPlass });
                 }
                 else
                 {
@@ -2824,7 +2824,7 @@ namespace SFP.GUI
             {
                 if (this.listViewPam.InvokeRequired)
                 {
-                    setInfoCallback3 d = new setInfoCallback3(updatePamListItemSkiveNr);
+                    Action<Int32, Int32> d = new Action<Int32, Int32>(updatePamListItemStevnePelnetiaId);
                     this.BeginInvoke(d, new object[] { id, pelnetiaId });
                 }
                 else

@@ -1,0 +1,69 @@
+using System.Linq;
+using System.Windows.Forms;
+using SFP.GUI;
+using SyneTro;
+using Xunit;
+using static SfpEntryTests.Window;
+
+namespace SfpEntryTests
+{
+    public class ConfigTests
+    {
+        [Fact]
+        public void CompetitionIsSetUpAndActivatedFromTheConfigWindow()
+        {
+            using (Window w = new Window(18710))
+            {
+                SfpConfig f = w.open<SfpConfig>("konfigurasjonToolStripMenuItem_Click", "config");
+                int klubbId = w.db.insertKlubb(new Klubb { navn = "Testby Skytterlag", kortnavn = "Testby", KretsId = w.db.getKrets().First().Id });
+
+                // Range, prize setup, arrangement: typed in and added; the lists follow the service.
+                c<TextBox>(f, "txtBaneNavn").Text = "Testbane";
+                click(f, "btnNyBane_Click");
+                c<TextBox>(f, "txtPremNavn").Text = "Standard";
+                click(f, "btnPremNy_Click");
+                c<TextBox>(f, "txtArrangementNavn").Text = "Vinterstevnet";
+                click(f, "btnArrangementNy_Click");
+                Assert.True(waitFor(() => c<ListView>(f, "listViewArrangement").Items.Count == 1));
+                Assert.Contains(c<ListView>(f, "listViewBaner").Items.Cast<ListViewItem>(), i => i.Text == "Testbane");
+                Assert.Equal("A", w.db.getPremiering().Single(p => p.navn == "Standard").premietype);
+
+                // A main exercise of one's own (after the warning) and an exercise under it.
+                c<TextBox>(f, "txtNavnHOvelse").Text = "Egen";
+                answer<Form>(d => d.Controls.OfType<Button>().First(b => b.Text == "Yes").PerformClick());
+                click(f, "btnNyHOvelse_Click");
+                Assert.True(waitFor(() => c<ListView>(f, "listViewHoOvelse").Items.Cast<ListViewItem>().Any(i => i.Text == "Egen")));
+                select(c<ListView>(f, "listViewHoOvelse"), "Egen");
+                c<TextBox>(f, "txtNavnOvelse").Text = "Egen 1";
+                click(f, "btnNyOvelse_Click");
+                Assert.True(waitFor(() => c<ListView>(f, "listViewOvelse").Items.Count == 1));
+                HovedOvelse ho = w.db.getHovedOvelse().Single(h => h.navn == "Egen");
+                Assert.Equal(12, w.db.getOvelseDefByHovedOvId(ho.Id).Single().serierpdelovelse1 * 3);
+
+                // A competition under the arrangement, then activated.
+                Arrangement arr = w.db.getArrangement().Single();
+                Assert.True(waitFor(() => c<ComboBox>(f, "cmbStevneArrangor").Items.Count == 1));
+                c<TextBox>(f, "txtStevneNavn").Text = "Vinter 1";
+                c<ComboBox>(f, "cmbStevneArrangor").SelectedValue = klubbId;
+                c<CheckBox>(f, "chkStevneArrAuto").Checked = false;
+                c<ComboBox>(f, "cmbStevneArrangement").SelectedValue = arr.Id;
+                click(f, "btnNyStevne_Click");
+                Assert.True(waitFor(() => c<ListView>(f, "listViewStevner").Items.Count == 1));
+                Stevne st = w.db.getStevneByArrId(arr.Id).Single();
+                Assert.Equal(klubbId, st.KlubbId);
+                select(c<ListView>(f, "listViewStevner"), "Vinter 1");
+                click(f, "btnStevneAktiver_Click");
+                Assert.Equal(st.Id, SfpBaseForm.stevneId);
+                Assert.Equal(arr.Id, SfpBaseForm.arrId);
+                Assert.Contains("Vinter 1", w.gui.Text);
+
+                // A class's ranking flag is stored.
+                select(c<ListView>(f, "listViewKlasser"), "B");
+                bool rang = c<CheckBox>(f, "chkKlasseRang").Checked;
+                c<CheckBox>(f, "chkKlasseRang").Checked = !rang;
+                click(f, "btnLagreKlasse_Click");
+                Assert.Equal(!rang, w.db.getKlasse().Single(k => k.navn == "B").rangering);
+            }
+        }
+    }
+}
