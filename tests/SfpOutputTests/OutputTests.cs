@@ -114,5 +114,66 @@ namespace SfpOutputTests
             srv.Run(() => Srv.Click(srv.main, "filToolStripMenuItem_DropDownOpening"));
             Assert.False(srv.Get<ToolStripMenuItem>(srv.main, "nIFInformasjonForKlubberOgDeltakereToolStripMenuItem").Enabled);
         }
+
+        [Fact]
+        public void Preferences_store_account_passwords_mail_backup_network_presentation_and_logo()
+        {
+            SfpPreferanser prefs = srv.Get<SfpPreferanser>(srv.main, "prefs");
+            string msg;
+            Assert.True(new GardaBex.Account.Client().RegisterAccount("5100", "forste1", "", "", "Testby Skytterlag", "post@testby.example", out msg), msg);
+            srv.Run(() => Srv.Click(srv.main, "preferanserToolStripMenuItem_Click"));
+            Action<Form> logIn = f => { srv.Get<TextBox>(f, "txtPelnetiaId").Text = "5100"; srv.Get<TextBox>(f, "txtPassword").Text = "forste1"; Srv.Click(f, "btnLogIn_Click"); Srv.Ok(f); };
+            srv.Run(() => Srv.Click(prefs, "liveBtnLogIn_Click"), logIn);
+            Assert.True(srv.cfg.Live.RegisterStatus);
+            Assert.Equal("Testby Skytterlag", srv.cfg.Live.Name);
+            Assert.Equal(0, srv.cfg.Live.ServiceLevel);
+            Assert.False(srv.Get<Button>(prefs, "liveBtnShowStevner").Enabled);
+            Action<Form> newPwd = f => { srv.Get<TextBox>(f, "txtPasswd1").Text = "andre22"; srv.Get<TextBox>(f, "txtPasswd2").Text = "andre22"; Srv.Ok(f); };
+            srv.Run(() => Srv.Click(prefs, "liveBtnChangePasswd_Click"), newPwd, Srv.Ok);
+            GardaBex.Account.Entities.ServiceInfo info;
+            Assert.True(new GardaBex.Account.Client().GetAccountInfo("5100", "andre22", out info, out msg), msg);
+            srv.Run(() => { srv.Get<TextBox>(prefs, "liveTxtTermPassword").Text = "term1234"; Srv.Click(prefs, "liveBtnSetTermPwd_Click"); }, Srv.Ok);
+            Assert.Equal("term1234", Util.StringCipher.Decrypt(srv.cfg.Live.TermPassword, Globals.WcfCipherKey));
+
+            using (new ServicesTests.SmtpServer(18761, "stevne", "hemmelig"))
+                srv.Run(() =>
+                {
+                    srv.Get<CheckBox>(prefs, "emailChkActivate").Checked = true;
+                    srv.Get<TextBox>(prefs, "emailTxtEmail").Text = "stevne@example.no";
+                    srv.Get<TextBox>(prefs, "emailTxtServer").Text = "127.0.0.1";
+                    srv.Get<NumericUpDown>(prefs, "emailNumPort").Value = 18761;
+                    srv.Get<TextBox>(prefs, "emailTxtUser").Text = "stevne";
+                    srv.Get<TextBox>(prefs, "emailTxtPwd").Text = "hemmelig";
+                    srv.Get<RadioButton>(prefs, "emailRadSecNone").Checked = true;
+                    Srv.Click(prefs, "emailBtnTest_Click");
+                    Srv.Click(prefs, "btnEmail_Click");
+                }, Srv.Ok);
+            Assert.Contains("Tilkoblingen var vellykket", srv.Shown.Last());
+            Assert.Equal(18761, srv.cfg.Email.Port);
+
+            srv.Run(() =>
+            {
+                srv.Get<NumericUpDown>(prefs, "numDbBkpInterval").Value = 7;
+                srv.Get<NumericUpDown>(prefs, "numDbMaxFiles").Value = 3;
+                Srv.Click(prefs, "btnBackup_Click");
+                srv.Get<CheckBox>(prefs, "comChkAllowExtClients").Checked = true;
+                Srv.Click(prefs, "btnDatabase_Click");
+                srv.Get<RadioButton>(prefs, "radPrefResRollview").Checked = true;
+                Srv.Click(prefs, "btnExtRes_Click");
+            });
+            Assert.Equal(7, srv.cfg.Backup.Interval);
+            Assert.Equal(3, srv.cfg.Backup.MaxFiles);
+            Assert.True(srv.cfg.SrvClientCom.AllowExtConnections);
+            Assert.False(srv.cfg.Presentation.PageScroll);
+
+            string png = Path.Combine(Globals.AppPath, "logo.png");
+            using (var bmp = new System.Drawing.Bitmap(40, 20)) bmp.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+            srv.Run(() => Srv.Click(prefs, "btnPrefSelectLogoPath_Click"), Srv.FileName(png));
+            Assert.NotNull(srv.cfg.General.logo);
+
+            srv.Run(() => Srv.Click(prefs, "liveBtnLogOut_Click"));
+            Assert.False(srv.cfg.Live.RegisterStatus);
+            Assert.False(new TelleBex.TelleBexHandle().getConfig().Live.RegisterStatus);
+        }
     }
 }
