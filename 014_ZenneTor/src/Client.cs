@@ -181,7 +181,9 @@ namespace ZenneTor
                  if (dbClient != null && dbClient.State != CommunicationState.Faulted)
                  {
                    dbClient.UnRegister();
-                   dbClient.Close();
+                   // Mono's duplex channel never finishes Close (it waits out its timeout and
+                   // throws); after UnRegister the session is dropped instead.
+                   dbClient.Abort();
                  }
           }
           catch (Exception ex)

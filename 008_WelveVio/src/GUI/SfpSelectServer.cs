@@ -19,6 +19,7 @@ namespace WelveVio.GUI
         public string selectedPort;
         private string version;
         private UdpClient udp;
+        private bool closed;
 
         public SfpSelectServer(string version)
         {
@@ -59,13 +60,11 @@ namespace WelveVio.GUI
                 }
                 u.BeginReceive(receiveCallback, u);
             }
-            catch (ObjectDisposedException)
-            {
-                // The dialog was closed.
-            }
             catch (Exception ex)
             {
-                sendError?.Invoke("WelveVio.GUI.SfpSelectServer:receiveCallback: " + ex.ToString());
+                // Closing the dialog ends the pending receive with an error.
+                if (!closed)
+                    sendError?.Invoke("WelveVio.GUI.SfpSelectServer:receiveCallback: " + ex.ToString());
             }
         }
 
@@ -107,6 +106,7 @@ namespace WelveVio.GUI
 
         private void SfpSelectServer_FormClosed(object sender, FormClosedEventArgs e)
         {
+            closed = true;
             udp?.Close();
         }
     }

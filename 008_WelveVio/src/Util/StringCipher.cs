@@ -34,6 +34,8 @@ namespace Util
 
         public static string Decrypt(string cipherText, string passPhrase)
         {
+            // An unset password (the clients' default configs hold none) reads as empty.
+            if (cipherText == string.Empty) return string.Empty;
             byte[] all = Convert.FromBase64String(cipherText);
             byte[] salt = all.Take(KeyBytes).ToArray();
             byte[] iv = all.Skip(KeyBytes).Take(KeyBytes).ToArray();
