@@ -30,7 +30,7 @@ namespace SfpEntryTests
 
                 // A main exercise of one's own (after the warning) and an exercise under it.
                 c<TextBox>(f, "txtNavnHOvelse").Text = "Egen";
-                answer<Form>(d => d.Controls.OfType<Button>().First(b => b.Text == "Yes").PerformClick());
+                answer<Form>(d => press(d, "Yes"));
                 click(f, "btnNyHOvelse_Click");
                 Assert.True(waitFor(() => c<ListView>(f, "listViewHoOvelse").Items.Cast<ListViewItem>().Any(i => i.Text == "Egen")));
                 select(c<ListView>(f, "listViewHoOvelse"), "Egen");

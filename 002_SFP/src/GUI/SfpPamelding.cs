@@ -401,8 +401,9 @@ namespace SFP.GUI
                     {
                         // extraId1 is the person's club id. The row is shown when it matches the
                         // club filter or all are shown, and the tooltip's club name costs one
-                        // extra server call.
-                        if (extraId1 == (Int32)this.cmboPamKlubb.SelectedValue || this.chkPamVisAlle.Checked)
+                        // extra server call. "All" is read first: Mono's combo drops its
+                        // selection whenever its bound list changes.
+                        if (this.chkPamVisAlle.Checked || extraId1 == (Int32)this.cmboPamKlubb.SelectedValue)
                         {
                             Klubb klubbRow = dbClient.getKlubbById(extraId1);
                             this.addSkytterListItem(id, name, klubbRow.navn);
@@ -410,7 +411,7 @@ namespace SFP.GUI
                     }
                     else if (changeType == dbChangeType.UPDATE)
                     {
-                        if (extraId1 == (Int32)this.cmboPamKlubb.SelectedValue || this.chkPamVisAlle.Checked)
+                        if (this.chkPamVisAlle.Checked || extraId1 == (Int32)this.cmboPamKlubb.SelectedValue)
                         {
                             Klubb klubbRow = dbClient.getKlubbById(extraId1);
                             this.updateSkytterListItem(id, name, klubbRow.navn);

@@ -298,7 +298,7 @@ namespace SFP.GUI
                     {                        
                         // extraId1 carries the squad id of the change. Only the squad currently
                         // shown is updated.
-                        if ((int)cmboDrop1.SelectedValue == extraId1) //Check if the change applies to the currently selected startlag
+                        if (Equals(cmboDrop1.SelectedValue, extraId1)) //Check if the change applies to the currently selected startlag
                         {
                             // The selected result id is kept before the list changes, so the code
                             // can tell afterwards whether the removal moved the selection.
@@ -324,7 +324,7 @@ namespace SFP.GUI
                     }
                     else if (changeType == WelveVio.dbChangeType.Added && radStartLag.Checked)
                     {
-                        if ((int)cmboDrop1.SelectedValue == extraId1)
+                        if (Equals(cmboDrop1.SelectedValue, extraId1))
                         {
                             SyneTro.Resultat tmp = dbClient.getResultatById(id);
                             SyneTro.Deltaker del = dbClient.getDeltakerById(tmp.DeltakerId);
@@ -389,8 +389,9 @@ namespace SFP.GUI
                         {
                             // In squad mode, name holds the squad id as text. int.Parse throws on
                             // non-numeric text, and the outer catch then logs and ends the
-                            // handler.
-                            if (int.Parse(name) != (int)cmboDrop1.SelectedValue)
+                            // handler. No squad chosen (Mono's combo drops its selection when
+                            // its list changes) matches none.
+                            if (!Equals(cmboDrop1.SelectedValue, int.Parse(name)))
                             {
                                 return;
                             }
@@ -442,7 +443,7 @@ namespace SFP.GUI
                             // name is skipped quietly instead of raising.
                             if (int.TryParse(name, out newStLag))
                             {
-                                if (newStLag != (int)cmboDrop1.SelectedValue)
+                                if (!Equals(cmboDrop1.SelectedValue, newStLag))
                                 {
                                     return;
                                 }
@@ -454,7 +455,7 @@ namespace SFP.GUI
                         {
                             // For Updated in participant mode, extraId2 carries the participant
                             // id.
-                            if((int)cmboDrop1.SelectedValue != extraId2)
+                            if(!Equals(cmboDrop1.SelectedValue, extraId2))
                             {
                                 return;
                             }
@@ -471,7 +472,7 @@ namespace SFP.GUI
                         // place instead of adding a duplicate.
                         if (id > 0 && radStartLag.Checked && int.TryParse(name, out newStLag))
                         {
-                            if (newStLag != (int)cmboDrop1.SelectedValue)
+                            if (!Equals(cmboDrop1.SelectedValue, newStLag))
                             {
                                 return;
                             }
@@ -484,7 +485,7 @@ namespace SFP.GUI
                     {                        
                         if (radStartLag.Checked)
                         {                            
-                            if (int.Parse(name) != (int)cmboDrop1.SelectedValue)
+                            if (!Equals(cmboDrop1.SelectedValue, int.Parse(name)))
                             {
                                 return;
                             }
@@ -497,7 +498,7 @@ namespace SFP.GUI
                             }
                         }else if (radDeltaker.Checked)
                         {
-                            if ((int)cmboDrop1.SelectedValue == extraId2)
+                            if (Equals(cmboDrop1.SelectedValue, extraId2))
                             {
                                 bind.cmnModifyList(bind.RegCmbo2List, changeType, id, string.Empty);
                                 if (cmboDrop2.SelectedValue == null)
