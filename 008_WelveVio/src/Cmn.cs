@@ -39,7 +39,7 @@ namespace WelveVio
         public static bool sqliteTableExist(string table, string dbFile)
         {
             SQLitePCL.Batteries.Init();
-            using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + dbFile + "; Version=3; Read Only=False;"))
+            using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + dbFile + "; Version=3; Read Only=False; Enlist=False;"))
             {
                 conn.Open();
                 using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -63,7 +63,7 @@ namespace WelveVio
                 return String.Empty;
             }
 
-            using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + dbFile + "; Version=3; Read Only=False;"))
+            using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + dbFile + "; Version=3; Read Only=False; Enlist=False;"))
             {
                 conn.Open();
                 using (SQLiteCommand cmd = new SQLiteCommand(conn))

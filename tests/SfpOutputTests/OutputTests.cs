@@ -175,5 +175,26 @@ namespace SfpOutputTests
             Assert.False(srv.cfg.Live.RegisterStatus);
             Assert.False(new TelleBex.TelleBexHandle().getConfig().Live.RegisterStatus);
         }
+
+        [Fact]
+        public void Database_menu_checks_a_backup_and_asks_before_the_restart_and_drive_sign_in_reports_its_error()
+        {
+            // A copy of the live database, as the server's backup makes it, read on the UI thread after its WCF calls.
+            string bkp = Path.Combine(Globals.AppPath, "kopi.db3");
+            File.Copy(Globals.FileDatabasePath, bkp, true);
+            srv.Run(() => Srv.Click(srv.main, "gjennopprettSikkerhetskopiToolStripMenuItem_Click"), Srv.FileName(bkp), Srv.No);
+            Assert.Contains("Vil du gjennopprette sikkerhetskopien?", srv.Shown.Last());
+            srv.Run(() => Srv.Click(srv.main, "slettAlleBrukerdataFraDatabasenToolStripMenuItem_Click"), Srv.No);
+            Assert.Contains("Vil du tilbakestille databasen?", srv.Shown.Last());
+            Assert.Equal(string.Empty, new TelleBex.TelleBexHandle().getConfig().Database.RestoreDbFileName);
+            Assert.False(new TelleBex.TelleBexHandle().getConfig().Database.ResetDatabase);
+
+            // Synchronising is offered only once Drive is active, which needs a Google sign-in; the OAuth client id is a placeholder.
+            srv.Run(() => Srv.Click(srv.main, "filToolStripMenuItem_DropDownOpening"));
+            Assert.False(srv.Get<ToolStripMenuItem>(srv.main, "databaseSynkroniserTSM").Enabled);
+            srv.Run(() => Srv.Click(srv.Get<SfpPreferanser>(srv.main, "prefs"), "dbBtnGoogleDriveLogIn_Click"), Srv.Ok, Srv.Ok);
+            Assert.Contains("PelvaRa.GoogleDrive:getUserCredentialOAuth", srv.Shown[srv.Shown.Count - 2]);
+            Assert.StartsWith("Feil ved innloggingen", srv.Shown.Last());
+        }
     }
 }

@@ -114,6 +114,7 @@ namespace SfpOutputTests
         public static void Close(Form f) { f.DialogResult = DialogResult.Cancel; }
         public static void Ok(Form f) { f.DialogResult = DialogResult.OK; }
         public static void Yes(Form f) { f.DialogResult = DialogResult.Yes; }
+        public static void No(Form f) { f.DialogResult = DialogResult.No; }
 
         /// <summary>Types the file name into the file dialog and presses its open/save button.</summary>
         public static Action<Form> FileName(string path)
