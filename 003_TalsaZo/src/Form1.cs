@@ -206,7 +206,7 @@ namespace TalsaZo
                     {
                         if (dbClient.State == System.ServiceModel.CommunicationState.Opened)
                         {
-                            dbClient.Close();
+                            dbClient.Abort(); // Mono never finishes Close on a duplex channel (see ZenneTor.Client.shutdown).
                         }
                         dbClient = null;
                     }
@@ -227,7 +227,7 @@ namespace TalsaZo
                     dbClient.UnRegister();
                     if (dbClient.State == System.ServiceModel.CommunicationState.Opened)
                     {
-                        dbClient.Close();
+                        dbClient.Abort(); // Mono never finishes Close on a duplex channel (see ZenneTor.Client.shutdown).
                     }
                     dbClient = null;
                     MessageBox.Show("Klient og server har ikke samme programversjon. " +

@@ -164,7 +164,7 @@ namespace WelleRel
                     {
                         if (dbClient.State == CommunicationState.Opened)
                         {
-                            dbClient.Close();
+                            dbClient.Abort(); // Mono never finishes Close on a duplex channel (see ZenneTor.Client.shutdown).
                         }
                         dbClient = null;
                     }
@@ -185,7 +185,7 @@ namespace WelleRel
                     dbClient.UnRegister();
                     if (dbClient.State == CommunicationState.Opened)
                     {
-                        dbClient.Close();
+                        dbClient.Abort(); // Mono never finishes Close on a duplex channel (see ZenneTor.Client.shutdown).
                     }
 
                     dbClient = null;
