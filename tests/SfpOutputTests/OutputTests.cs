@@ -196,5 +196,30 @@ namespace SfpOutputTests
             Assert.Contains("PelvaRa.GoogleDrive:getUserCredentialOAuth", srv.Shown[srv.Shown.Count - 2]);
             Assert.StartsWith("Feil ved innloggingen", srv.Shown.Last());
         }
+
+        static string waitFor(string file)
+        {
+            for (int i = 0; i < 100 && !File.Exists(file); i++)
+                System.Threading.Thread.Sleep(100);
+            System.Threading.Thread.Sleep(300);
+            return File.ReadAllText(file);
+        }
+
+        [Fact]
+        public void Presentation_windows_open_rebuild_their_page_and_close()
+        {
+            File.Delete(Globals.FileTmpHtmlResultPath);
+            File.Delete(Globals.FileTmpHtmlStartlagPath);
+            srv.Run(() => { Srv.Click(srv.main, "resultatÅpneToolStripMenuItem_Click"); Srv.Click(srv.main, "startlagÅpneToolStripMenuItem1_Click"); });
+            Assert.Contains("Kari Nordmann", waitFor(Globals.FileTmpHtmlResultPath));
+            Assert.Contains("<h3>Startliste</h3>", waitFor(Globals.FileTmpHtmlStartlagPath));
+            // Saved preferences rebuild the open pages.
+            File.Delete(Globals.FileTmpHtmlResultPath);
+            srv.Run(() => Srv.Click(srv.Get<SfpPreferanser>(srv.main, "prefs"), "btnExtRes_Click"));
+            Assert.Contains("Kari Nordmann", waitFor(Globals.FileTmpHtmlResultPath));
+            srv.Run(() => { Srv.Click(srv.main, "resultatLukkToolStripMenuItem1_Click"); Srv.Click(srv.main, "startlagLukkToolStripMenuItem2_Click"); });
+            Assert.True(srv.Get<Form>(srv.main, "webViewResult").IsDisposed);
+            Assert.True(srv.Get<Form>(srv.main, "webViewStartlag").IsDisposed);
+        }
     }
 }
