@@ -221,5 +221,18 @@ namespace SfpOutputTests
             Assert.True(srv.Get<Form>(srv.main, "webViewResult").IsDisposed);
             Assert.True(srv.Get<Form>(srv.main, "webViewStartlag").IsDisposed);
         }
+
+        [Fact]
+        public void Help_lists_the_connected_client_shows_about_and_keeps_the_support_file_for_support_level()
+        {
+            string[] rows = null;
+            srv.Run(() => Srv.Click(srv.main, "visKlienterToolStripMenuItem_Click"),
+                f => { rows = srv.Get<ListView>(f, "lstView").Items.Cast<ListViewItem>().Select(p => p.Text).ToArray(); Srv.Close(f); });
+            Assert.Equal(new[] { "inrX" }, rows);
+            srv.Run(() => Srv.Click(srv.main, "omToolStripMenuItem1_Click"), Srv.Close);
+            Assert.IsType<SfpAbout>(srv.Get<Form>(srv, "shownLast"));
+            srv.Run(() => Srv.Click(srv.main, "omToolStripMenuItem_DropDownOpening"));
+            Assert.False(srv.Get<ToolStripMenuItem>(srv.main, "lagreSupportfilToolStripMenuItem").Enabled);
+        }
     }
 }

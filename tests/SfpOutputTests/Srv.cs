@@ -32,7 +32,7 @@ namespace SfpOutputTests
         public readonly List<string> Shown = new List<string>();
         readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
         readonly HashSet<Form> answered = new HashSet<Form>();
-        Form ui;
+        Form ui, shownLast;
 
         public Srv()
         {
@@ -101,6 +101,7 @@ namespace SfpOutputTests
             {
                 if (!f.Modal || answered.Contains(f)) continue;
                 answered.Add(f);
+                shownLast = f;
                 FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 Shown.Add(f.Text + ": " + (text != null ? text.GetValue(f) : string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text))));
                 Action<Form> a;
