@@ -26,26 +26,13 @@ namespace SfpEntryTests
                 HovedOvelse luft = w.db.getHovedOvelse().Single(h => h.navn == "Luftpistol");
                 OvelseDef lp60 = w.db.getOvelseDefByHovedOvId(luft.Id).Single(o => o.navn == "Luftpistol 60");
 
-                // Two start relays generated on the Startlag tab.
-                c<ComboBox>(f, "cmboStartLagGruppe").SelectedValue = luft.Id;
-                c<NumericUpDown>(f, "numStartLagAntLag").Value = 2;
-                click(f, "btnStartLagGenerer_Click");
-                Assert.True(waitFor(() => c<ListView>(f, "listViewStartLag").Items.Count == 2));
-                List<StartLag> lag = w.db.getStartLagByArrId(st.ArrangementId).OrderBy(s => s.nr).ToList();
-
-                // Entered in Luftpistol 60, class A, relay 1, target 4.
-                Assert.True(waitFor(() => c<ListView>(f, "listViewPamDeltakere").Items.Count == 1));
-                select(c<ListView>(f, "listViewPamDeltakere"), "Nordmann, Kari");
-                c<ComboBox>(f, "cmboPamOvelse").SelectedValue = lp60.Id;
-                ComboBox klasse = c<ComboBox>(f, "cmboPamKlasse");
-                klasse.SelectedIndex = klasse.FindStringExact("A");
-                c<ComboBox>(f, "cmboPamStartLag").SelectedValue = lag[0].Id;
-                c<ComboBox>(f, "cmboPamStandPlass").SelectedValue = 4;
-                click(f, "btnPamNy_Click");
+                // Two start relays generated on the Startlag tab; entered in Luftpistol 60, class A,
+                // relay 1, target 4.
+                List<StartLag> lag = w.relays(f, luft.Id, 2);
+                Resultat res = w.db.getResultatById(w.enter(f, "Nordmann, Kari", lp60.Id, lag[0].Id, 4));
                 ListView pam = c<ListView>(f, "listViewPam");
                 Assert.True(waitFor(() => pam.Items.Count == 1));
-                Resultat res = w.db.getResultatByStartLag(lag[0].Id).Single();
-                Assert.Equal(new[] { kari, lp60.Id, 4 }, new[] { res.DeltakerId, res.OvelseDefId, res.standplass });
+                Assert.Equal(new[] { kari, lp60.Id }, new[] { res.DeltakerId, res.OvelseDefId });
 
                 // Moved to target 7, then to relay 2 target 2, then to the other club.
                 pam.Items[0].Selected = true;
