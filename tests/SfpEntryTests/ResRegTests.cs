@@ -48,6 +48,14 @@ namespace SfpEntryTests
                 r = w.db.getResultatById(res);
                 Assert.True(r.statdns);
                 Assert.False(r.statcomplete);
+
+                // The series box takes the digit keys and refuses letters other than X and O.
+                TextBox box = (TextBox)f.Controls.Find("txt" + lp60.delovelsenavn1 + "01", true)[0];
+                KeyEventArgs digit = new KeyEventArgs(Keys.D7), letter = new KeyEventArgs(Keys.A);
+                call(f, "baneTxt_KeyDown", box, digit);
+                call(f, "baneTxt_KeyDown", box, letter);
+                Assert.False(digit.SuppressKeyPress);
+                Assert.True(letter.SuppressKeyPress);
             }
         }
     }
