@@ -10,6 +10,7 @@ rc=0
 for proj in tests/*/*.csproj; do
   name=$(basename "$proj" .csproj)
   dir=$(dirname "$proj")/bin/Debug/net48
-  (cd "$dir" && xvfb-run -a mono xunit.console.exe "$name.dll" -noshadow) || rc=1
+  # A runner that hangs (a window or channel left open) ends after 15 minutes and fails the run.
+  (cd "$dir" && timeout 900 xvfb-run -a mono xunit.console.exe "$name.dll" -noshadow) || rc=1
 done
 exit $rc

@@ -210,13 +210,16 @@ namespace SfpOutputTests
         {
             File.Delete(Globals.FileTmpHtmlResultPath);
             File.Delete(Globals.FileTmpHtmlStartlagPath);
-            srv.Run(() => { Srv.Click(srv.main, "resultatÅpneToolStripMenuItem_Click"); Srv.Click(srv.main, "startlagÅpneToolStripMenuItem1_Click"); });
+            // One window after the other: Mono's duplex client may hand two calls made at once on
+            // the one channel each other's replies.
+            srv.Run(() => Srv.Click(srv.main, "resultatÅpneToolStripMenuItem_Click"));
             Assert.Contains("Kari Nordmann", waitFor(Globals.FileTmpHtmlResultPath));
-            Assert.Contains("<h3>Startliste</h3>", waitFor(Globals.FileTmpHtmlStartlagPath));
-            // Saved preferences rebuild the open pages.
+            // Saved preferences rebuild the open page.
             File.Delete(Globals.FileTmpHtmlResultPath);
             srv.Run(() => Srv.Click(srv.Get<SfpPreferanser>(srv.main, "prefs"), "btnExtRes_Click"));
             Assert.Contains("Kari Nordmann", waitFor(Globals.FileTmpHtmlResultPath));
+            srv.Run(() => Srv.Click(srv.main, "startlagÅpneToolStripMenuItem1_Click"));
+            Assert.Contains("<h3>Startliste</h3>", waitFor(Globals.FileTmpHtmlStartlagPath));
             srv.Run(() => { Srv.Click(srv.main, "resultatLukkToolStripMenuItem1_Click"); Srv.Click(srv.main, "startlagLukkToolStripMenuItem2_Click"); });
             Assert.True(srv.Get<Form>(srv.main, "webViewResult").IsDisposed);
             Assert.True(srv.Get<Form>(srv.main, "webViewStartlag").IsDisposed);
