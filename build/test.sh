@@ -3,6 +3,8 @@
 # with the culture the programs expect. Each project runs from its own output folder. Prints the
 # runner's summary per project; exits non-zero when a build or a test fails.
 set -e
+# One X server for the whole run (a fresh xvfb-run per project raced for display numbers).
+[ -z "$DISPLAY" ] && exec xvfb-run -a bash "$0" "$@"
 cd "$(dirname "$0")/.."
 dotnet build Sfp.sln -nologo -v q
 export MONO_IOMAP=all LANG=nb_NO.UTF-8
@@ -11,6 +13,6 @@ for proj in tests/*/*.csproj; do
   name=$(basename "$proj" .csproj)
   dir=$(dirname "$proj")/bin/Debug/net48
   # A runner that hangs (a window or channel left open) ends after 15 minutes and fails the run.
-  (cd "$dir" && timeout 900 xvfb-run -a mono xunit.console.exe "$name.dll" -noshadow) || rc=1
+  (cd "$dir" && timeout 900 mono xunit.console.exe "$name.dll" -noshadow) || rc=1
 done
 exit $rc
