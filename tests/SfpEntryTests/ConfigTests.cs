@@ -57,12 +57,41 @@ namespace SfpEntryTests
                 Assert.Equal(arr.Id, SfpBaseForm.arrId);
                 Assert.Contains("Vinter 1", w.gui.Text);
 
+                // Edited with a prize rule and saved: stored, listed, the active name follows;
+                // then the rule is deleted. An unpaid account is offered neither Live nor PELNETIA.
+                c<TextBox>(f, "txtStevneNavn").Text = "Vinter 1b";
+                c<TextBox>(f, "txtStevneSted").Text = "Elvedal";
+                answer<SfpSelectPremiering>(d => press(d, "OK"));
+                click(f, "btnStevnePremieLeggTil_Click");
+                click(f, "btnLagreStevne_Click");
+                Assert.True(waitFor(() => c<ListView>(f, "listViewStevner").Items[0].Text == "Vinter 1b"));
+                Assert.Equal("Elvedal", w.db.getStevneById(st.Id).sted);
+                Assert.Contains("Vinter 1b", w.gui.Text);
+                Assert.Equal("A", w.db.getPremieringStevneViewByStevneId(st.Id).Single().premietype);
+                c<ListView>(f, "listViewStevnePrem").Items[0].Selected = true;
+                click(f, "btnStevnePremieSlett_Click");
+                click(f, "btnLagreStevne_Click");
+                Assert.Empty(w.db.getPremieringStevneViewByStevneId(st.Id));
+                call(f, "stevneCtxMnu_Opening", null, new System.ComponentModel.CancelEventArgs());
+                Assert.False(c<ToolStripMenuItem>(f, "tsmLive").Available || c<ToolStripMenuItem>(f, "tsmPelnetia").Available);
+
                 // A class's ranking flag is stored.
                 select(c<ListView>(f, "listViewKlasser"), "B");
                 bool rang = c<CheckBox>(f, "chkKlasseRang").Checked;
                 c<CheckBox>(f, "chkKlasseRang").Checked = !rang;
                 click(f, "btnLagreKlasse_Click");
                 Assert.Equal(!rang, w.db.getKlasse().Single(k => k.navn == "B").rangering);
+
+                // The exercise's series changed and saved; the competition deleted with its arrangement.
+                select(c<ListView>(f, "listViewHoOvelse"), "Egen");
+                c<NumericUpDown>(f, "numSerierDelOvelse3").Value = 2;
+                click(f, "btnLagreOvelse_Click");
+                Assert.Equal(2, w.db.getOvelseDefByHovedOvId(ho.Id).Single().serierpdelovelse3);
+                select(c<ListView>(f, "listViewStevner"), "Vinter 1b");
+                answer<Form>(d => press(d, "Ja"));
+                click(f, "btnSlettStevne_Click");
+                Assert.True(waitFor(() => SfpBaseForm.stevneId == 0 && c<ListView>(f, "listViewStevner").Items.Count == 0));
+                Assert.Empty(w.db.getArrangement());
             }
         }
     }
