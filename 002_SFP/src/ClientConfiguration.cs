@@ -28,7 +28,12 @@ namespace SFP
                 dbClient = getClient(appConfig);
                 // A separate timeout applies only to Register. The normal send timeout is set
                 // after registration succeeds.
-                dbClient.InnerChannel.OperationTimeout = TimeSpan.FromSeconds(WelveVio.Globals.WcfAppRegisterTimeout);
+                try {
+                    dbClient.InnerChannel.OperationTimeout = TimeSpan.FromSeconds(WelveVio.Globals.WcfAppRegisterTimeout);
+                } catch (System.Net.Sockets.SocketException) {
+                    // Mono's net.tcp connects when the channel is made, so a server that is not
+                    // running shows here; Register then fails on the same connection.
+                }
                 if (dbClient.Register((WelveVio.clientType)WelveVio.clientType.sfp, appConfig.SrvClientCom.Password))
                 {
                     dbClient.InnerChannel.OperationTimeout = TimeSpan.FromSeconds(WelveVio.Globals.WcfSendTimeout);
