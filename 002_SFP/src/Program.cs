@@ -270,7 +270,7 @@ namespace SFP
                         dbClient.UnRegister();
                         // Close is only called on an opened channel; in WCF, Close throws on a
                         // faulted channel.
-                        if (dbClient.State == System.ServiceModel.CommunicationState.Opened) dbClient.Close();
+                        if (dbClient.State == System.ServiceModel.CommunicationState.Opened) dbClient.Abort(); // Mono never finishes Close on a duplex channel (see ZenneTor.Client.shutdown).
                         dbClient = null;
                         appConfig.SrvClientCom.UseLocalServer = true;
                         appConfigH.saveConfig(appConfig);
