@@ -51,12 +51,28 @@ namespace SfpEntryTests
                 typeof(SfpPamManager).GetField("contextNode", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(m, sl1);
                 answer<SfpPamManagerAddSl>(d => { d.numNr.Value = 5; d.tdStart.Value = start; press(d, "OK"); });
                 click(m, "cmsTreeViewOppdater_Click");
+
+                // Filtered on Kari; her class and exercise changed from the list's menu, saved
+                // with the rest in one mass update.
+                ListView list = c<ListView>(m, "listView");
+                tree.SelectedNode = root;
+                c<ToolStripTextBox>(m, "tstFilterDeltaker").Text = "kari";
+                Assert.Equal("Kari", list.Items.Cast<ListViewItem>().Single().SubItems[2].Text);
+                list.Items[0].Selected = true;
+                call(m, "cmsListView_Opening", null, new System.ComponentModel.CancelEventArgs());
+                c<ToolStripMenuItem>(m, "cmsListViewKlasse").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "B").PerformClick();
+                ToolStripItem ov = c<ToolStripMenuItem>(m, "cmsListViewOvelse").DropDownItems[0];
+                ov.PerformClick();
+                click(m, "tsbFilterClear_Click");
+                Assert.Equal(2, list.Items.Count);
                 click(m, "tsbSave_Click");
                 m.Close();
 
                 Resultat r = w.db.getResultatById(ola);
                 Assert.Equal(new[] { lag[1].Id, 1 }, new[] { r.startLagId, r.standplass });
-                Assert.Equal(1, w.db.getResultatById(kari).standplass);
+                Resultat k = w.db.getResultatById(kari);
+                Assert.Equal(new[] { 1, w.db.getKlasse().Single(x => x.navn == "B").Id }, new[] { k.standplass, k.KlasseId });
+                Assert.Equal(ov.Text, w.db.getOvelseDefById(k.OvelseDefId).navn);
                 List<StartLag> after = w.db.getStartLagByArrId(st.ArrangementId).OrderBy(s => s.Id).ToList();
                 Assert.Equal(new[] { 5, 6 }, after.Select(s => s.nr));
                 Assert.Equal(new[] { start, start.AddMinutes((double)cfg.PamManager.slInterval) }, after.Select(s => s.dato));
