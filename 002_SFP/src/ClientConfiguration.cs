@@ -32,7 +32,7 @@ namespace SFP
                     dbClient.InnerChannel.OperationTimeout = TimeSpan.FromSeconds(WelveVio.Globals.WcfAppRegisterTimeout);
                 } catch (System.Net.Sockets.SocketException) {
                     // Mono's net.tcp connects when the channel is made, so a server that is not
-                    // running shows here; Register then fails on the same connection.
+                    // running shows here; Register then fails to connect as well and returns false.
                 }
                 if (dbClient.Register((WelveVio.clientType)WelveVio.clientType.sfp, appConfig.SrvClientCom.Password))
                 {
