@@ -146,11 +146,7 @@ namespace TalsaZo
 
                     // Start lists requested by the server are always written to the configured
                     // file path, not to one chosen in the form.
-                    // Mono runs the callback on the channel's receive loop, which must stay free to
-                    // read the replies createStartlist waits for, and the server takes this client's
-                    // next message as the callback's reply: the list is written beside it, after that.
-                    System.Threading.ThreadPool.QueueUserWorkItem(s => { System.Threading.Thread.Sleep(500); createStartlist(ArrId, startlagId, appConfig.Application.MlFilePath); });
-                    return true;
+                    return createStartlist(ArrId, startlagId, appConfig.Application.MlFilePath);
                 }
 
                 return false;

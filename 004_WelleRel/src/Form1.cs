@@ -119,12 +119,7 @@ namespace WelleRel
 
                 // The casts throw if either item is not a boxed int; the catch below turns that
                 // into a logged false.
-                // Mono runs the callback on the channel's receive loop, which must stay free to
-                // read the replies createStartlist waits for, and the server takes this client's
-                // next message as the callback's reply: the list is written beside it, after that.
-                int arrId = (int)information[0], startLagId = (int)information[1];
-                System.Threading.ThreadPool.QueueUserWorkItem(s => { System.Threading.Thread.Sleep(500); createStartlist(arrId, startLagId, appConfig.Application.SharedPath); });
-                return true;
+                return createStartlist((int)information[0], (int)information[1], appConfig.Application.SharedPath);
             }
             catch (Exception ex)
             {

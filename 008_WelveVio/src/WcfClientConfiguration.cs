@@ -7,7 +7,7 @@ namespace WelveVio
     {
 
         // Callbacks travel on the client's own connection, so the client address is not used.
-        public static NetTcpBinding getBinding( string clientIp, string clientPort, string clientUrl)
+        public static System.ServiceModel.Channels.Binding getBinding( string clientIp, string clientPort, string clientUrl)
         {
             NetTcpBinding myNetTcpBinding = new NetTcpBinding(SecurityMode.None);
             myNetTcpBinding.CloseTimeout = System.TimeSpan.FromSeconds(Globals.WcfCloseTimeout);
@@ -21,7 +21,7 @@ namespace WelveVio
             myNetTcpBinding.MaxBufferSize = 0x7fffffff;
             myNetTcpBinding.ReaderQuotas = System.Xml.XmlDictionaryReaderQuotas.Max;
 
-            return( myNetTcpBinding );
+            return( CallbackReplyBindingElement.wrap(myNetTcpBinding) );
         }
 
         public static EndpointAddress getEndpointAddress( string serverIp, string serverPort )

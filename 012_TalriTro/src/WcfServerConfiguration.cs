@@ -7,9 +7,9 @@ namespace TalriTro
 {
     public class WcfServerConfiguration
     {
-        public static NetTcpBinding getBinding()
+        public static System.ServiceModel.Channels.Binding getBinding()
         {
-            return new NetTcpBinding(SecurityMode.None)
+            return CallbackReplyBindingElement.wrap(new NetTcpBinding(SecurityMode.None)
             {
                 CloseTimeout = TimeSpan.FromSeconds(Globals.WcfCloseTimeout),
                 OpenTimeout = TimeSpan.FromSeconds(Globals.WcfOpenTimeout),
@@ -19,7 +19,7 @@ namespace TalriTro
                 MaxReceivedMessageSize = 2147483647,
                 MaxBufferSize = 2147483647,
                 ReaderQuotas = System.Xml.XmlDictionaryReaderQuotas.Max,
-            };
+            });
         }
     }
 

@@ -20,8 +20,6 @@ namespace SfpDbWcfProxy
         public static event notify shutdownInfo;
         public static event notifyElTgt notifyElTgt;
         public static event message sendError;
-        private static readonly object queueLock = new object();
-        private static System.Threading.Tasks.Task queue = System.Threading.Tasks.Task.FromResult(0);
 
         public void msg(string msg)
         {
@@ -91,14 +89,7 @@ namespace SfpDbWcfProxy
                     case dbObj.premiering: ev = premieringChange; break;
                     case dbObj.PremieringStevne: ev = premieringStevneChange; break;
                 }
-                // Mono's duplex channel reads the next message (also the reply a subscriber waits
-                // for) only when this callback returns: the events are raised in order on a worker.
-                lock (queueLock)
-                    queue = queue.ContinueWith(t =>
-                    {
-                        try { ev?.Invoke(changeObj, id, name, extraId1, extraId2); }
-                        catch (Exception e) { sendErrorMsg("SfpDbWcfProxy.SfpDbWcfCbHandle:dbChange: " + e.ToString()); }
-                    });
+                ev?.Invoke(changeObj, id, name, extraId1, extraId2);
             }
             catch (Exception e)
             {

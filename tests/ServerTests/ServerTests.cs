@@ -259,14 +259,10 @@ namespace ServerTests
                     Assert.Empty(received);
 
                     var elTgt = srv.registered(clientType.siusRemote);
-                    // Mono's server reads the target client's answer as a new request of that
-                    // session, so the answer never reaches the caller: only the delivery is checked,
-                    // and the target then leaves, which ends the server's wait.
-                    var call = System.Threading.Tasks.Task.Run(() => main.NotifyElTgtClient(new List<object> { 3, 7 }));
-                    Assert.True(Server.waitFor(() => { lock (received) return received.Count == 2; }));
+                    Assert.True(main.NotifyElTgtClient(new List<object> { 3, 7 }));
                     Assert.Equal(new List<object> { 3, 7 }, received);
-                    elTgt.Abort();
-                    Assert.True(call.Wait(TimeSpan.FromSeconds(Globals.WcfSendTimeout)));
+                    // The target's own calls still reach the service after the answer.
+                    Assert.True(elTgt.Ping());
                 }
             }
             finally
