@@ -8,6 +8,8 @@ set -e
 cd "$(dirname "$0")/.."
 dotnet build Sfp.sln -nologo -v q
 export MONO_IOMAP=all LANG=nb_NO.UTF-8
+# Mono's file dialogs keep a history in ~/.mono (mwf_config): each run starts without one.
+export HOME="$(mktemp -d)"
 rc=0
 for proj in tests/*/*.csproj; do
   name=$(basename "$proj" .csproj)
