@@ -30,6 +30,8 @@ namespace SfpEntryTests
                 st.navn = "Vinter 2";
                 int st2 = w.db.insertStevne(st);
                 SfpPamelding f = w.open<SfpPamelding>("pameldingToolStripMenuItem_Click", "pamelding");
+                // Persons added before the view was first shown leave one row selected.
+                Assert.Single(c<ListView>(f, "listViewPamDeltakere").SelectedItems);
                 HovedOvelse luft = w.db.getHovedOvelse().Single(h => h.navn == "Luftpistol");
                 OvelseDef lp60 = w.db.getOvelseDefByHovedOvId(luft.Id).Single(o => o.navn == "Luftpistol 60");
 

@@ -1065,6 +1065,11 @@ namespace SFP.GUI
                     ListViewItem lvi = new ListViewItem(name);
                     lvi.Tag = id;
                     lvi.ToolTipText = klubbName;
+                    // Mono leaves the other rows selected while the view has not been shown.
+                    foreach (ListViewItem other in this.listViewPamDeltakere.Items)
+                    {
+                        other.Selected = false;
+                    }
                     lvi.Selected = true;
                     this.listViewPamDeltakere.Items.Add(lvi);
                 }
