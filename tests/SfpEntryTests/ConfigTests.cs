@@ -59,6 +59,10 @@ namespace SfpEntryTests
 
                 // Edited with a prize rule and saved: stored, listed, the active name follows;
                 // then the rule is deleted. An unpaid account is offered neither Live nor PELNETIA.
+                // A club added meanwhile leaves the organiser chosen.
+                w.db.insertKlubb(new Klubb { navn = "Nabo Skytterlag", kortnavn = "Nabo", KretsId = w.db.getKrets().First().Id });
+                Assert.True(waitFor(() => c<ComboBox>(f, "cmbStevneArrangor").Items.Count == 2));
+                Assert.Equal(klubbId, c<ComboBox>(f, "cmbStevneArrangor").SelectedValue);
                 c<TextBox>(f, "txtStevneNavn").Text = "Vinter 1b";
                 c<TextBox>(f, "txtStevneSted").Text = "Elvedal";
                 answer<SfpSelectPremiering>(d => press(d, "OK"));

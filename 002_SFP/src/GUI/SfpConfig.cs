@@ -32,6 +32,7 @@ namespace SFP.GUI
                 this.cmboBaneLok.DisplayMember = "Name";
                 this.cmboBaneLok.ValueMember = "Value";
                 this.cmboBaneLok.DataSource = this.bind.BaneLokList;
+                this.keepCmboPosition(this.cmboBaneLok);
             }
             catch (Exception exc)
             {
@@ -46,6 +47,7 @@ namespace SFP.GUI
                 this.cmbStevneSkytebane.DisplayMember = "Name";
                 this.cmbStevneSkytebane.ValueMember = "Value";
                 this.cmbStevneSkytebane.DataSource = this.bind.BaneLokForStevneList;
+                this.keepCmboPosition(this.cmbStevneSkytebane);
             }
             catch (Exception exc)
             {
@@ -61,6 +63,7 @@ namespace SFP.GUI
                 this.cmbStevneArrangement.DisplayMember = "Name";
                 this.cmbStevneArrangement.ValueMember = "Value";
                 this.cmbStevneArrangement.DataSource = this.bind.ArrangementList;
+                this.keepCmboPosition(this.cmbStevneArrangement);
             }
             catch (Exception exc)
             {
@@ -75,11 +78,22 @@ namespace SFP.GUI
                 this.cmbStevneArrangor.DisplayMember = "Name";
                 this.cmbStevneArrangor.ValueMember = "Value";
                 this.cmbStevneArrangor.DataSource = this.bind.KlubbList;
+                this.keepCmboPosition(this.cmbStevneArrangor);
             }
             catch (Exception exc)
             {
                 this.errorLog(exc.ToString());
             }
+        }
+
+        /// <summary>
+        /// Mono's combo loses its selection when its bound list gets or loses an item, where .NET
+        /// sets it back from the list's position: the position is set back here.
+        /// </summary>
+        private void keepCmboPosition(ComboBox cmbo)
+        {
+            ((System.ComponentModel.IBindingList)cmbo.DataSource).ListChanged += (s, e) =>
+                cmbo.SelectedIndex = ((CurrencyManager)cmbo.BindingContext[cmbo.DataSource]).Position;
         }
 
         private void initLiveProfilCmbo()
