@@ -55,6 +55,8 @@ namespace SfpEntryTests
                 // Filtered on Kari; her class and exercise changed from the list's menu, saved
                 // with the rest in one mass update.
                 ListView list = c<ListView>(m, "listView");
+                // The filter boxes and the interval spinner keep their widths in the tool strip.
+                Assert.Equal(new[] { 100, 120 }, new[] { c<ToolStripTextBox>(m, "tstFilterDeltaker").Width, c<NumericUpDown>(m, "numUpDown").Width });
                 tree.SelectedNode = root;
                 c<ToolStripTextBox>(m, "tstFilterDeltaker").Text = "kari";
                 Assert.Equal("Kari", list.Items.Cast<ListViewItem>().Single().SubItems[2].Text);

@@ -410,6 +410,14 @@ namespace SFP.GUI
             this.Text = "Påmeldinger";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SfpPamManager_FormClosing);
             this.Load += new System.EventHandler(this.SfpPamManager_Load);
+            // Mono sizes a hosted control by its preferred size, a text box to nothing: keep the widths set above.
+            foreach (System.Windows.Forms.ToolStripItem item in this.toolStrip.Items)
+            {
+                if (item is System.Windows.Forms.ToolStripControlHost)
+                {
+                    ((System.Windows.Forms.ToolStripControlHost)item).Control.MinimumSize = new System.Drawing.Size(item.Width, 0);
+                }
+            }
             this.toolStrip.ResumeLayout(false);
             this.toolStrip.PerformLayout();
             this.statusStrip.ResumeLayout(false);

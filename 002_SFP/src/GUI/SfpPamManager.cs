@@ -58,6 +58,7 @@ namespace SFP.GUI
         {
             numUpDown.Minimum = 1;
             numUpDown.Maximum = 999;
+            numUpDown.MinimumSize = new Size(numUpDown.Width, 0);
             ToolStripControlHost tsh = new ToolStripControlHost(numUpDown);
             // Index 7 places the spinner after the "Interval:" label and before the filter
             // separator. Reordering the designer items moves it.
