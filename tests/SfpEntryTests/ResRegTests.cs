@@ -76,6 +76,9 @@ namespace SfpEntryTests
                 c<ComboBox>(f, "cmboDrop1").SelectedValue = fl;
                 DataGridView v = (DataGridView)f.Controls.Find("dataView", true)[0];
                 Assert.Equal(4, v.Rows.Count);
+                // The save button sits below the table, inside the view.
+                Button lagre = c<SplitContainer>(f, "splitContainer1").Panel2.Controls.OfType<Button>().Single();
+                Assert.True(lagre.Left > 0 && lagre.Top >= v.Bottom);
                 for (int i = 0; i < fo.serierpdelovelse1; i++)
                 {
                     v.Rows[0].Cells[3 + i].Value = "5";

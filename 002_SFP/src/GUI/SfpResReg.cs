@@ -869,6 +869,8 @@ namespace SFP.GUI
                 splitContainer1.Panel2.Controls.Clear();
                 dataView.Location = new Point(x1OvelseCol - 10, y1OvelseStart + 10);
                 splitContainer1.Panel2.Controls.Add(dataView);
+                // Mono sizes the auto-sized grid only when it paints, and the controls below are placed by its size.
+                dataView.Refresh();
                 Button btnLagre = new Button();
                 btnLagre.Text = "&Lagre";
                 btnLagre.Width = 75;
