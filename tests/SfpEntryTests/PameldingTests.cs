@@ -32,6 +32,8 @@ namespace SfpEntryTests
                 SfpPamelding f = w.open<SfpPamelding>("pameldingToolStripMenuItem_Click", "pamelding");
                 // Persons added before the view was first shown leave one row selected.
                 Assert.Single(c<ListView>(f, "listViewPamDeltakere").SelectedItems);
+                // The exercise combo keeps a choice when its list is filled anew.
+                Assert.NotNull(c<ComboBox>(f, "cmboPamOvelse").SelectedValue);
                 HovedOvelse luft = w.db.getHovedOvelse().Single(h => h.navn == "Luftpistol");
                 OvelseDef lp60 = w.db.getOvelseDefByHovedOvId(luft.Id).Single(o => o.navn == "Luftpistol 60");
 
@@ -60,8 +62,9 @@ namespace SfpEntryTests
                 click(f, "endreStartlagToolStripMenuItem_Click");
                 Assert.True(waitFor(() => w.db.getResultatById(res.Id).startLagId == lag[1].Id));
                 Assert.Equal(2, w.db.getResultatById(res.Id).standplass);
-                // The list follows the relay chosen above it.
+                // The list follows the relay chosen above it, whose freed target stays offered.
                 Assert.True(waitFor(() => pam.Items.Count == 0));
+                Assert.NotNull(c<ComboBox>(f, "cmboPamStandPlass").SelectedValue);
                 c<ComboBox>(f, "cmboPamStartLag").SelectedValue = lag[1].Id;
                 Assert.True(waitFor(() => pam.Items.Count == 1));
                 pam.Items[0].Selected = true;

@@ -864,6 +864,7 @@ namespace SFP.GUI
                 this.cmboPamStandPlass.DisplayMember = "Name";
                 this.cmboPamStandPlass.ValueMember = "Value";
                 this.cmboPamStandPlass.DataSource = this.bind.StPlassList;
+                this.keepCmboPosition(this.cmboPamStandPlass);
             }
             catch (Exception err)
             {
@@ -962,6 +963,7 @@ namespace SFP.GUI
                 this.cmboPamStartLag.DisplayMember = "Name";
                 this.cmboPamStartLag.ValueMember = "Value";
                 this.cmboPamStartLag.DataSource = this.bind.StHoStartLagList;
+                this.keepCmboPosition(this.cmboPamStartLag);
             }
             catch (Exception err)
             {
@@ -1004,11 +1006,22 @@ namespace SFP.GUI
                 this.cmboPamOvelse.DisplayMember = "Name";
                 this.cmboPamOvelse.ValueMember = "Value";
                 this.cmboPamOvelse.DataSource = this.bind.StOvelseDefList;
+                this.keepCmboPosition(this.cmboPamOvelse);
             }
             catch (Exception err)
             {
                 this.errorLog(err.ToString());
             }
+        }
+
+        /// <summary>
+        /// Mono's combo loses its selection when its bound list is filled anew, where .NET sets it
+        /// from the list's position: the position is set back here.
+        /// </summary>
+        private void keepCmboPosition(ComboBox cmbo)
+        {
+            ((System.ComponentModel.IBindingList)cmbo.DataSource).ListChanged += (s, e) =>
+                cmbo.SelectedIndex = ((CurrencyManager)cmbo.BindingContext[cmbo.DataSource]).Position;
         }
         #endregion
 
