@@ -38,6 +38,16 @@ namespace SFP.GUI
             set { arrId = value; }
         }
 
+        /// <summary>
+        /// Mono's combo loses its selection when its bound list is filled anew or gets or loses an
+        /// item, where .NET sets it from the list's position: the position is set back here.
+        /// </summary>
+        protected void keepCmboPosition(ComboBox cmbo)
+        {
+            ((System.ComponentModel.IBindingList)cmbo.DataSource).ListChanged += (s, e) =>
+                cmbo.SelectedIndex = ((CurrencyManager)cmbo.BindingContext[cmbo.DataSource]).Position;
+        }
+
         protected void errorLog(string msg)
         {
             try

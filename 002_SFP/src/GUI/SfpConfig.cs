@@ -86,16 +86,6 @@ namespace SFP.GUI
             }
         }
 
-        /// <summary>
-        /// Mono's combo loses its selection when its bound list gets or loses an item, where .NET
-        /// sets it back from the list's position: the position is set back here.
-        /// </summary>
-        private void keepCmboPosition(ComboBox cmbo)
-        {
-            ((System.ComponentModel.IBindingList)cmbo.DataSource).ListChanged += (s, e) =>
-                cmbo.SelectedIndex = ((CurrencyManager)cmbo.BindingContext[cmbo.DataSource]).Position;
-        }
-
         private void initLiveProfilCmbo()
         {
             try

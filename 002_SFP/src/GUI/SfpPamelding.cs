@@ -1013,16 +1013,6 @@ namespace SFP.GUI
                 this.errorLog(err.ToString());
             }
         }
-
-        /// <summary>
-        /// Mono's combo loses its selection when its bound list is filled anew, where .NET sets it
-        /// from the list's position: the position is set back here.
-        /// </summary>
-        private void keepCmboPosition(ComboBox cmbo)
-        {
-            ((System.ComponentModel.IBindingList)cmbo.DataSource).ListChanged += (s, e) =>
-                cmbo.SelectedIndex = ((CurrencyManager)cmbo.BindingContext[cmbo.DataSource]).Position;
-        }
         #endregion
 
         // Skytter list view for pameldtake funcions.
