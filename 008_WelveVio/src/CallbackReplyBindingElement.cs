@@ -98,7 +98,7 @@ namespace WelveVio
 
             readonly IDuplexSessionChannel inner;
             readonly object readLock = new object();
-            readonly Queue<Message> received = new Queue<Message>();
+            readonly Queue<Message> received = new Queue<Message>(); // used under readLock only
             readonly Dictionary<System.Xml.UniqueId, Message> answers = new Dictionary<System.Xml.UniqueId, Message>();
             readonly TryReceiveHandler tryReceive;
 
@@ -127,8 +127,7 @@ namespace WelveVio
                         return true;
                     }
                 }
-                lock (received)
-                    received.Enqueue(m);
+                received.Enqueue(m);
                 return true;
             }
 
@@ -138,12 +137,11 @@ namespace WelveVio
                 {
                     while (true)
                     {
-                        lock (received)
-                            if (received.Count > 0)
-                            {
-                                message = received.Dequeue();
-                                return true;
-                            }
+                        if (received.Count > 0)
+                        {
+                            message = received.Dequeue();
+                            return true;
+                        }
                         if (!readOne(timeout))
                         {
                             message = null;
@@ -173,7 +171,10 @@ namespace WelveVio
                         if (Monitor.TryEnter(readLock))
                             try
                             {
-                                if (answers[id] == null && !readOne(end - DateTime.UtcNow))
+                                bool waiting;
+                                lock (answers)
+                                    waiting = answers[id] == null;
+                                if (waiting && !readOne(end - DateTime.UtcNow))
                                     throw new TimeoutException();
                             }
                             finally
