@@ -40,10 +40,14 @@ namespace SfpEntryTests
 
                 // Ola dragged onto relay 2: targets are numbered anew in both relays.
                 TreeNode olaNode = sl1.Nodes[1];
+                click(m, "tsbTreeExpand_Click");
+                Application.DoEvents();
                 Point at = tree.PointToScreen(new Point(sl2.Bounds.X + 2, sl2.Bounds.Y + 2));
-                DataObject data = new DataObject();
-                data.SetData(typeof(TreeNode), olaNode);
-                call(m, "treeView_DragDrop", tree, new DragEventArgs(data, 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move));
+                // The root dragged onto a relay changes nothing.
+                drag(tree.PointToScreen(new Point(root.Bounds.X + 4, root.Bounds.Y + root.Bounds.Height / 2)), at);
+                Assert.Equal(new[] { sl1, sl2 }, root.Nodes.Cast<TreeNode>());
+                drag(tree.PointToScreen(new Point(olaNode.Bounds.X + 4, olaNode.Bounds.Y + olaNode.Bounds.Height / 2)), at);
+                Assert.False(w.gui.IsDisposed);
                 Assert.Same(sl2, olaNode.Parent);
 
                 // Relay 1 renumbered from 5 at 09:00 (mass update of the relay and those after it).

@@ -170,9 +170,11 @@ namespace SFP.GUI
                 // retimed.
                 updateTreeViewSlNr(draggedNode.Parent, tsbChkBtnAutoUpdate.Checked);
             }
-            // DragEnter cleared the selection, so this assignment raises AfterSelect. That sets
+            // The selection is cleared first, so this assignment raises AfterSelect. That sets
             // currTreeSel to the dragged node's squad and reloads the list before the checks
-            // below.
+            // below. (Cleared here, not in DragEnter: Mono's tree throws on a mouse move while a
+            // drag that began on an unselected node finds no selection.)
+            treeView.SelectedNode = null;
             treeView.SelectedNode = draggedNode;
             // Refresh when the list shows all squads, or one of the two squads involved.
             if (currTreeSel == 0) {
@@ -206,7 +208,6 @@ namespace SFP.GUI
             TreeNode draggedNode = (TreeNode)e.Data.GetData(typeof(TreeNode));
             // Root drags get no Move effect, so DragDrop is never raised for them.
             if (draggedNode != null && (draggedNode.Level == resNodeLevel || draggedNode.Level == slNodeLevel)) {
-                treeView.SelectedNode = null;
                 e.Effect = DragDropEffects.Move;
             }
         }
