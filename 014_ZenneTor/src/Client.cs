@@ -175,6 +175,8 @@ namespace ZenneTor
         {
           try
           {
+                 // As in shutdownInfo: no tick may ping the dropped session.
+                 pingTimer.Change(-1, -1);
                  // A faulted channel cannot carry calls, so UnRegister and Close are only
                  // attempted on a live one. UnRegister must precede Close because it goes over the
                  // channel.
@@ -185,6 +187,7 @@ namespace ZenneTor
                    // throws); after UnRegister the session is dropped instead.
                    dbClient.Abort();
                  }
+                 dbClient = null;
           }
           catch (Exception ex)
           {
