@@ -93,6 +93,8 @@ namespace ZenneTor
           // or SetEnvironmentVariable throws.
           Environment.SetEnvironmentVariable(applEnv, "1");
           Application.Restart();
+          // Mono's Restart quits only the modal Config loop, so the main loop would run on.
+          Environment.Exit(0);
         }
 
         //
