@@ -85,6 +85,9 @@ namespace SfpOutputTests
                 srv.Run(() => { srv.Get<RadioButton>(save, "premRadPdf").Checked = true; Srv.Click(save, "btnPremieSend_Click"); }, Srv.Yes, Srv.Ok);
                 string[] mails = smtp.Messages.Select(m => System.Text.Encoding.ASCII.GetString(m)).ToArray();
                 Assert.Equal(3, mails.Length);
+                // Each attachment is named as its file, without the temp folder.
+                Assert.Equal(new[] { "20260502-Vårstevnet.pdf", "Vårstevnet 2026 - Kari Nordmann - 25m Test.pdf", "2026 - Testby Skytterlag.pdf" },
+                    smtp.Messages.Select(m => MimeKit.MimeMessage.Load(new MemoryStream(m)).Attachments.OfType<MimeKit.MimePart>().Single().FileName));
                 Assert.Contains("post@nordby.example", mails[0]);
                 Assert.Contains("kari@example.no", mails[1]);
                 Assert.Contains("application/pdf", mails[1]);

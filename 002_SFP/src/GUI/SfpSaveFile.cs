@@ -572,7 +572,7 @@ namespace SFP.GUI
                 // The attachment uses the same naming scheme as the saved PDF and lands in the
                 // temp folder. A file left there by an earlier send under the same name is written
                 // again.
-                string attachFilename = Globals.DirTmpPath + "\\";
+                string attachFilename = Globals.DirTmpPath + System.IO.Path.DirectorySeparatorChar;
                 if (!string.IsNullOrEmpty(data.stevne.pelnetiaId))
                 {
                     attachFilename += data.stevne.dato.ToString("yyyyMMdd") + "-" + data.stevne.pelnetiaId + ".pdf";
@@ -1029,7 +1029,7 @@ namespace SFP.GUI
         }
 
         /// <summary>
-        /// With verifyPath, the path is normalised to end in exactly one backslash and the folder
+        /// With verifyPath, the path is normalised to end in exactly one separator and the folder
         /// is created. For example, "C:\tmp\" becomes "C:\tmp\" and "C:\tmp" becomes "C:\tmp\".
         /// Without verifyPath, the path is prepended as given. Only the external name passes
         /// through makeValidFileName.
@@ -1048,7 +1048,7 @@ namespace SFP.GUI
                     {
                         System.IO.Directory.CreateDirectory(path);
                     }
-                    path += "\\";
+                    path += System.IO.Path.DirectorySeparatorChar;
                 }
 
 
@@ -1088,7 +1088,7 @@ namespace SFP.GUI
                     {
                         System.IO.Directory.CreateDirectory(path);
                     }
-                    path += "\\";
+                    path += System.IO.Path.DirectorySeparatorChar;
                 }
 
                 if (!string.IsNullOrEmpty(stevne.pelnetiaId))
@@ -1266,7 +1266,7 @@ namespace SFP.GUI
                 {
                     System.IO.Directory.CreateDirectory(Globals.DirTmpPath);
                 }
-                string tmpFilePath = Globals.DirTmpPath + "\\";
+                string tmpFilePath = Globals.DirTmpPath + System.IO.Path.DirectorySeparatorChar;
                 // The same builders are reused to collect per-club send results for the final
                 // summary.
                 success.Clear();
