@@ -226,6 +226,9 @@ namespace SfpOutputTests
             srv.Run(() => { Srv.Click(srv.main, "resultatLukkToolStripMenuItem1_Click"); Srv.Click(srv.main, "startlagLukkToolStripMenuItem2_Click"); });
             Assert.True(srv.Get<Form>(srv.main, "webViewResult").IsDisposed);
             Assert.True(srv.Get<Form>(srv.main, "webViewStartlag").IsDisposed);
+            // Fil > Lukk (Application.Exit) raises FormClosing once more on each window open when it began; no error box.
+            var closing = typeof(Form).GetMethod("OnFormClosing", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            srv.Run(() => { foreach (string w in new[] { "webViewResult", "webViewStartlag" }) closing.Invoke(srv.Get<Form>(srv.main, w), new object[] { new FormClosingEventArgs(CloseReason.ApplicationExitCall, false) }); });
         }
 
         [Fact]

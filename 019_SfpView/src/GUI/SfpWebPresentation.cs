@@ -231,12 +231,11 @@ namespace SfpView.GUI {
 
         private void SfpWebPresentation_FormClosing(object sender, FormClosingEventArgs e) {
             try {
-                // Stop the timer before disposing it, so no further builds start while the form
-                // closes.
+                // Stop the timer, so no further builds start while the form closes. It is not
+                // disposed: Application.Exit raises FormClosing again on a window already closed.
                 pageTimer.Change(Timeout.Infinite, Timeout.Infinite);
                 if (loadBgw.IsBusy)
                     loadBgw.CancelAsync();
-                pageTimer.Dispose();
                 base.Dispose();
             }catch(Exception e1){
                 sendError(this.GetType().Namespace+"."+this.GetType().Name+
