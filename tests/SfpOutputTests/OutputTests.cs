@@ -229,6 +229,15 @@ namespace SfpOutputTests
             // Fil > Lukk (Application.Exit) raises FormClosing once more on each window open when it began; no error box.
             var closing = typeof(Form).GetMethod("OnFormClosing", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             srv.Run(() => { foreach (string w in new[] { "webViewResult", "webViewStartlag" }) closing.Invoke(srv.Get<Form>(srv.main, w), new object[] { new FormClosingEventArgs(CloseReason.ApplicationExitCall, false) }); });
+
+            // A page shown after the windows closed is saved through its file dialog.
+            SfpSelectView view = srv.Get<SfpSelectView>(srv.main, "selectView");
+            srv.Run(() => { Srv.Click(srv.main, "velgVisningToolStripMenuItem_Click"); Srv.Click(srv.main, "resultatlisteToolStripMenuItem_Click"); });
+            Assert.Contains("Kari Nordmann", page(view, "btnResultatVis_Click", "radioResResultat"));
+            string saved = Path.Combine(Globals.AppPath, "visning.html");
+            File.Delete(saved);
+            srv.Run(() => Srv.Click(srv.Get<SfpHtmlView>(srv.main, "htmlView"), "tsbLagre_Click"), Srv.FileName(saved));
+            Assert.Contains("Kari Nordmann", File.ReadAllText(saved));
         }
 
         [Fact]

@@ -17,6 +17,9 @@ namespace SFP.GUI
         {
             InitializeComponent();
             this.tsbLagre.Enabled = false;
+            // Mono gives a WebBrowser its (empty) engine on first use, and none once another one is
+            // disposed (a closed presentation window); its Refresh, run when Enabled changes, then throws.
+            this.webBrowser.Stop();
         }
 
         public void showHtmlPage(string html)
