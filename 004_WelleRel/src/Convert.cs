@@ -63,7 +63,7 @@ namespace WelleRel {
                         start.SCBDName = res.fnavn.Substring(0, 1).ToUpper() + "." + res.enavn.Truncate(18);
                         start.NAT = res.klasse;
                         start.Team = res.klubbNavn.Truncate(20);
-                        start.StartTime = startlag.dato.ToString("HH:mm");
+                        start.StartTime = startlag.dato.ToString("HH':'mm");
                         // The values are cast without a range check, so a lane or relay number
                         // above the type's range wraps around. For example, relay 300 becomes 44
                         // as a byte.
@@ -78,7 +78,7 @@ namespace WelleRel {
                         start.SCBDName = res.fnavn.Substring(0, 1).ToUpper() + ". " + res.enavn.Truncate(17);
                         start.NAT = res.klasse;
                         start.Team = res.klubbNavn.Truncate(20);
-                        start.StartTime = startlag.dato.ToString("HH:mm");
+                        start.StartTime = startlag.dato.ToString("HH':'mm");
                         start.Target = (ushort) res.standplass;
                         start.Relay = (byte) startlag.nr;
                         start.BoxTargetNo = (byte) res.standplass;
