@@ -70,6 +70,7 @@ namespace SFP.GUI
                     Cursor.Current = Cursors.Default;
                     MessageBox.Show("Google Drive synkronisering er ikke aktivert");
                     this.Close();
+                    return;
                 }
                 this.driveParentId = this.appConfig.DbDrive.Parent;
                 if (string.IsNullOrEmpty(this.driveParentId))
@@ -77,6 +78,7 @@ namespace SFP.GUI
                     Cursor.Current = Cursors.Default;
                     MessageBox.Show("Åpne preferansevinduet og konfigurer mappevalg for Google Drive på nytt");
                     this.Close();
+                    return;
                 }
                 this.driveFileId = this.appConfig.DbDrive.Id;
                 // If the stored version is not a number, TryParse leaves fileVerLocal at 0.
