@@ -262,8 +262,12 @@ namespace SFP.GUI
                 klubb.kontakt = this.txtKontakt.Text;
                 klubb.telefon = this.txtTelefon.Text;
                 klubb.kontonr = this.txtKontonr.Text;
-                // The unboxing cast requires SelectedValue to hold an int.
-                klubb.KretsId = (int) cmbKrets.SelectedValue;
+                // The unboxing cast requires SelectedValue to hold an int; with no selection the
+                // stored krets is kept.
+                if (cmbKrets.SelectedValue != null)
+                {
+                    klubb.KretsId = (int) cmbKrets.SelectedValue;
+                }
 
                 // The list row's text is not changed here; SfpDbWcfCbHandle_klubbChange updates
                 // it. The label shows local time, not a stored value.
