@@ -31,9 +31,12 @@ namespace SfpEntryTests
                 // Verktøy > Vis påmeldinger: relays with their entries in a tree.
                 TelleBex.Config cfg = (TelleBex.Config)get(w.gui, "appConfig");
                 cfg.PamManager.autoEnabled = true;
+                // An interval above the spinner's default maximum of 100, as saved from it.
+                cfg.PamManager.slInterval = 150;
                 SfpPamManager m = new SfpPamManager(ref w.db, st.ArrangementId, cfg.PamManager);
                 m.Show();
                 Application.DoEvents();
+                Assert.Equal(150, c<NumericUpDown>(m, "numUpDown").Value);
                 TreeView tree = c<TreeView>(m, "treeView");
                 TreeNode root = tree.Nodes[0], sl1 = root.Nodes[0], sl2 = root.Nodes[1];
                 Assert.Equal(new[] { "3 - Kari Nordmann", "5 - Ola Nordmann" }, sl1.Nodes.Cast<TreeNode>().Select(n => n.Text));

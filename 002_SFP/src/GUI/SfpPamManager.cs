@@ -523,9 +523,9 @@ namespace SFP.GUI
         {
             // Menu contents are rebuilt only when exactly one row is selected and its id is in
             // resultatList.
-            if (listView.SelectedItems.Count != 1) return;
+            if (listView.SelectedItems.Count != 1) { e.Cancel = true; return; }
             ListViewTagInfo lvt = (ListViewTagInfo)listView.SelectedItems[0].Tag;
-            if (!param.resultatList.Any(p => p.Id == lvt.id)) return;
+            if (!param.resultatList.Any(p => p.Id == lvt.id)) { e.Cancel = true; return; }
             Resultat res = param.resultatList.First(p => p.Id == lvt.id);
             cmsListViewKlasse.Visible = false;
             cmsListViewMKlasse1.Visible = false;
@@ -654,8 +654,9 @@ namespace SFP.GUI
         private void initApplication()
         {
             tsbChkBtnAutoUpdate.Checked = appConfig.autoEnabled;
-            // The Value setter throws for a value outside the control's current range. Load widens
-            // that range to 1..999 only after this runs.
+            // The Value setter throws for a value outside the control's current range, so the
+            // maximum that Load sets is applied before the value.
+            numUpDown.Maximum = 999;
             numUpDown.Value = appConfig.slInterval;
             tssListCount.Text = string.Empty;
             tssListTotal.Text = "/  " + param.resultatList.Count.ToString();
