@@ -33,6 +33,8 @@ namespace SfpEntryTests
                 OvelseDef fo = w.db.getOvelseDefByHovedOvId(felt.Id).First();
                 c<ComboBox>(p, "cmboStartLagGruppe").SelectedValue = felt.Id;
                 c<NumericUpDown>(p, "numStartLagAntLag").Value = 1;
+                // Relay numbers are unique in the arrangement: relay 1 is the air relay.
+                c<NumericUpDown>(p, "numStartLagNr").Value = 2;
                 click(p, "btnStartLagGenerer_Click");
                 Assert.True(waitFor(() => c<ListView>(p, "listViewStartLag").Items.Count == 2));
                 int fl = w.db.getStartLagByArrId(SfpBaseForm.arrId).Single(s => s.HovedOvelseId == felt.Id).Id;

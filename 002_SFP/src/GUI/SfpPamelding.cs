@@ -1971,6 +1971,15 @@ namespace SFP.GUI
                     return;
                 }
 
+                for (Int32 i = 0; i < this.numStartLagAntLag.Value; i++)
+                {
+                    if (dbClient.startLagExistByArrIdNr(SfpConfig.arrId, (Int32)this.numStartLagNr.Value + i))
+                    {
+                        MessageBox.Show("Startlagnummeret finnes allerede.");
+                        return;
+                    }
+                }
+
                 Cursor.Current = Cursors.WaitCursor;
                 this.listViewStartLag.SelectedItems.Clear();
                 // Creates numStartLagAntLag start lags with consecutive numbers, each
