@@ -1281,7 +1281,7 @@ namespace SFP.GUI
 
         // The default button is Yes.
         if (MessageBox.Show("Om du logger ut fra Gmail, må du logge inn på nytt for å få tilgang tjenesten.\r\n\r\nVil du logge ut?", "Logge ut fra Gmail?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes) {
-          if (!dbLblGoogleDrive.Text.Equals(string.Empty)) {
+          if (!emailTxtEmail.Text.Equals(string.Empty)) {
             Cursor.Current = Cursors.WaitCursor;
             string message;
             EmailKit kit = new EmailKit();
