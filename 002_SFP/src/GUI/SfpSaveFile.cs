@@ -1273,9 +1273,11 @@ namespace SFP.GUI
                 failed.Clear();
                 foreach (KlubbPrizeReport list in emailKlubbs)
                 {
+                    string invChar = System.IO.Path.GetInvalidFileNameChars()
+                                        .Aggregate(list.navn, (current, c) => current.Replace(c.ToString(), "-"));
                     // This temp path is built again for the attachment below, and the two must
                     // stay identical.
-                    if (!this.pdf.convertHtmlToPdf(list.webPage, tmpFilePath + year.ToString() + " - " + list.navn + ".pdf", version))
+                    if (!this.pdf.convertHtmlToPdf(list.webPage, tmpFilePath + year.ToString() + " - " + invChar + ".pdf", version))
                     {
                         failed.AppendLine(" - " + list.navn);
                         continue;
@@ -1301,7 +1303,7 @@ namespace SFP.GUI
                     }
                     // One mail is sent per club. A failure for one club is recorded and the loop
                     // moves on to the next.
-                    if (this.email.sendMail(subject, bodyText, to, new List<EmailLib.Address>(), new List<string>() { tmpFilePath + year.ToString() + " - " + list.navn + ".pdf" }, this.appConfig.Email, out errMsg))
+                    if (this.email.sendMail(subject, bodyText, to, new List<EmailLib.Address>(), new List<string>() { tmpFilePath + year.ToString() + " - " + invChar + ".pdf" }, this.appConfig.Email, out errMsg))
                     {
                         success.AppendLine(" - " + list.navn);
                     }
