@@ -238,9 +238,11 @@ namespace TalsaZo
             }
             catch (Exception e)
             {
-                // If registration throws before dbClient is assigned, this Abort call throws a
-                // NullReferenceException that escapes the constructor.
-                dbClient.Abort();
+                // If registration throws before dbClient is assigned, there is nothing to abort.
+                if (dbClient != null)
+                {
+                    dbClient.Abort();
+                }
                 errorLog("TalsaZo.Form1:initServerConnection: " + e.ToString());
             }
         }
