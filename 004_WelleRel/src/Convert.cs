@@ -89,8 +89,8 @@ namespace WelleRel {
             } catch (Exception _err) {
                 if (sendError != null)
                     sendError("WelleRel.Convert:createStartlist: " + _err.ToString());
-                // When this fails it returns an empty list, and error stays false unless the read
-                // had already set it.
+                // When this fails it returns an empty list and sets error to true.
+                error = true;
                 return new List<StartEntry>();
             }
         }
