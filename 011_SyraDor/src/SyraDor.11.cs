@@ -141,11 +141,10 @@ namespace SyraDor
                     }
                     foreach (var res in l)
                     {
-                        // First throws when a result's startLagId matches no StartLag row, which
-                        // makes the whole method fall to the catch and return an empty list; the
-                        // Complete variant uses FirstOrDefault and leaves startLagNr unset
-                        // instead.
-                        res.startLagNr = ctx.StartLag.First(p => p.Id == res.startLagId).nr;
+                        // A result whose startLagId matches no StartLag row keeps the default
+                        // startLagNr, as in the Complete variant.
+                        var sl = ctx.StartLag.FirstOrDefault(p => p.Id == res.startLagId);
+                        if (sl != null) res.startLagNr = sl.nr;
                     }
 
                     // Sorting happens in memory after startLagNr is filled, so entries from
