@@ -277,6 +277,7 @@ namespace SyraDor
 
                     }
                 }
+                lock (clientCons)
                 lock (clientConsToDelete)
                 {
                     if (clientConsToDelete.Count > 0)
@@ -308,6 +309,7 @@ namespace SyraDor
 
                     }
                 }
+                lock (clientCons)
                 lock (clientConsToDelete)
                 {
                     if (clientConsToDelete.Count > 0)
