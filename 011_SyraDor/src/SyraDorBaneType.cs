@@ -346,10 +346,11 @@ namespace SyraDor {
                 clearKlasseReg();
                 // hente ut data fra Resultat og sette opp KlasseReg..
                 using (Ctx ctx = new Ctx()) {
-                    foreach (Resultat rec in ctx.Resultat) {
+                    foreach (Resultat rec in ctx.Resultat.ToList()) {
                         // Only one class registration is kept per participant and event: a result
-                        // is skipped when the store already holds a registration for that pair.
-                        if (!ctx.KlasseReg.Any(p => p.OvelseDefId == rec.OvelseDefId && p.DeltakerId == rec.DeltakerId)) {
+                        // is skipped when the store or this run already holds a registration for that pair.
+                        if (!ctx.KlasseReg.Any(p => p.OvelseDefId == rec.OvelseDefId && p.DeltakerId == rec.DeltakerId)
+                            && !ctx.KlasseReg.Local.Any(p => p.OvelseDefId == rec.OvelseDefId && p.DeltakerId == rec.DeltakerId)) {
                             // Results with class id 1 get no registration, so this rebuild never
                             // writes class 1.
                             if (rec.KlasseId != 1) {
