@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Windows.Forms;
@@ -23,9 +24,8 @@ namespace AlleRex
             deltakerCount = 0;
             try
             {
-                Filer filer = new Filer(string.Empty);
                 object[] list = new object[2];
-                filer.readBinaryData(filename, ref list);
+                readBinaryData(filename, ref list);
                 if (list[0] == null || list[1] == null)
                 {
                     errorMsg = "Import feilet. Feil filformat.";
@@ -151,6 +151,7 @@ namespace AlleRex
                 {
                     FileStream reader = File.OpenRead(filename);
                     BinaryFormatter bf = new BinaryFormatter();
+                    bf.Binder = new ImportBinder();
                     list = (object[])bf.Deserialize(reader);
                     reader.Close();
                 }
@@ -158,6 +159,35 @@ namespace AlleRex
             catch (Exception ex)
             {
                 Import.sendError?.Invoke("AlleRex.Import:readBinaryData: " + ex.ToString());
+            }
+        }
+        private sealed class ImportBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName, false);
+                if (type == null || !isAllowed(type))
+                    throw new SerializationException("Type not permitted: " + typeName);
+                return type;
+            }
+            private static bool isAllowed(Type type)
+            {
+                if (type.IsArray)
+                    return isAllowed(type.GetElementType());
+                if (type.IsGenericType)
+                {
+                    Type def = type.GetGenericTypeDefinition();
+                    if (def != typeof(Dictionary<,>) && def != typeof(KeyValuePair<,>) && def != typeof(Nullable<>) && !isComparer(def))
+                        return false;
+                    return type.GetGenericArguments().All(isAllowed);
+                }
+                return type.IsPrimitive || type.IsEnum || type == typeof(object) || type == typeof(string) ||
+                    type == typeof(DateTime) || type == typeof(decimal) || type == typeof(Guid) || type == typeof(TimeSpan) ||
+                    type == typeof(KlubbViewNif) || type == typeof(DeltakerViewNif) || isComparer(type);
+            }
+            private static bool isComparer(Type type)
+            {
+                return type.Namespace == "System.Collections.Generic" && type.Name.Contains("EqualityComparer");
             }
         }
         public bool importDatFiles(string path, out string message)

@@ -31,23 +31,6 @@ namespace Util
             }
         }
 
-        /// <summary>
-        /// A missing or unreadable file leaves data as it was; the caller checks what it got.
-        /// </summary>
-        public void readBinaryData(string file, ref object[] data)
-        {
-            try
-            {
-                using (FileStream stream = File.OpenRead(fullName(file)))
-                {
-                    data = (object[])new BinaryFormatter().Deserialize(stream);
-                }
-            }
-            catch (Exception ex) when (ex is IOException || ex is System.Runtime.Serialization.SerializationException || ex is InvalidCastException)
-            {
-            }
-        }
-
         public void writeTextUTF8(string text, string file)
         {
             File.WriteAllText(fullName(file), text, new UTF8Encoding(false));
