@@ -147,7 +147,7 @@ namespace AlleRex.SA2 {
                     // target.
                     if ((competition.applicationType == ApplicationType.Startlag 
                             || competition.applicationType == ApplicationType.Skive)
-                            && competition.heats.Count > 0) {
+                            && competition.heats != null && competition.heats.Count > 0) {
                         // Påmelding er startlagstype og konkurransenummeret finnes i Sfp.
                         if (!addEventParticipationHeat(pelnetiaId, password, db, stevne, data, competition
                             , klasseNoneId, mklasseNoneId, orgList, importHeatList, out responseInfo)) {
@@ -157,7 +157,7 @@ namespace AlleRex.SA2 {
                     } 
                     if (competition.applicationType == ApplicationType.Ordinær ||
                             ((competition.applicationType == ApplicationType.Startlag || competition.applicationType == ApplicationType.Skive) &&
-                                competition.heats.Count == 0)) {
+                                (competition.heats == null || competition.heats.Count == 0))) {
                         // Påmelding er ordinær eller startlagstype uten startlag.
                         List<Stevne> stevner = GetStevnerInArr(db, stevne.ArrangementId, out responseInfo);
                         if (!addEventParticipationOrdinary(pelnetiaId, password, db, stevne, stevner, data, competition
