@@ -3,6 +3,7 @@ using SyneTro;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security;
 using System.Text;
 using System.Xml;
 
@@ -92,9 +93,14 @@ namespace AlleRex
          }
       }
 
+      private static string escapeXml(object o)
+      {
+         return o == null ? string.Empty : SecurityElement.Escape(o.ToString());
+      }
+
       /// <summary>
-      /// One data row per result. The field values are concatenated without XML escaping, so a name
-      /// or club containing '&amp;' or '&lt;' makes the LoadXml call in getNorgesFeltResults fail.
+      /// One data row per result. The text field values are XML-escaped before they are
+      /// concatenated into the row.
       /// </summary>
       private string getXmlNorgesFeltResult(ResultatViewFsu fsu)
       {
@@ -107,10 +113,10 @@ namespace AlleRex
             // March 2023 is written as 2023-03-05T00:00:00.000 and shown through style s22 as
             // d.mmm.
             sb.AppendLine("<Cell ss:StyleID=\"s22\"><Data ss:Type=\"DateTime\">" + fsu.dato.ToString("yyyy-MM-dd") + "T00:00:00.000" + "</Data></Cell>");
-            sb.AppendLine("<Cell><Data ss:Type=\"String\">" + fsu.stevnenr + "</Data></Cell>");
-            sb.AppendLine("<Cell><Data ss:Type=\"String\">" + fsu.fsuid + "</Data></Cell>");
-            sb.AppendLine("<Cell><Data ss:Type=\"String\">" + fsu.fnavn + " " + fsu.enavn + "</Data></Cell>");
-            sb.AppendLine("<Cell><Data ss:Type=\"String\">" + fsu.klubbNavn + "</Data></Cell>");
+            sb.AppendLine("<Cell><Data ss:Type=\"String\">" + escapeXml(fsu.stevnenr) + "</Data></Cell>");
+            sb.AppendLine("<Cell><Data ss:Type=\"String\">" + escapeXml(fsu.fsuid) + "</Data></Cell>");
+            sb.AppendLine("<Cell><Data ss:Type=\"String\">" + escapeXml(fsu.fnavn) + " " + escapeXml(fsu.enavn) + "</Data></Cell>");
+            sb.AppendLine("<Cell><Data ss:Type=\"String\">" + escapeXml(fsu.klubbNavn) + "</Data></Cell>");
             // totsum and innertreff are written with the current culture's ToString(). A decimal
             // comma would not be a valid Number value here.
             sb.AppendLine("<Cell ss:StyleID=\"s23\"><Data ss:Type=\"Number\">" + fsu.totsum.ToString() + "</Data></Cell>");
