@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
 
@@ -107,22 +108,22 @@ namespace VelneVel
                     {
                         entry = new ScoreEntry();
                         entry.StartNr = int.Parse(fields[00]);
-                        // The dot is turned into a comma before float.Parse. This relies on the
-                        // current culture using a comma as its decimal separator. Floor keeps the
+                        // The value is parsed with the invariant culture, so the dot is the
+                        // decimal separator whatever the current culture is. Floor keeps the
                         // whole part, so "9.7" gives 9.
-                        entry.PrimaryScore = (int)Math.Floor(float.Parse(fields[01].Replace(".", ",")));
+                        entry.PrimaryScore = (int)Math.Floor(float.Parse(fields[01], NumberStyles.Float, CultureInfo.InvariantCulture));
                         // Only the exact text "1" counts as true. Any other value, including
                         // "true", gives false.
                         entry.MatchShot = fields[02].Equals("1") ? true : false;
                         entry.FiringPoint = ushort.Parse(fields[03]);
-                        entry.SecondaryScore = float.Parse(fields[04].Replace(".", ","));
+                        entry.SecondaryScore = float.Parse(fields[04], NumberStyles.Float, CultureInfo.InvariantCulture);
                         entry.Divisions = ushort.Parse(fields[05]);
                         entry.Time = fields[06];
                         entry.InnerTen = fields[07].Equals("1") ? true : false;
                         entry.X = fields[08];
                         entry.Y = fields[09];                       
                         entry.InTime = fields[10].Equals("1") ? true : false;
-                        entry.TimeSinceChange = float.Parse(fields[11].Replace(".", ","));
+                        entry.TimeSinceChange = float.Parse(fields[11], NumberStyles.Float, CultureInfo.InvariantCulture);
                         entry.SweepDirection = byte.Parse(fields[12]);
                         entry.Demonstration = byte.Parse(fields[13]);
                         entry.Shoot = byte.Parse(fields[14]);
