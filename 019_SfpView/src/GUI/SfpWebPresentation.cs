@@ -153,7 +153,7 @@ namespace SfpView.GUI {
                 // Only the first build navigates. Later ticks only overwrite the same file, and
                 // the browser is not pointed at it again.
                 if (init)
-                    webBrowser.Navigate("file://" + Globals.FileTmpHtmlResultUrl);
+                    this.BeginInvoke(new MethodInvoker(delegate { webBrowser.Navigate("file://" + Globals.FileTmpHtmlResultUrl); }));
                 init = false;
                 Cursor.Current = System.Windows.Forms.Cursors.Default;
             } catch (Exception e) {
@@ -170,7 +170,7 @@ namespace SfpView.GUI {
                       new HtmlScrollConfig(20, PageScrollInterval, PageScrollType, PageRollSpeed), LogoPath, StartLagAge)
                          , Globals.FileTmpHtmlStartlagPath);
                 if (init)
-                    webBrowser.Navigate("file://" + Globals.FileTmpHtmlStartlagUrl);
+                    this.BeginInvoke(new MethodInvoker(delegate { webBrowser.Navigate("file://" + Globals.FileTmpHtmlStartlagUrl); }));
                 init = false;
                 Cursor.Current = System.Windows.Forms.Cursors.Default;
             } catch (Exception e) {
