@@ -126,9 +126,8 @@ namespace SfpView
                 StartLag startLag = dbClient.getStartLagById(startLagId);
 
                 StringBuilder strBdr = new StringBuilder();
-                // Equals throws on a null stplassleder. That exception is caught below, and an
-                // empty string is returned.
-                if (startLag.stplassleder.Equals(string.Empty))
+                // A null or empty stplassleder is left out of the header.
+                if (String.IsNullOrEmpty(startLag.stplassleder))
                 {
                     if (!String.IsNullOrEmpty(stevne.pelnetiaId))
                         strBdr.Append(html.getHtmlHeader(klubb.navn + " - " + stevne.pelnetiaId + ": " + startLag.nr + " - " +
@@ -194,7 +193,7 @@ namespace SfpView
                 StartLag startLag = dbClient.getStartLagById(startLagId);
 
                 StringBuilder strBdr = new StringBuilder();
-                if (startLag.stplassleder.Equals(string.Empty))
+                if (String.IsNullOrEmpty(startLag.stplassleder))
                 {
                     if (!String.IsNullOrEmpty(stevne.pelnetiaId))
                         strBdr.Append(html.getHtmlHeader(klubb.navn + " - " + stevne.pelnetiaId + ": " + startLag.nr + " - " +
