@@ -47,10 +47,9 @@ namespace SyraDor
                     }).ToList();
                     foreach (var row in ret)
                     {
-                        // First throws when no StartLag row has this startLagId, and that makes
-                        // the whole method return null instead of a partial list. Each row also
-                        // costs one extra database query.
-                        row.startLagNr = db.StartLag.First(p1 => p1.Id==row.startLagId).nr;
+                        // A row whose startLagId matches no StartLag row keeps startLagNr 0. Each
+                        // row costs one extra database query.
+                        row.startLagNr = db.StartLag.Where(p1 => p1.Id==row.startLagId).Select(p1 => p1.nr).FirstOrDefault();
                     }
                     // Sorting runs in memory because startLagNr is only filled in after the query.
                     // Rows sort by start group number, then by standplass.
@@ -190,9 +189,9 @@ namespace SyraDor
                 {
                     foreach (var row in rows)
                     {
-                        // First throws when a row's startLagId has no StartLag row, and that fails
-                        // the whole call with null. This runs one query per row.
-                        row.startLagNr = db.StartLag.First(p => p.Id == row.startLagId).nr;
+                        // A row whose startLagId has no StartLag row keeps startLagNr 0. This
+                        // runs one query per row.
+                        row.startLagNr = db.StartLag.Where(p => p.Id == row.startLagId).Select(p => p.nr).FirstOrDefault();
                     }
                     // sortFname true orders by first name, then surname; false reverses that.
                     // startLagNr breaks any remaining ties.

@@ -477,7 +477,7 @@ namespace SyraDor
                     if (pamKontr.inOvelse == true)
                     {
                         int curStartLagId = ctx.Resultat.First(p => p.StevneId == stevneId && p.DeltakerId == deltakerId && p.OvelseDefId == ovId).startLagId;
-                        pamKontr.startLagNr = ctx.StartLag.First(p => p.Id == curStartLagId).nr;
+                        pamKontr.startLagNr = ctx.StartLag.Where(p => p.Id == curStartLagId).Select(p => p.nr).FirstOrDefault();
                     }
 
                     return pamKontr;
