@@ -1191,9 +1191,9 @@ namespace SFP.GUI
                                 {
                                     // Characters not allowed in file names are replaced with '-'.
                                     // For example, "A/B IL" becomes "A-B IL".
-                                    string invChar = System.IO.Path.GetInvalidFileNameChars()
+                                    string validName = System.IO.Path.GetInvalidFileNameChars()
                                                         .Aggregate(list.navn, (current, c) => current.Replace(c.ToString(), "-"));
-                                    filename = saveResFolderDialog.SelectedPath + "\\" + year.ToString() + " - " + invChar + ".pdf";
+                                    filename = saveResFolderDialog.SelectedPath + "\\" + year.ToString() + " - " + validName + ".pdf";
                                     if (!this.pdf.convertHtmlToPdf(list.webPage, filename, version))
                                     {
                                         hasNotLock = true;
@@ -1273,11 +1273,11 @@ namespace SFP.GUI
                 failed.Clear();
                 foreach (KlubbPrizeReport list in emailKlubbs)
                 {
-                    string invChar = System.IO.Path.GetInvalidFileNameChars()
+                    string validName = System.IO.Path.GetInvalidFileNameChars()
                                         .Aggregate(list.navn, (current, c) => current.Replace(c.ToString(), "-"));
                     // This temp path is built again for the attachment below, and the two must
                     // stay identical.
-                    if (!this.pdf.convertHtmlToPdf(list.webPage, tmpFilePath + year.ToString() + " - " + invChar + ".pdf", version))
+                    if (!this.pdf.convertHtmlToPdf(list.webPage, tmpFilePath + year.ToString() + " - " + validName + ".pdf", version))
                     {
                         failed.AppendLine(" - " + list.navn);
                         continue;
@@ -1303,7 +1303,7 @@ namespace SFP.GUI
                     }
                     // One mail is sent per club. A failure for one club is recorded and the loop
                     // moves on to the next.
-                    if (this.email.sendMail(subject, bodyText, to, new List<EmailLib.Address>(), new List<string>() { tmpFilePath + year.ToString() + " - " + invChar + ".pdf" }, this.appConfig.Email, out errMsg))
+                    if (this.email.sendMail(subject, bodyText, to, new List<EmailLib.Address>(), new List<string>() { tmpFilePath + year.ToString() + " - " + validName + ".pdf" }, this.appConfig.Email, out errMsg))
                     {
                         success.AppendLine(" - " + list.navn);
                     }
