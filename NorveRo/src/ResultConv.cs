@@ -377,9 +377,9 @@ namespace NorveRo
                     // Only O, X and 1 to 9 get a letter of their own. Any other symbol written
                     // into the series strings becomes T.
                     if (all[ii] == 'O')
-                        allTreff = allTreff + "A"; //Bom
+                        allTreff = allTreff + "A"; //Innertreff
                     else if (all[ii] == 'X')
-                        allTreff = allTreff + "B"; //Inner 10
+                        allTreff = allTreff + "B"; //Tier
                     else if (all[ii] == '9')
                         allTreff = allTreff + "C";
                     else if (all[ii] == '8')
