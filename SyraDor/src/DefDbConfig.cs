@@ -235,14 +235,14 @@ namespace SyraDor {
 
   /// <summary>
   /// Writes the single Info row holding the assembly version, a new random instance key of
-  /// Globals.InstancentIdLength characters, the NM, DM and KM labels, and a new Guid. Running it
+  /// Globals.InstanceIdLength characters, the NM, DM and KM labels, and a new Guid. Running it
   /// again adds another row with a different key.
   /// </summary>
   private void setVersion() {
     try {
       string ver = Cmn.getVersion(Assembly.GetExecutingAssembly());
       // Util.Util is written out in full because the class sits in a namespace of the same name.
-      string instanceId=Util.Util.GetUniqueKey(WelveVio.Globals.InstancentIdLength);
+      string instanceId=Util.Util.GetUniqueKey(WelveVio.Globals.InstanceIdLength);
       using (var ctx = new Ctx()) {
         ctx.Info.Add(new SyneTro.Info{versjon = ver, instanceId=instanceId, nmTxt="NM", dmTxt="DM", kmTxt="KM", inrxId=Guid.NewGuid().ToString()});
         ctx.SaveChanges();

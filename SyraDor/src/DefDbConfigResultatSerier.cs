@@ -120,7 +120,7 @@ namespace SyraDor
                         int sum = 0;
                         int totVal = 0;
                         int totInn = 0;
-                        int innnr = 0;
+                        int innr = 0;
                         string serier = string.Empty;
                         string delsum = string.Empty;
                         string innertr = string.Empty;
@@ -129,14 +129,14 @@ namespace SyraDor
                             // The first sub-exercise draws each value four times, the others
                             // three, so its series lean toward higher scores.
                             string ser = getRandValString(rand, 4, 5, true);
-                            getValFromString(ser, out val, out innnr);
+                            getValFromString(ser, out val, out innr);
                             serier += ser + ";";
                             delsum += val.ToString() + ";";
-                            innertr += innnr.ToString() + ";";
+                            innertr += innr.ToString() + ";";
                             // totVal and totInn run across all three sub-exercises, while sum
                             // restarts for each one.
                             totVal += val;
-                            totInn += innnr;
+                            totInn += innr;
                             sum += val;
                         }
                         r.serierDelOvelse1 = serier;
@@ -151,12 +151,12 @@ namespace SyraDor
                         for (int s = 0; s < 4; s++)
                         {
                             string ser = getRandValString(rand, 3, 5, true);
-                            getValFromString(ser, out val, out innnr);
+                            getValFromString(ser, out val, out innr);
                             serier += ser + ";";
                             delsum += val.ToString() + ";";
-                            innertr += innnr.ToString() + ";";
+                            innertr += innr.ToString() + ";";
                             totVal += val;
-                            totInn += innnr;
+                            totInn += innr;
                             sum += val;
                         }
                         r.serierDelOvelse2 = serier;
@@ -172,12 +172,12 @@ namespace SyraDor
                         for (int s = 0; s < 4; s++)
                         {
                             string ser = getRandValString(rand, 3, 5, true);
-                            getValFromString(ser, out val, out innnr);
+                            getValFromString(ser, out val, out innr);
                             serier += ser + ";";
                             delsum += val.ToString() + ";";
-                            innertr += innnr.ToString() + ";";
+                            innertr += innr.ToString() + ";";
                             totVal += val;
-                            totInn += innnr;
+                            totInn += innr;
                             sum += val;
                         }
                         r.serierDelOvelse3 = serier;

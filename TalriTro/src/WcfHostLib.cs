@@ -20,7 +20,7 @@ namespace TalriTro
         private int port;
         private Timer bkpTimer, bcastTimer;
         private int maxBkpFiles, bkpInterval;
-        private volatile static BroacastInfo bcastInfo;
+        private volatile static BroadcastInfo bcastInfo;
         private string bcastData;
         public static event message sendInfo;
         public static event message sendError;
@@ -28,7 +28,7 @@ namespace TalriTro
         public WcfHostLib(int port, int maxBkpFiles, int bkpInterval)
         {
             bcastData = Globals.BcastCont + Cmn.getVersion(Assembly.GetExecutingAssembly()) + '-' + port + '-';
-            bcastInfo = new BroacastInfo();
+            bcastInfo = new BroadcastInfo();
             this.port = port;
             this.maxBkpFiles = maxBkpFiles;
             this.bkpInterval = bkpInterval;
@@ -36,7 +36,7 @@ namespace TalriTro
             initService();
             if (bkpInterval > 0)
                 bkpTimer = new System.Threading.Timer(bkpTimerCallback, null, System.Threading.Timeout.Infinite, System.Threading.Timeout.Infinite);
-            bcastTimer = new System.Threading.Timer(bcastTimerCallback, new Func<BroacastInfo>(() => { return bcastInfo; }), Timeout.Infinite, Timeout.Infinite);
+            bcastTimer = new System.Threading.Timer(bcastTimerCallback, new Func<BroadcastInfo>(() => { return bcastInfo; }), Timeout.Infinite, Timeout.Infinite);
         }
 
         public WcfHostLib() : this(8023, 100, 0) { }
@@ -136,13 +136,13 @@ namespace TalriTro
                 if (File.Exists(bkpName))
                     bkpName = Path.Combine(Globals.DirBkp, Globals.DirBkpDb, dateString + "-1-" + Globals.FileDatabase);
                 using (System.Data.SQLite.SQLiteConnection source = new System.Data.SQLite.SQLiteConnection("Data Source=" + Globals.FileDatabasePath + "; Version=3; Read Only=True;"))
-                using (System.Data.SQLite.SQLiteConnection desttination = new System.Data.SQLite.SQLiteConnection("Data Source=" + bkpName + "; Version=3;"))
+                using (System.Data.SQLite.SQLiteConnection destination = new System.Data.SQLite.SQLiteConnection("Data Source=" + bkpName + "; Version=3;"))
                 {
                     source.Open();
-                    desttination.Open();
-                    source.BackupDatabase(desttination, "main", "main", -1, null, 100);
+                    destination.Open();
+                    source.BackupDatabase(destination, "main", "main", -1, null, 100);
                     source.Close();
-                    desttination.Close();
+                    destination.Close();
                 }
 
                 var d = new DirectoryInfo(Path.Combine(Globals.DirBkp, Globals.DirBkpDb));
@@ -271,7 +271,7 @@ namespace TalriTro
             UdpClient udp = new UdpClient();
             try
             {
-                BroacastInfo bcast = ((Func<BroacastInfo>)state)();
+                BroadcastInfo bcast = ((Func<BroadcastInfo>)state)();
                 udp.Client.Bind(new IPEndPoint(bcast.address, 0));
                 var line = System.Text.Encoding.UTF8.GetBytes(bcastData + bcast.address.ToString());
                 udp.Send(line, line.Length, Globals.BcastDstAddress, bcast.port);
@@ -319,12 +319,12 @@ namespace TalriTro
         }
     }
 
-    public class BroacastInfo
+    public class BroadcastInfo
     {
         public int bcastInterval { get; set; }
         public int port { get; set; }
         public IPAddress address { get; set; }
-        public BroacastInfo()
+        public BroadcastInfo()
         {
             bcastInterval = int.MaxValue;
             port = int.MaxValue;

@@ -1255,7 +1255,7 @@ namespace WelveVio
             get { return "169.254."; }
         }
 
-        public static int InstancentIdLength
+        public static int InstanceIdLength
         {
             get { return 256; }
         }

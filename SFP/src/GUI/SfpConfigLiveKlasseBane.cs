@@ -1387,12 +1387,12 @@ namespace SFP.GUI
                     return;
                 }
 
-                SyneTro.BaneType banetpye = new SyneTro.BaneType();
-                banetpye.navn = txtBaneTypeNavn.Text;
+                SyneTro.BaneType baneType = new SyneTro.BaneType();
+                baneType.navn = txtBaneTypeNavn.Text;
 
                 // The new range type reaches the list through addBaneTypeListItem, not from this
                 // handler.
-                dbClient.insertBaneType(banetpye);
+                dbClient.insertBaneType(baneType);
             }
             catch (Exception Ex)
             {
