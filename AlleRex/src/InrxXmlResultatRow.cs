@@ -31,14 +31,14 @@ namespace AlleRex
                     // not change the part count. For example "01.02.1985" gives three parts and G
                     // becomes "1985". "01..02.1985." also gives three parts, because the empty
                     // pieces are dropped.
-                    char[] delimitt = { '.' };
-                    string[] újDato = res.fdato.Split(
-                        delimitt, StringSplitOptions.RemoveEmptyEntries);
+                    char[] separator = { '.' };
+                    string[] datoParts = res.fdato.Split(
+                        separator, StringSplitOptions.RemoveEmptyEntries);
                     // Only the third part is kept. A value with two or four parts leaves numString
                     // empty instead of picking the wrong part.
-                    if (újDato.Length == 3)
+                    if (datoParts.Length == 3)
                     {
-                        numString = újDato[2];
+                        numString = datoParts[2];
                     }
                 }
                 // The Open XML SDK expects RowIndex to be one-based and to match the number part

@@ -224,13 +224,13 @@ namespace SyraDor
         /// Matches on the velnonix id, a GUID string set in insertStevne, instead of the numeric
         /// key. The ranking fields are flattened into each row for live-update clients.
         /// </summary>
-        public List<ResultatViewForLiveUpdate> getResultatByStevneInrxId(string stevneVelnonixId)
+        public List<ResultatViewForLiveUpdate> getResultatByStevneInrxId(string stevneInrxId)
         {
             try
             {
                 using (Ctx _db = new Ctx())
                 {
-                    return _db.Resultat.Where(p => p.Stevne.inrxId.Equals(stevneVelnonixId)).Select(p => 
+                    return _db.Resultat.Where(p => p.Stevne.inrxId.Equals(stevneInrxId)).Select(p => 
                     new ResultatViewForLiveUpdate {
                         resultat = p,
                         seriePerRang = p.OvelseDef.seriePerRang,

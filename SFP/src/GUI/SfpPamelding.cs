@@ -1306,8 +1306,8 @@ namespace SFP.GUI
                     }
 
                     // Only øvelse and name are put back if the server rejects the update.
-                    Int32 loldId = lagRow.OvelseDefId;
-                    String loldNavn = lagRow.navn;
+                    Int32 oldOvelseDefId = lagRow.OvelseDefId;
+                    String oldNavn = lagRow.navn;
 
                     lagRow.navn = this.txtLagNavn.Text;
                     lagRow.mestKm = this.radKm.Checked;
@@ -1319,8 +1319,8 @@ namespace SFP.GUI
 
                     if (!this.dbClient.updateLag(lagRow))
                     {
-                        this.cmboLagOvelse.SelectedValue = loldId;
-                        this.txtLagNavn.Text = loldNavn;
+                        this.cmboLagOvelse.SelectedValue = oldOvelseDefId;
+                        this.txtLagNavn.Text = oldNavn;
                     }
                 }
             }

@@ -3517,20 +3517,20 @@ namespace SFP.GUI
             yCurr = 5;
             try
             {
-                Label Labelc = new Label();
-                Labelc.Name = "lblComment";
-                Labelc.Text = "Kommentar:";
-                Labelc.Location = new Point(xStart, yCurr);
-                Labelc.AutoSize = true;
+                Label lblComment = new Label();
+                lblComment.Name = "lblComment";
+                lblComment.Text = "Kommentar:";
+                lblComment.Location = new Point(xStart, yCurr);
+                lblComment.AutoSize = true;
                 yCurr = yCurr + 18;
 
-                TextBox txtc = new TextBox();
-                txtc.Name = "txtComment";
-                txtc.Text = comment;
-                txtc.Location = new Point(xStart, yCurr);
-                txtc.Multiline = true;
-                txtc.Width = 194;
-                txtc.Height = 50;
+                TextBox txtComment = new TextBox();
+                txtComment.Name = "txtComment";
+                txtComment.Text = comment;
+                txtComment.Location = new Point(xStart, yCurr);
+                txtComment.Multiline = true;
+                txtComment.Width = 194;
+                txtComment.Height = 50;
                 yCurr = yCurr + 60;
 
                 RadioButton radIncomplete = new RadioButton();
@@ -3615,8 +3615,8 @@ namespace SFP.GUI
                     radComplete.Checked = true;
                 }
 
-                splitContainer1.Panel2.Controls.Add(Labelc);
-                splitContainer1.Panel2.Controls.Add(txtc);
+                splitContainer1.Panel2.Controls.Add(lblComment);
+                splitContainer1.Panel2.Controls.Add(txtComment);
                 splitContainer1.Panel2.Controls.Add(radIncomplete);
                 splitContainer1.Panel2.Controls.Add(radDns);
                 splitContainer1.Panel2.Controls.Add(radDnf);
