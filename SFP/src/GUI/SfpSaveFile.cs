@@ -255,24 +255,24 @@ namespace SFP.GUI
                 
                 // The single Mesterskap box drives all three championship flags, and the Lag box
                 // drives all three team flags.
-                bool mest, mestKK, mestSK, lag, lagIF, lagBF;
-                mest = false;
-                mestKK = false;
-                mestSK = false;
-                lag = false;
-                lagIF = false;
-                lagBF = false;
+                bool km, dm, nm, kmlag, dmlag, nmlag;
+                km = false;
+                dm = false;
+                nm = false;
+                kmlag = false;
+                dmlag = false;
+                nmlag = false;
                 if (this.chkMest.Checked)
                 {
-                    mest = true;
-                    mestKK = true;
-                    mestSK = true;
+                    km = true;
+                    dm = true;
+                    nm = true;
                 }
                 if (this.chkLag.Checked)
                 {
-                    lag = true;
-                    lagIF = true;
-                    lagBF = true;
+                    kmlag = true;
+                    dmlag = true;
+                    nmlag = true;
                 }
 
                 // Default name: an eight-digit yyyyMMdd date, then pelnetiaId if set, otherwise the
@@ -307,12 +307,12 @@ namespace SFP.GUI
                                         false, 
                                         stevne.ArrangementId, 
                                         this.chkApen.Checked, 
-                                        mest, 
-                                        mestKK,
-                                        mestSK,
-                                        lag, 
-                                        lagIF, 
-                                        lagBF,
+                                        km, 
+                                        dm,
+                                        nm,
+                                        kmlag, 
+                                        dmlag, 
+                                        nmlag,
                                         this.chkStevneInfo.Checked, 
                                         true, 
                                         false, 
