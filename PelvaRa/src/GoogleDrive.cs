@@ -33,9 +33,8 @@ namespace PelvaRa {
     /// </summary>
     public GoogleDrive() {
       UserCredential credential = null;
-      string errorMessage;
       if (loggedIn()) {
-        getUserCredentialOAuth(out errorMessage, out credential);
+        getUserCredentialOAuth(out _, out credential);
        }
       service = new DriveService(new BaseClientService.Initializer() {
         HttpClientInitializer = credential,
@@ -132,8 +131,7 @@ namespace PelvaRa {
 
     #region -- OAuth 2.0 --
     public static bool logInOAuth(out string errorMessage) {
-      UserCredential credential;
-      return getUserCredentialOAuth(out errorMessage, out credential);
+      return getUserCredentialOAuth(out errorMessage, out _);
      }
 
     public static bool logOutOAuth(out string errorMessage) {

@@ -26,8 +26,7 @@ namespace SFP.GUI
 
         public static DialogResult Showbox(string text, string caption, defaultBtn btn)
         {
-            bool askAgain;
-            return Showbox(text, caption, btn, false, out askAgain);
+            return Showbox(text, caption, btn, false, out _);
         }
 
         /// <summary>

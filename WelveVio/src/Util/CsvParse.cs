@@ -11,8 +11,7 @@ namespace Util
         /// </summary>
         public static List<string> parseFile(string file, bool header)
         {
-            IEnumerable<string> lines = File.ReadAllLines(file).Skip(header ? 1 : 0);
-            return lines.Where(l => l.Trim().Length > 0).Select(l => l.Split(';', ',')[0].Trim()).ToList();
+            return File.ReadAllLines(file).Skip(header ? 1 : 0).Where(l => l.Trim().Length > 0).Select(l => l.Split(';', ',')[0].Trim()).ToList();
         }
     }
 }
