@@ -376,7 +376,7 @@ namespace SyraDor
                     int ArrangementId = db.Arrangement.First(p => p.navn == stevne2).Id;
                     // The spacing between relays here is taken from nrOfStartLagSt1, so changing
                     // that value also changes these start times.
-                    this.createStartLag(db, 25, hovedOvelseId, ArrangementId, this.date2, rand, nrOfStartLagSt1);
+                    this.createStartLag(db, nrOfStartLagSt2, hovedOvelseId, ArrangementId, this.date2, rand, nrOfStartLagSt1);
                     db.SaveChanges();
                 }
             }
@@ -394,7 +394,7 @@ namespace SyraDor
                     Random rand = new Random();
                     int hovedOvelseId = db.HovedOvelse.First(p => p.navn == DefDbConfig.prog3c).Id;
                     int ArrangementId = db.Arrangement.First(p => p.navn == stevne3).Id;
-                    this.createStartLag(db, 25, hovedOvelseId, ArrangementId, this.date3, rand, 60);
+                    this.createStartLag(db, nrOfStartLagSt3, hovedOvelseId, ArrangementId, this.date3, rand, 60);
                     db.SaveChanges();
                 }
             }
@@ -413,7 +413,7 @@ namespace SyraDor
                     Random rand = new Random();
                     int hovedOvelseId = db.HovedOvelse.First(p => p.navn == DefDbConfig.prog4).Id;
                     int ArrangementId = db.Arrangement.First(p => p.navn == stevne4).Id;
-                    this.createStartLag(db, 20, hovedOvelseId, ArrangementId, this.date4, rand, 60);
+                    this.createStartLag(db, nrOfStartLagSt4, hovedOvelseId, ArrangementId, this.date4, rand, 60);
                     db.SaveChanges();
                 }
             }

@@ -67,7 +67,7 @@ namespace SyraDor
                     // skipped.
                     for (int s = 0; s < nrOfStartLagSt1; s++)
                     {
-                        for (int k = 1; k <= 20; k++)
+                        for (int k = 1; k <= nrOfStPlassSt1; k++)
                         {
                             finnesIkke = false;
 
@@ -198,9 +198,9 @@ namespace SyraDor
                     // 25 start groups with 20 lanes each give 500 results, so the event needs at
                     // least 25 start groups and at least 500 participants drawable without a
                     // result in this exercise.
-                    for (int s = 0; s < 25; s++)
+                    for (int s = 0; s < nrOfStartLagSt2; s++)
                     {
-                        for (int k = 1; k <= 20; k++)
+                        for (int k = 1; k <= nrOfStPlassSt2; k++)
                         {
                             finnesIkke = false;
 
@@ -288,8 +288,8 @@ namespace SyraDor
                     bool finnesIkke = false;
                     // 25 start groups of 7 positions give 175 results. standplass runs from 1 to
                     // nrOfRunder.
-                    int startLagNr = 25;
-                    int nrOfRunder = 7;
+                    int startLagNr = nrOfStartLagSt3;
+                    int nrOfRunder = nrOfStPlassSt3;
                     for (int s = 0; s < startLagNr; s++)
                     {
                         for (int k = 1; k <= nrOfRunder; k++)
@@ -379,8 +379,8 @@ namespace SyraDor
                     bool finnesIkke = false;
                     // 20 start groups of 20 lanes give 400 results, so startlag must hold at least
                     // 20 ids.
-                    int startLagNr = 20;
-                    int nrOfRunder = 20;
+                    int startLagNr = nrOfStartLagSt4;
+                    int nrOfRunder = nrOfStPlassSt4;
                     for (int s = 0; s < startLagNr; s++)
                     {
                         for (int k = 1; k <= nrOfRunder; k++)

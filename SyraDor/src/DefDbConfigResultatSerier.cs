@@ -47,7 +47,7 @@ namespace SyraDor
 
                     for (int s = 0; s < nrOfStartLagSt5; s++)
                     {
-                        for (int plass = 1; plass <= 20; plass++)
+                        for (int plass = 1; plass <= nrOfStPlassSt5; plass++)
                         {
                             isSet = false;
                             Resultat resultat = new Resultat();
