@@ -15,6 +15,8 @@ for proj in tests/*/*.csproj; do
   name=$(basename "$proj" .csproj)
   dir=$(dirname "$proj")/bin/Debug/net48
   # A runner that hangs (a window or channel left open) ends after 15 minutes and fails the run.
-  (cd "$dir" && timeout 900 mono xunit.console.exe "$name.dll" -noshadow) || rc=1
+  # The tests run in the runner's own app domain: unloading a test domain aborts Mono's timer
+  # thread while WCF still schedules on it, and the runner then never exits.
+  (cd "$dir" && timeout 900 mono xunit.console.exe "$name.dll" -noshadow -noappdomain) || rc=1
 done
 exit $rc
