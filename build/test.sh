@@ -3,8 +3,11 @@
 # with the culture the programs expect. Each project runs from its own output folder. Prints the
 # runner's summary per project; exits non-zero when a build or a test fails.
 set -e
-# One X server for the whole run (a fresh xvfb-run per project raced for display numbers).
-[ -z "$DISPLAY" ] && exec xvfb-run -a bash "$0" "$@"
+# One X server for the whole run (a fresh xvfb-run per project raced for display numbers). It
+# never resets: Mono opens and closes a first X connection before its real one, the server resets
+# when that last client leaves, and a connection made during the reset is dropped ("Could not
+# open display").
+[ -z "$DISPLAY" ] && exec xvfb-run -a -s "-screen 0 1280x1024x24 -noreset" bash "$0" "$@"
 cd "$(dirname "$0")/.."
 dotnet build Sfp.sln -nologo -v q
 export MONO_IOMAP=all LANG=nb_NO.UTF-8
