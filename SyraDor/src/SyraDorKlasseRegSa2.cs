@@ -110,7 +110,7 @@ namespace SyraDor
                                     int deltakerId = db.Deltaker.First(p => p.sa2Id.Equals(klasse.personId)).Id;
                                     int ovelseDefId = db.OvelseDef.First(p => p.sa2Id.Equals(klasse.disciplineId)).Id;
                                     int klasseId = db.Klasse.First(p => p.sa2Id.Equals(klasse.classId)).Id;
-                                    if (!db.KlasseReg.Any(p => p.DeltakerId == deltakerId && p.OvelseDefId == ovelseDefId))
+                                    if (!db.KlasseReg.Local.Any(p => p.DeltakerId == deltakerId && p.OvelseDefId == ovelseDefId) && !db.KlasseReg.Any(p => p.DeltakerId == deltakerId && p.OvelseDefId == ovelseDefId))
                                     {
                                         //no registration for given participant in given discipline = insert
                                         db.KlasseReg.Add(new SyneTro.KlasseReg() { DeltakerId = deltakerId, OvelseDefId = ovelseDefId, KlasseId = klasseId });
@@ -118,7 +118,7 @@ namespace SyraDor
                                     else
                                     {
                                         //Exists, so update it.
-                                        SyneTro.KlasseReg reg = db.KlasseReg.First(p => p.DeltakerId == deltakerId && p.OvelseDefId == ovelseDefId);
+                                        SyneTro.KlasseReg reg = db.KlasseReg.Local.FirstOrDefault(p => p.DeltakerId == deltakerId && p.OvelseDefId == ovelseDefId) ?? db.KlasseReg.First(p => p.DeltakerId == deltakerId && p.OvelseDefId == ovelseDefId);
                                         reg.KlasseId = klasseId;
                                     }
                                 }
@@ -127,8 +127,8 @@ namespace SyraDor
                     }
                     // Runs even when no item matched; with nothing tracked it writes nothing. If
                     // the same participant and discipline pair appears twice, the first occurrence
-                    // is only Added and not yet saved, so the second Any() on the database still
-                    // sees no row and adds a second registration.
+                    // is only Added and not yet saved, so it is found among the tracked (Local)
+                    // rows and the later occurrence updates it.
                     db.SaveChanges();
                 }
             }

@@ -20,7 +20,7 @@ namespace ImportExportTests
         ServiceStandIn.Server standIn;
         List<string> errors = new List<string>();
         OvelseDef ovelse;
-        Klasse klasse;
+        Klasse klasse, nyKlasse;
         Krets krets;
         bool status;
         string responseInfo, resultInfo;
@@ -39,6 +39,8 @@ namespace ImportExportTests
             ovelse = srv.db.getOvelseDef().First(p => p.navn == "Grovpistol");
             klasse = srv.db.getKlasse().First(p => !string.IsNullOrEmpty(p.sa2Id));
             krets = srv.db.getKrets().First(p => !string.IsNullOrEmpty(p.sa2Id));
+            nyKlasse = srv.db.getKlasse().Last(p => !string.IsNullOrEmpty(p.sa2Id));
+            Func<Klasse, string> classification = k => "{ \"personId\": \"0b7e5a1e-0000-4c1d-8d2e-000000000601\", \"disciplineId\": \"" + ovelse.sa2Id + "\", \"classId\": \"" + k.sa2Id + "\", \"periodYear\": " + DateTime.Now.Year + " }";
             string person = "{{ \"id\": \"{0}\", \"rubicPersonId\": \"{1}\", \"firstName\": \"{2}\", \"lastName\": \"{3}\", \"birthDate\": \"1990-04-02T00:00:00\", \"gender\": \"K\", \"email\": \"{1}@example.no\", \"mobile\": \"99999999\", \"organizationId\": \"" + Club + "\", \"disciplineClassifications\": [] }}";
             string entry = "{{ \"id\": \"p-{1}\", \"competitionId\": \"" + Comp + "\", \"competitionEventId\": \"e-1\", \"personId\": \"{0}\", \"rubicPersonId\": \"{1}\", \"firstName\": \"{2}\", \"lastName\": \"{3}\", \"birthDate\": \"1990-04-02T00:00:00\", \"gender\": \"K\", \"heatId\": \"" + Heat + "\", \"targetId\": \"\", \"organizationId\": \"" + Club + "\", \"disciplineId\": \"" + ovelse.sa2Id + "\", \"classId\": \"" + klasse.sa2Id + "\" }}";
             string json = "{ \"organizations\": ["
@@ -46,7 +48,7 @@ namespace ImportExportTests
                 + " { \"id\": \"" + Club + "\", \"rubicOrganizationId\": \"3001\", \"niF_OrganizationId\": 555, \"organizationName\": \"Elvedal skytterlag\", \"organizationShortName\": \"ESL\", \"federationOrganizationId\": \"" + krets.sa2Id + "\", \"organizationFederationType\": 3, \"address\": \"Skiveveien 1\", \"zipCode\": \"2450\", \"city\": \"Rena\" },"
                 + " { \"id\": \"6f1c0b52-1d0e-4a8e-9a51-000000000501\", \"rubicOrganizationId\": \"501\", \"organizationName\": \"Testby skytterlag\", \"organizationShortName\": \"TSL\", \"federationOrganizationId\": \"" + krets.sa2Id + "\", \"organizationFederationType\": 3, \"address\": \"Standplassen 5\", \"zipCode\": \"1234\", \"city\": \"Testby\" } ],"
                 + " \"persons\": [ " + string.Format(person, Kari, "9001", "Kari", "Berg") + ", " + string.Format(person, Per, "9002", "Per", "Dahl") + ", "
-                + string.Format(person, "0b7e5a1e-0000-4c1d-8d2e-000000000601", "601", "Kari", "Nordmann-Lie") + " ],"
+                + string.Format(person, "0b7e5a1e-0000-4c1d-8d2e-000000000601", "601", "Kari", "Nordmann-Lie").Replace("[]", "[" + classification(klasse) + ", " + classification(nyKlasse) + "]") + " ],"
                 + " \"competitions\": [ { \"id\": \"" + Comp + "\", \"title\": \"Vårstevnet 2026\", \"competitionNumber\": 900001, \"startDate\": \"2026-05-02T09:00:00\", \"status\": 1, \"applicationType\": 2,"
                 + " \"competitionTypeId\": \"58ad4a79-0684-4acd-9d3e-d8b8cf5fbe50\", \"staff\": [], \"events\": [], \"targets\": [],"
                 + " \"heats\": [ { \"id\": \"" + Heat + "\", \"name\": \"Lag 1\", \"startTime\": \"2026-05-02T09:00:00\", \"capacity\": 10, \"competitionId\": \"" + Comp + "\", \"disciplines\": [ { \"heatId\": \"" + Heat + "\", \"disciplineId\": \"" + ovelse.sa2Id + "\" } ], \"targets\": [] } ] } ],"
@@ -142,6 +144,8 @@ namespace ImportExportTests
             Assert.Equal(new[] { "Testby skytterlag", "Standplassen 5" }, new[] { klubb.navn, klubb.adresse });
             Deltaker kari = srv.db.getDeltakerByPelnetiaId("601");
             Assert.Equal(new[] { "Nordmann-Lie", "601@example.no" }, new[] { kari.enavn, kari.epost });
+            // Two classifications this year for one discipline give one class registration, the later class.
+            Assert.Equal(new[] { nyKlasse.Id }, srv.db.getKlasseReg().Where(p => p.DeltakerId == kari.Id && p.OvelseDefId == ovelse.Id).Select(p => p.KlasseId));
             Assert.Contains("Ola Hansen", resultInfo);
         }
     }
