@@ -204,36 +204,24 @@ namespace AlleRex
             }
         }
         /// <summary>
-        /// Despite its name, this method builds and writes the same file as
-        /// exportDbToNifCustFormat; nothing is read back from filename.
+        /// Reads a file written by exportDbToNifCustFormat into the database, through Import as the
+        /// main program's import menu does.
         /// </summary>
         public bool importNifCustFormatToDb(string filename, out string message)
         {
             message = String.Empty;
             try
             {
-                Dictionary<string, KlubbViewNif> klubberNif = new Dictionary<string, KlubbViewNif>();
-                Dictionary<string, DeltakerViewNif> deltakereNif = new Dictionary<string, DeltakerViewNif>();
+                if (!new Import().importNifCustFormatToDb(filename, out message, out int klubbCount, out int deltakerCount))
+                    return false;
 
-                foreach (KlubbViewNif kl in dbClient.getKlubbNifView())
-                    if (!klubberNif.ContainsKey(kl.pelnetiaId) && !String.IsNullOrEmpty(kl.pelnetiaId))
-                        klubberNif.Add(kl.pelnetiaId, kl);
-                foreach (DeltakerViewNif dv in dbClient.getDeltakerNifView())
-                    if (!deltakereNif.ContainsKey(dv.pelnetiaId) && !String.IsNullOrEmpty(dv.pelnetiaId) && klubberNif.ContainsKey(dv.pelnetiaKlubbId))
-                        deltakereNif.Add(dv.pelnetiaId, dv);
-
-                object[] data = { klubberNif, deltakereNif };
-
-                Filer filer = new Filer(String.Empty);
-                filer.writeBinaryData(data, filename);
-
-                message = "Eksporterte " + klubberNif.Count.ToString() + " klubber og " + deltakereNif.Count.ToString() + " deltakere.";
+                message = "Importerte " + klubbCount.ToString() + " klubber og " + deltakerCount.ToString() + " deltakere.";
 
                 return true;
             }
             catch (Exception ex)
             {
-                sendErrorMsg("AlleRex.Export:exportDbToNifCustFormat: " + ex.ToString());
+                sendErrorMsg("AlleRex.Export:importNifCustFormatToDb: " + ex.ToString());
                 return false;
             }
         }

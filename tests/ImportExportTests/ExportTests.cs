@@ -147,6 +147,15 @@ namespace ImportExportTests
             Assert.Equal(2, deltCount);
             Assert.Equal(klubber, srv.db.getKlubbNifView().Where(p => !string.IsNullOrEmpty(p.pelnetiaId)).Select(p => p.navn + p.pelnetiaId + p.sa2Id + p.sa2KretsId));
             Assert.Equal(personer, srv.db.getDeltakerNifView().Select(p => p.fnavn + p.enavn + p.pelnetiaId + p.sa2Id + p.foedselsaar).OrderBy(p => p));
+
+            // Export's import reads the same file and leaves it as it was.
+            byte[] written = File.ReadAllBytes(f);
+            srv.stop();
+            srv.start(true);
+            Assert.True(new Export(ref srv.db).importNifCustFormatToDb(f, out message));
+            Assert.Equal("Importerte 1 klubber og 2 deltakere.", message);
+            Assert.Equal(personer, srv.db.getDeltakerNifView().Select(p => p.fnavn + p.enavn + p.pelnetiaId + p.sa2Id + p.foedselsaar).OrderBy(p => p));
+            Assert.Equal(written, File.ReadAllBytes(f));
         }
     }
 }
