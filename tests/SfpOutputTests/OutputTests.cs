@@ -198,6 +198,22 @@ namespace SfpOutputTests
             srv.Run(() => Srv.Click(srv.Get<SfpPreferanser>(srv.main, "prefs"), "dbBtnGoogleDriveLogIn_Click"), Srv.Ok, Srv.Ok);
             Assert.Contains("PelvaRa.GoogleDrive:getUserCredentialOAuth", srv.Shown[srv.Shown.Count - 2]);
             Assert.StartsWith("Feil ved innloggingen", srv.Shown.Last());
+
+            // Two database files in the chosen Drive folder: the sync stops at the warning, and no dialog or error follows.
+            string local = Path.Combine(Globals.AppPath, "drive", Globals.FileDatabase);
+            Directory.CreateDirectory(Path.GetDirectoryName(local));
+            File.WriteAllText(local, "kopi");
+            PelvaRa.GoogleDrive drive = new PelvaRa.GoogleDrive();
+            string folder = "mappe-" + Guid.NewGuid();
+            drive.createFile(local, folder);
+            drive.createFile(local, folder);
+            srv.cfg.DbDrive.Active = true;
+            srv.cfg.DbDrive.Parent = folder;
+            srv.cfg.DbDrive.Id = string.Empty;
+            try { srv.Run(() => Srv.Click(srv.main, "databaseSynkroniserTSM_Click"), Srv.Ok); }
+            finally { srv.cfg.DbDrive.Active = false; }
+            Assert.Contains("Det er flere filer med navn " + Globals.FileDatabase, srv.Shown.Last());
+            Assert.Equal(2, drive.getFileInfo(Globals.FileDatabase, folder).Count);
         }
 
         static string waitFor(string file)

@@ -96,6 +96,7 @@ namespace SFP.GUI
                                          Globals.FileDatabase +
                                          " i mappen på Google Drive. Slett eller flytt filene du ikke ønsker å benytte.");
                         this.Close();
+                        return;
                     }
 
                     // When no Drive file exists, fileModDrive stays DateTime.MinValue, so

@@ -1228,7 +1228,9 @@ namespace SFP.GUI {
                 }
 
                 SfpDriveSync driveSync = new SfpDriveSync(ref appConfig);
-                driveSync.ShowDialog();
+                // The dialog closes itself while it is built when there is nothing to sync.
+                if (!driveSync.IsDisposed)
+                    driveSync.ShowDialog();
 
                 // The sync dialog tells the form through its restart flag whether the local
                 // database changed so much that a restart is needed.
